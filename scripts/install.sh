@@ -1,0 +1,11 @@
+#!/usr/bin/env bash
+# Installs what a fresh Debian machine lacks to build, test and run the program.
+set -e
+need=""
+command -v mono >/dev/null || need="$need mono-devel"
+command -v xvfb-run >/dev/null || need="$need xvfb xauth"
+if [ -n "$need" ]; then
+  export DEBIAN_FRONTEND=noninteractive
+  apt-get update -qq
+  apt-get install -y -qq $need >/dev/null
+fi

@@ -27,6 +27,7 @@ namespace exhaustDetect
         {
             InitializeComponent();
             loadSettings();
+            createNetClient();
             labelInfo.Text = "检测站：" + stationid + "    检测线：" + lineid + "    联网模式：" + (isNetUsed ? NetMode : "不联网");
         }
 
@@ -78,6 +79,18 @@ namespace exhaustDetect
             isNetUsed = readConfig("联网信息", "是否联网", "N") == "Y";
             NetMode = readConfig("联网信息", "联网模式", "");
             useAppShell = readConfig("程序设置", "useAppShell", "N") == "Y";
+        }
+
+        /// <summary>
+        /// 按联网模式创建平台客户端，地址取自配置文件
+        /// </summary>
+        public static void createNetClient()
+        {
+            if (!isNetUsed)
+                return;
+            switch (NetMode)
+            {
+            }
         }
     }
 }

@@ -1,10 +1,11 @@
 #!/usr/bin/env bash
-# Starts the program: builds it, makes the working folder run/ with the C:/… and D:/… folders the
+# Starts the program: builds it, starts its database (scripts/db.sh), makes the working folder run/ with the C:/… and D:/… folders the
 # program uses, puts the settings file there on the first start, and runs the main window under
 # Mono (under Xvfb where there is no display).
 set -e
 cd "$(dirname "$0")"
 dotnet build exhaustDetect.sln -v q -nologo >/dev/null
+bash scripts/db.sh start
 mkdir -p run/C:/jcdatatxt "run/D:/环检配置文件"
 [ -f 'run/D:\环检配置文件\appConfig.ini' ] || cp 005_exhaustDetect/appConfig.ini 'run/D:\环检配置文件\appConfig.ini'
 cd run

@@ -3,6 +3,7 @@
 set -e
 need=""
 command -v mono >/dev/null || need="$need mono-devel"
+command -v mariadbd >/dev/null || need="$need mariadb-server"
 command -v xvfb-run >/dev/null || need="$need xvfb xauth"
 if [ -n "$need" ]; then
   export DEBIAN_FRONTEND=noninteractive

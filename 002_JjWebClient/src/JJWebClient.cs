@@ -210,14 +210,14 @@ namespace JjWebClient
                 {
                     return true;
                 }
-                INIIO.saveLogInf("上传检测开始及录像失败，返回失败信息如下：\r\nMessage:" + upload_msg +
+                INIIO.saveLogInf("上传检测结束及结果数据失败，返回失败信息如下：\r\nMessage:" + upload_msg +
                     "\r\nData:" + tmp);
                 return false;
             }
             catch (Exception ex)
             {
-                INIIO.saveLogInf("平台联网项目开始发送出错，错误信息：\r\n" + ex.Message);
-                upload_msg = "上传检测开始及录像出错";
+                INIIO.saveLogInf("平台联网项目结束发送出错，错误信息：\r\n" + ex.Message);
+                upload_msg = "上传检测结束及结果数据出错";
                 return false;
             }
         }
@@ -264,7 +264,7 @@ namespace JjWebClient
         /// <param name="zjlx">自检类型</param>
         /// <param name="upload_msg">上传返回信息</param>
         /// <returns>上传是否成功 true or false</returns>
-        public bool SelfCheckProjectStart(string line_id, string zjlx, out string upload_msg)
+        public bool SelfCheckProjectStart(string line_id, string zjlx, ref string upload_msg)
         {
             upload_msg = "";
             try
@@ -312,7 +312,7 @@ namespace JjWebClient
         /// <param name="upload_msg">上传返回信息</param>
         /// <returns>上传是否成功 true or false</returns>
         public bool SelfCheckProjectStop(string line_id, string zjlx, string zjjg, 
-            string resultData, string sourceData, out string upload_msg)
+            string resultData, string sourceData, ref string upload_msg)
         {
             upload_msg = "";
             try

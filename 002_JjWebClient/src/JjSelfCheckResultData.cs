@@ -1958,7 +1958,7 @@ namespace JjWebClient
                             // "1500.0" throws and empties the record, even though REV above has
                             // already been filled with the raw text.
                             int REV_int = int.Parse(zsj_data.Data1);
-                            REVRANGE.InnerText = ((REV_int - 200) > 0 ? (REV_int - 200) : 0) + "" + (REV_int + 200);
+                            REVRANGE.InnerText = ((REV_int - 200) > 0 ? (REV_int - 200) : 0) + "~" + (REV_int + 200);
 
                             // The verdict is normalised with the 合格 or "1" rule.
                             JUDGE.InnerText = (zsj_data.ZJJG == "合格" || zsj_data.ZJJG == "1") ? "1" : "0";

@@ -196,7 +196,7 @@ namespace JjWebClient
                             // Source types 0 and 1 are reported as 0, type 2 as 1 and type 3 as 2,
                             // so the uploaded code is not the source code.
                             WORKTYPE.InnerText = "0";
-                            SAMPLESEQUENCE.InnerText = (i_vl0_num + 1).ToString();
+                            SAMPLESEQUENCE.InnerText = (i + 1).ToString();
                             // Values are copied as the cell's text. A DBNull cell prints as an
                             // empty string, so a missing reading becomes an empty element rather
                             // than an error.
@@ -353,7 +353,7 @@ namespace JjWebClient
                                 // The slot timestamp is the row's whole-second text plus getms(j);
                                 // for j = 3, "… 08:15:30" becomes "… 08:15:30.333".
                                 ms_WORKTYPE.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE.InnerText = (j + i_vl0_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE.InnerText = (j + i * 10 + 1).ToString();
                                 // Fixed at 0, matching the per-second DATASIGN of this group.
                                 ms_DATASIGN.InnerText = "0";
                                 ms_ITEM.InnerText = "REALVOLUME";
@@ -388,7 +388,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE2.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE2.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE2.InnerText = (j + i_vl0_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE2.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN2.InnerText = "0";
                                 ms_ITEM2.InnerText = "FLOWPRESSURE";
                                 ms_VALUE2.InnerText = REALVOLUME.InnerText;
@@ -411,7 +411,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE3.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE3.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE3.InnerText = (j + i_vl0_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE3.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN3.InnerText = "0";
                                 ms_ITEM3.InnerText = "FLOWTEMPERATURE";
                                 ms_VALUE3.InnerText = REALVOLUME.InnerText;
@@ -433,7 +433,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE4.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE4.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE4.InnerText = (j + i_vl0_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE4.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN4.InnerText = "0";
                                 ms_ITEM4.InnerText = "ANALYSISO2REAL";
                                 ms_VALUE4.InnerText = REALVOLUME.InnerText;
@@ -455,7 +455,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE5.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE5.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE5.InnerText = (j + i_vl0_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE5.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN5.InnerText = "0";
                                 ms_ITEM5.InnerText = "FLOWO2REAL";
                                 ms_VALUE5.InnerText = REALVOLUME.InnerText;
@@ -477,7 +477,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE6.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE6.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE6.InnerText = (j + i_vl0_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE6.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN6.InnerText = "0";
                                 ms_ITEM6.InnerText = "CO2REAL";
                                 ms_VALUE6.InnerText = REALVOLUME.InnerText;
@@ -499,7 +499,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE7.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE7.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE7.InnerText = (j + i_vl0_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE7.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN7.InnerText = "0";
                                 ms_ITEM7.InnerText = "COREAL";
                                 ms_VALUE7.InnerText = REALVOLUME.InnerText;
@@ -521,7 +521,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE8.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE8.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE8.InnerText = (j + i_vl0_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE8.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN8.InnerText = "0";
                                 ms_ITEM8.InnerText = "HCREAL";
                                 ms_VALUE8.InnerText = REALVOLUME.InnerText;
@@ -543,7 +543,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE9.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE9.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE9.InnerText = (j + i_vl0_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE9.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN9.InnerText = "0";
                                 ms_ITEM9.InnerText = "NOREAL";
                                 ms_VALUE9.InnerText = REALVOLUME.InnerText;
@@ -611,7 +611,7 @@ namespace JjWebClient
                             // split off.
                             ALLSEQUENCE.InnerText = dt_vl2.Rows[i]["全程时序"].ToString();
                             WORKTYPE.InnerText = "1";
-                            SAMPLESEQUENCE.InnerText = (i_vl2_num + 1).ToString();
+                            SAMPLESEQUENCE.InnerText = (i + 1).ToString();
                             ENGINESPEED.InnerText = dt_vl2.Rows[i]["发动机转速"].ToString();
                             HCREAL.InnerText = dt_vl2.Rows[i]["HC实时值"].ToString();
                             COREAL.InnerText = dt_vl2.Rows[i]["CO实时值"].ToString();
@@ -735,7 +735,7 @@ namespace JjWebClient
                                 // second.
                                 ms_ALLSEQUENCE.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE.InnerText = (j + i_vl2_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE.InnerText = (j + i * 10 + 1).ToString();
                                 // This group never flags a row, so its slots carry 0.
                                 ms_DATASIGN.InnerText = "0";
                                 ms_ITEM.InnerText = "REALVOLUME";
@@ -759,7 +759,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE2.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE2.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE2.InnerText = (j + i_vl2_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE2.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN2.InnerText = "0";
                                 ms_ITEM2.InnerText = "FLOWPRESSURE";
                                 ms_VALUE2.InnerText = REALVOLUME.InnerText;
@@ -782,7 +782,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE3.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE3.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE3.InnerText = (j + i_vl2_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE3.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN3.InnerText = "0";
                                 ms_ITEM3.InnerText = "FLOWTEMPERATURE";
                                 ms_VALUE3.InnerText = REALVOLUME.InnerText;
@@ -804,7 +804,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE4.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE4.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE4.InnerText = (j + i_vl2_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE4.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN4.InnerText = "0";
                                 ms_ITEM4.InnerText = "ANALYSISO2REAL";
                                 ms_VALUE4.InnerText = REALVOLUME.InnerText;
@@ -826,7 +826,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE5.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE5.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE5.InnerText = (j + i_vl2_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE5.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN5.InnerText = "0";
                                 ms_ITEM5.InnerText = "FLOWO2REAL";
                                 ms_VALUE5.InnerText = REALVOLUME.InnerText;
@@ -848,7 +848,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE6.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE6.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE6.InnerText = (j + i_vl2_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE6.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN6.InnerText = "0";
                                 ms_ITEM6.InnerText = "CO2REAL";
                                 ms_VALUE6.InnerText = REALVOLUME.InnerText;
@@ -870,7 +870,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE7.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE7.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE7.InnerText = (j + i_vl2_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE7.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN7.InnerText = "0";
                                 ms_ITEM7.InnerText = "COREAL";
                                 ms_VALUE7.InnerText = REALVOLUME.InnerText;
@@ -892,7 +892,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE8.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE8.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE8.InnerText = (j + i_vl2_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE8.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN8.InnerText = "0";
                                 ms_ITEM8.InnerText = "HCREAL";
                                 ms_VALUE8.InnerText = REALVOLUME.InnerText;
@@ -914,7 +914,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE9.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE9.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE9.InnerText = (j + i_vl2_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE9.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN9.InnerText = "0";
                                 ms_ITEM9.InnerText = "NOREAL";
                                 ms_VALUE9.InnerText = REALVOLUME.InnerText;
@@ -975,7 +975,7 @@ namespace JjWebClient
                             // Whole-second text, as in the other groups.
                             ALLSEQUENCE.InnerText = dt_vl3.Rows[i]["全程时序"].ToString();
                             WORKTYPE.InnerText = "2";
-                            SAMPLESEQUENCE.InnerText = (i_vl3_num + 1).ToString();
+                            SAMPLESEQUENCE.InnerText = (i + 1).ToString();
                             ENGINESPEED.InnerText = dt_vl3.Rows[i]["发动机转速"].ToString();
                             HCREAL.InnerText = dt_vl3.Rows[i]["HC实时值"].ToString();
                             COREAL.InnerText = dt_vl3.Rows[i]["CO实时值"].ToString();
@@ -1097,7 +1097,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE.InnerText = (j + i_vl3_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE.InnerText = (j + i * 10 + 1).ToString();
                                 // Unlike the first two VMAS groups, these slots copy the row's
                                 // DATASIGN. A second flagged as out of tolerance therefore marks
                                 // all ninety of its tenth-of-a-second elements as well.
@@ -1123,7 +1123,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE2.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE2.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE2.InnerText = (j + i_vl3_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE2.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN2.InnerText = DATASIGN.InnerText;
                                 ms_ITEM2.InnerText = "FLOWPRESSURE";
                                 ms_VALUE2.InnerText = REALVOLUME.InnerText;
@@ -1146,7 +1146,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE3.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE3.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE3.InnerText = (j + i_vl3_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE3.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN3.InnerText = DATASIGN.InnerText;
                                 ms_ITEM3.InnerText = "FLOWTEMPERATURE";
                                 ms_VALUE3.InnerText = REALVOLUME.InnerText;
@@ -1168,7 +1168,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE4.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE4.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE4.InnerText = (j + i_vl3_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE4.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN4.InnerText = DATASIGN.InnerText;
                                 ms_ITEM4.InnerText = "ANALYSISO2REAL";
                                 ms_VALUE4.InnerText = REALVOLUME.InnerText;
@@ -1190,7 +1190,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE5.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE5.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE5.InnerText = (j + i_vl3_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE5.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN5.InnerText = DATASIGN.InnerText;
                                 ms_ITEM5.InnerText = "FLOWO2REAL";
                                 ms_VALUE5.InnerText = REALVOLUME.InnerText;
@@ -1212,7 +1212,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE6.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE6.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE6.InnerText = (j + i_vl3_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE6.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN6.InnerText = DATASIGN.InnerText;
                                 ms_ITEM6.InnerText = "CO2REAL";
                                 ms_VALUE6.InnerText = REALVOLUME.InnerText;
@@ -1234,7 +1234,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE7.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE7.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE7.InnerText = (j + i_vl3_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE7.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN7.InnerText = DATASIGN.InnerText;
                                 ms_ITEM7.InnerText = "COREAL";
                                 ms_VALUE7.InnerText = REALVOLUME.InnerText;
@@ -1256,7 +1256,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE8.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE8.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE8.InnerText = (j + i_vl3_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE8.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN8.InnerText = DATASIGN.InnerText;
                                 ms_ITEM8.InnerText = "HCREAL";
                                 ms_VALUE8.InnerText = REALVOLUME.InnerText;
@@ -1278,7 +1278,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE9.InnerText = ALLSEQUENCE.InnerText + getms(j);
                                 ms_WORKTYPE9.InnerText = WORKTYPE.InnerText;
-                                ms_SAMPLESEQUENCE9.InnerText = (j + i_vl3_num * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE9.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN9.InnerText = DATASIGN.InnerText;
                                 ms_ITEM9.InnerText = "NOREAL";
                                 ms_VALUE9.InnerText = REALVOLUME.InnerText;
@@ -1600,7 +1600,7 @@ namespace JjWebClient
                             XmlElement WORKTYPE1 = xmlDoc.CreateElement("WORKTYPE");
                             WORKTYPE1.InnerText = "0";
                             XmlElement SAMPLESEQUENCE1 = xmlDoc.CreateElement("SAMPLESEQUENCE");
-                            SAMPLESEQUENCE1.InnerText = (i_type1 + 1).ToString();
+                            SAMPLESEQUENCE1.InnerText = (i + 1).ToString();
                             XmlElement REALSPEED1 = xmlDoc.CreateElement("REALSPEED");
                             // JZJS reads different column names from VMAS (车速, 扭力, 转速, 功率). A
                             // table prepared for one method fails with a missing-column exception
@@ -1688,7 +1688,7 @@ namespace JjWebClient
                                 // plus getms(j).
                                 ms_ALLSEQUENCE.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE.InnerText = (j + i_type1 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN.InnerText = "0";
                                 ms_ITEM.InnerText = "LIGHTABSORB";
                                 ms_VALUE.InnerText = LIGHTABSORB1.InnerText;
@@ -1713,7 +1713,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE2.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE2.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE2.InnerText = (j + i_type1 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE2.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN2.InnerText = "0";
                                 ms_ITEM2.InnerText = "OPACITYSMOKE";
                                 ms_VALUE2.InnerText = OPACITYSMOKE1.InnerText;
@@ -1736,7 +1736,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE3.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE3.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE3.InnerText = (j + i_type1 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE3.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN3.InnerText = "0";
                                 ms_ITEM3.InnerText = "TORQUE";
                                 ms_VALUE3.InnerText = TORQUE1.InnerText;
@@ -1760,7 +1760,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE4.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE4.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE4.InnerText = (j + i_type1 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE4.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN4.InnerText = "0";
                                 ms_ITEM4.InnerText = "REALSPEED";
                                 ms_VALUE4.InnerText = REALSPEED1.InnerText;
@@ -1783,7 +1783,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE5.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE5.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE5.InnerText = (j + i_type1 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE5.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN5.InnerText = "0";
                                 ms_ITEM5.InnerText = "TEMPERATURE";
                                 // TEMPERATURE, RH and PRESSURE have no per-second element in this
@@ -1810,7 +1810,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE6.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE6.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE6.InnerText = (j + i_type1 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE6.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN6.InnerText = "0";
                                 ms_ITEM6.InnerText = "RH";
                                 // RH is the item name this branch uses for 相对湿度, in the
@@ -1835,7 +1835,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE7.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE7.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE7.InnerText = (j + i_type1 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE7.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN7.InnerText = "0";
                                 ms_ITEM7.InnerText = "PRESSURE";
                                 ms_VALUE7.InnerText = dt_type1.Rows[i]["大气压力"].ToString();
@@ -1858,7 +1858,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE8.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE8.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE8.InnerText = (j + i_type1 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE8.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN8.InnerText = "0";
                                 ms_ITEM8.InnerText = "NOx";
                                 // CO2 is written per second but has no slot item.
@@ -1890,7 +1890,7 @@ namespace JjWebClient
                             // Source type 2 is written as 1.
                             WORKTYPE1.InnerText = "1";
                             XmlElement SAMPLESEQUENCE1 = xmlDoc.CreateElement("SAMPLESEQUENCE");
-                            SAMPLESEQUENCE1.InnerText = (i_type2 + 1).ToString();
+                            SAMPLESEQUENCE1.InnerText = (i + 1).ToString();
                             XmlElement REALSPEED1 = xmlDoc.CreateElement("REALSPEED");
                             REALSPEED1.InnerText = dt_type2.Rows[i]["车速"].ToString();
                             XmlElement TORQUE1 = xmlDoc.CreateElement("TORQUE");
@@ -1965,7 +1965,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE.InnerText = (j + i_type2 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN.InnerText = "0";
                                 ms_ITEM.InnerText = "LIGHTABSORB";
                                 ms_VALUE.InnerText = LIGHTABSORB1.InnerText;
@@ -1990,7 +1990,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE2.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE2.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE2.InnerText = (j + i_type2 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE2.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN2.InnerText = "0";
                                 ms_ITEM2.InnerText = "OPACITYSMOKE";
                                 ms_VALUE2.InnerText = OPACITYSMOKE1.InnerText;
@@ -2013,7 +2013,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE3.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE3.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE3.InnerText = (j + i_type2 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE3.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN3.InnerText = "0";
                                 ms_ITEM3.InnerText = "TORQUE";
                                 ms_VALUE3.InnerText = TORQUE1.InnerText;
@@ -2037,7 +2037,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE4.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE4.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE4.InnerText = (j + i_type2 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE4.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN4.InnerText = "0";
                                 ms_ITEM4.InnerText = "REALSPEED";
                                 ms_VALUE4.InnerText = REALSPEED1.InnerText;
@@ -2060,7 +2060,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE5.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE5.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE5.InnerText = (j + i_type2 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE5.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN5.InnerText = "0";
                                 ms_ITEM5.InnerText = "TEMPERATURE";
                                 ms_VALUE5.InnerText = dt_type2.Rows[i]["环境温度"].ToString();
@@ -2083,7 +2083,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE6.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE6.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE6.InnerText = (j + i_type2 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE6.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN6.InnerText = "0";
                                 ms_ITEM6.InnerText = "RH";
                                 ms_VALUE6.InnerText = dt_type2.Rows[i]["相对湿度"].ToString();
@@ -2106,7 +2106,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE7.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE7.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE7.InnerText = (j + i_type2 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE7.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN7.InnerText = "0";
                                 ms_ITEM7.InnerText = "PRESSURE";
                                 ms_VALUE7.InnerText = dt_type2.Rows[i]["大气压力"].ToString();
@@ -2129,7 +2129,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE8.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE8.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE8.InnerText = (j + i_type2 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE8.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN8.InnerText = "0";
                                 ms_ITEM8.InnerText = "NOx";
                                 ms_VALUE8.InnerText = NOx1.InnerText;
@@ -2158,7 +2158,7 @@ namespace JjWebClient
                             // two stages cannot be told apart in any output.
                             WORKTYPE1.InnerText = "2";
                             XmlElement SAMPLESEQUENCE1 = xmlDoc.CreateElement("SAMPLESEQUENCE");
-                            SAMPLESEQUENCE1.InnerText = (i_type3 + 1).ToString();
+                            SAMPLESEQUENCE1.InnerText = (i + 1).ToString();
                             XmlElement REALSPEED1 = xmlDoc.CreateElement("REALSPEED");
                             REALSPEED1.InnerText = dt_type3.Rows[i]["车速"].ToString();
                             XmlElement TORQUE1 = xmlDoc.CreateElement("TORQUE");
@@ -2234,7 +2234,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE.InnerText = (j + i_type3 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN.InnerText = "0";
                                 ms_ITEM.InnerText = "LIGHTABSORB";
                                 ms_VALUE.InnerText = LIGHTABSORB1.InnerText;
@@ -2259,7 +2259,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE2.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE2.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE2.InnerText = (j + i_type3 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE2.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN2.InnerText = "0";
                                 ms_ITEM2.InnerText = "OPACITYSMOKE";
                                 ms_VALUE2.InnerText = OPACITYSMOKE1.InnerText;
@@ -2282,7 +2282,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE3.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE3.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE3.InnerText = (j + i_type3 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE3.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN3.InnerText = "0";
                                 ms_ITEM3.InnerText = "TORQUE";
                                 ms_VALUE3.InnerText = TORQUE1.InnerText;
@@ -2306,7 +2306,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE4.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE4.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE4.InnerText = (j + i_type3 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE4.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN4.InnerText = "0";
                                 ms_ITEM4.InnerText = "REALSPEED";
                                 ms_VALUE4.InnerText = REALSPEED1.InnerText;
@@ -2329,7 +2329,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE5.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE5.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE5.InnerText = (j + i_type3 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE5.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN5.InnerText = "0";
                                 ms_ITEM5.InnerText = "TEMPERATURE";
                                 ms_VALUE5.InnerText = dt_type3.Rows[i]["环境温度"].ToString();
@@ -2352,7 +2352,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE6.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE6.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE6.InnerText = (j + i_type3 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE6.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN6.InnerText = "0";
                                 ms_ITEM6.InnerText = "RH";
                                 ms_VALUE6.InnerText = dt_type3.Rows[i]["相对湿度"].ToString();
@@ -2375,7 +2375,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE7.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE7.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE7.InnerText = (j + i_type3 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE7.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN7.InnerText = "0";
                                 ms_ITEM7.InnerText = "PRESSURE";
                                 ms_VALUE7.InnerText = dt_type3.Rows[i]["大气压力"].ToString();
@@ -2398,7 +2398,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE8.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE8.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE8.InnerText = (j + i_type3 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE8.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN8.InnerText = "0";
                                 ms_ITEM8.InnerText = "NOx";
                                 ms_VALUE8.InnerText = NOx1.InnerText;
@@ -2426,7 +2426,7 @@ namespace JjWebClient
                             // Source types 5 and 6 share this group and are both written as 3.
                             WORKTYPE1.InnerText = "3";
                             XmlElement SAMPLESEQUENCE1 = xmlDoc.CreateElement("SAMPLESEQUENCE");
-                            SAMPLESEQUENCE1.InnerText = (i_type4 + 1).ToString();
+                            SAMPLESEQUENCE1.InnerText = (i + 1).ToString();
                             XmlElement REALSPEED1 = xmlDoc.CreateElement("REALSPEED");
                             REALSPEED1.InnerText = dt_type4.Rows[i]["车速"].ToString();
                             XmlElement TORQUE1 = xmlDoc.CreateElement("TORQUE");
@@ -2501,7 +2501,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE.InnerText = (j + i_type4 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN.InnerText = "0";
                                 ms_ITEM.InnerText = "LIGHTABSORB";
                                 ms_VALUE.InnerText = LIGHTABSORB1.InnerText;
@@ -2526,7 +2526,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE2.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE2.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE2.InnerText = (j + i_type4 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE2.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN2.InnerText = "0";
                                 ms_ITEM2.InnerText = "OPACITYSMOKE";
                                 ms_VALUE2.InnerText = OPACITYSMOKE1.InnerText;
@@ -2549,7 +2549,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE3.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE3.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE3.InnerText = (j + i_type4 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE3.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN3.InnerText = "0";
                                 ms_ITEM3.InnerText = "TORQUE";
                                 ms_VALUE3.InnerText = TORQUE1.InnerText;
@@ -2573,7 +2573,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE4.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE4.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE4.InnerText = (j + i_type4 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE4.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN4.InnerText = "0";
                                 ms_ITEM4.InnerText = "REALSPEED";
                                 ms_VALUE4.InnerText = REALSPEED1.InnerText;
@@ -2596,7 +2596,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE5.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE5.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE5.InnerText = (j + i_type4 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE5.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN5.InnerText = "0";
                                 ms_ITEM5.InnerText = "TEMPERATURE";
                                 ms_VALUE5.InnerText = dt_type4.Rows[i]["环境温度"].ToString();
@@ -2619,7 +2619,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE6.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE6.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE6.InnerText = (j + i_type4 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE6.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN6.InnerText = "0";
                                 ms_ITEM6.InnerText = "RH";
                                 ms_VALUE6.InnerText = dt_type4.Rows[i]["相对湿度"].ToString();
@@ -2642,7 +2642,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE7.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE7.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE7.InnerText = (j + i_type4 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE7.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN7.InnerText = "0";
                                 ms_ITEM7.InnerText = "PRESSURE";
                                 ms_VALUE7.InnerText = dt_type4.Rows[i]["大气压力"].ToString();
@@ -2665,7 +2665,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE8.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE8.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE8.InnerText = (j + i_type4 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE8.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN8.InnerText = "0";
                                 ms_ITEM8.InnerText = "NOx";
                                 ms_VALUE8.InnerText = NOx1.InnerText;
@@ -2696,7 +2696,7 @@ namespace JjWebClient
                             // Source types 7 and 8 share this group and are both written as 4.
                             WORKTYPE1.InnerText = "4";
                             XmlElement SAMPLESEQUENCE1 = xmlDoc.CreateElement("SAMPLESEQUENCE");
-                            SAMPLESEQUENCE1.InnerText = (i_type5 + 1).ToString();
+                            SAMPLESEQUENCE1.InnerText = (i + 1).ToString();
                             XmlElement REALSPEED1 = xmlDoc.CreateElement("REALSPEED");
                             REALSPEED1.InnerText = dt_type5.Rows[i]["车速"].ToString();
                             XmlElement TORQUE1 = xmlDoc.CreateElement("TORQUE");
@@ -2771,7 +2771,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE.InnerText = (j + i_type5 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN.InnerText = "0";
                                 ms_ITEM.InnerText = "LIGHTABSORB";
                                 ms_VALUE.InnerText = LIGHTABSORB1.InnerText;
@@ -2796,7 +2796,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE2.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE2.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE2.InnerText = (j + i_type5 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE2.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN2.InnerText = "0";
                                 ms_ITEM2.InnerText = "OPACITYSMOKE";
                                 ms_VALUE2.InnerText = OPACITYSMOKE1.InnerText;
@@ -2819,7 +2819,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE3.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE3.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE3.InnerText = (j + i_type5 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE3.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN3.InnerText = "0";
                                 ms_ITEM3.InnerText = "TORQUE";
                                 ms_VALUE3.InnerText = TORQUE1.InnerText;
@@ -2843,7 +2843,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE4.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE4.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE4.InnerText = (j + i_type5 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE4.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN4.InnerText = "0";
                                 ms_ITEM4.InnerText = "REALSPEED";
                                 ms_VALUE4.InnerText = REALSPEED1.InnerText;
@@ -2866,7 +2866,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE5.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE5.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE5.InnerText = (j + i_type5 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE5.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN5.InnerText = "0";
                                 ms_ITEM5.InnerText = "TEMPERATURE";
                                 ms_VALUE5.InnerText = dt_type5.Rows[i]["环境温度"].ToString();
@@ -2912,7 +2912,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE7.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE7.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE7.InnerText = (j + i_type5 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE7.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN7.InnerText = "0";
                                 ms_ITEM7.InnerText = "PRESSURE";
                                 ms_VALUE7.InnerText = dt_type5.Rows[i]["大气压力"].ToString();
@@ -2935,7 +2935,7 @@ namespace JjWebClient
 
                                 ms_ALLSEQUENCE8.InnerText = ALLSEQUENCE1.InnerText + getms(j);
                                 ms_WORKTYPE8.InnerText = WORKTYPE1.InnerText;
-                                ms_SAMPLESEQUENCE8.InnerText = (j + i_type5 * 10 + 1).ToString();
+                                ms_SAMPLESEQUENCE8.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN8.InnerText = "0";
                                 ms_ITEM8.InnerText = "NOx";
                                 ms_VALUE8.InnerText = NOx1.InnerText;

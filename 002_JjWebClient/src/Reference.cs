@@ -175,6 +175,10 @@ namespace JjWebClient {
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.1055.0")]
+    public delegate void CommonCompletedEventHandler(object sender, CommonCompletedEventArgs e);
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.1055.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class CommonCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
@@ -194,6 +198,10 @@ namespace JjWebClient {
             }
         }
     }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.1055.0")]
+    public delegate void UploadAppearanceDataCompletedEventHandler(object sender, UploadAppearanceDataCompletedEventArgs e);
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.1055.0")]

@@ -911,7 +911,7 @@ namespace ZalriRel
         /// <param name="error_code">错误代码，无错误返回0</param>
         /// <param name="error_info">错误信息，无错误返回空字符串</param>
         /// <returns>方法是否成功完成，并不表示联网成功，联网是否成功以error_code为准</returns>
-        public bool UploadLineStatus(int line_status, out int error_code, out string error_info)
+        public bool UploadLineStatus(int line_status, ref int error_code, ref string error_info)
         {
             error_code = 1;
             error_info = "";
@@ -2140,7 +2140,7 @@ namespace ZalriRel
 
         #region 上传照片
 
-        public bool SendPhoto(string jylsh, string photo_code, string zp, out int error_code, out string error_info)
+        public bool SendPhoto(string jylsh, string photo_code, string zp, ref int error_code, ref string error_info)
         {
             error_code = 1;
             error_info = "";
@@ -2214,7 +2214,7 @@ namespace ZalriRel
         /// </summary>
         /// <param name="item_name">项目序号，1：动态扭矩，2：人工分析仪，3：NOx分析仪，4：不透光烟度计，5：流量计，6：温度计，7：电控电子环境参数检查</param>
         /// <param name="ht_zj_reuslt">可为空hashtable类型的结果，</param>
-        public bool SendSelfCheckResutl(int item_name, Hashtable ht_zj_reuslt, out int error_code, out string error_info)
+        public bool SendSelfCheckResutl(int item_name, Hashtable ht_zj_reuslt, ref int error_code, ref string error_info)
         {
             error_code = 1;
             error_info = "";
@@ -2324,7 +2324,7 @@ namespace ZalriRel
         /// </summary>
         /// <param name="item_name">项目序号，1：稳态下转矩值，有负载 汽油df，2：稳态下转矩值，有负载 柴油df，3：发动机功率 汽油 ，4：发动机功率 柴油，5：扭矩台标定，6：扭矩台校验，7：分析仪标定，8：分析校准，9：分析校验，10：烟度计标定，11：分析仪NOx、CO2、HC+O2、NO标定，12：分析仪NOx、CO2、HC+O2、NO校验，13：分析仪管路、泄露标定，14：烟度计校准，15：流量计校验</param>
         /// <param name="ht_bd_resutl">可为空hashtable类型的结果，</param>
-        public bool SendDermacateResult(int item_name, Hashtable ht_bd_resutl, out int error_code, out string error_info)
+        public bool SendDermacateResult(int item_name, Hashtable ht_bd_resutl, ref int error_code, ref string error_info)
         {
             error_code = 1;
             error_info = "";
@@ -2425,8 +2425,7 @@ namespace ZalriRel
                     ini.INIIO.saveSocketLogInf("接收：\r\ncode:" + Rm.errorCode.ToString() + "\r\nmsg:" + Rm.errorMessage + "\r\nvalue:" + Rm.value);
                     #region 处理返回结果
 
-                    // Here error_code is never assigned from the reply. It stays 1 on every path,
-                    // including success, so the return value is the only success signal.
+                    error_code = Rm.errorCode;
                     // error_info is filled only when the service reports a non-zero code.
                     if (Rm.errorCode == 0)
                     {

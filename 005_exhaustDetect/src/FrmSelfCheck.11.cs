@@ -422,7 +422,7 @@ namespace exhaustDetect
                             htLyResult.Add("extn10", fqydlc_data.O2clz);
                             htLyResult.Add("extn11", fqydlc_data.Pef);
                             string upmsg = "";
-                            if (mainPanel.lanvora_control.UploadSelfCheckData(htLyResult, out upmsg))
+                            if (mainPanel.lanvora_control.UploadSelfCheckData(htLyResult, ref upmsg))
                             {
                                 INIIO.saveLogInf("龙游联网废气仪单点低气自检上传成功");
                             }

@@ -1134,7 +1134,7 @@ namespace exhaustDetect
                                         // to form the line identifier. The process data object is
                                         // built with null, so only the result array carries
                                         // readings.
-                                        if (mainPanel.jjinterface.SelfCheckProjectStop(mainPanel.stationid + mainPanel.lineid, jjData.zjlx_code, jjData.zjjg, jjData.result_data, jjdataProcess.process_data, out ret))
+                                        if (mainPanel.jjinterface.SelfCheckProjectStop(mainPanel.stationid + mainPanel.lineid, jjData.zjlx_code, jjData.zjjg, jjData.result_data, jjdataProcess.process_data, ref ret))
                                             INIIO.saveLogInf("九江联网自检：上传废气仪单点检查结果数据成功");
                                         else
                                             INIIO.saveLogInf("九江联网自检：上传废气仪单点检查结果数据失败，原因：" + "\r\n" + ret);
@@ -1233,9 +1233,9 @@ namespace exhaustDetect
                                 // and retry.
                                 Int32 intret = 1;
                                 String strerr = "";
-                                if (mainPanel.nhinterface_new.UploadLineStatus(1, out intret, out strerr) && intret == 0)
+                                if (mainPanel.nhinterface_new.UploadLineStatus(1, ref intret, ref strerr) && intret == 0)
                                 {
-                                    if (mainPanel.nhinterface_new.UploadLineStatus(4, out intret, out strerr) && intret == 0)
+                                    if (mainPanel.nhinterface_new.UploadLineStatus(4, ref intret, ref strerr) && intret == 0)
                                     {
                                         Hashtable _states_zero = new Hashtable(), _states_low = new Hashtable(), _states_high = new Hashtable();
                                         #region 检查结果数据
@@ -1601,9 +1601,9 @@ namespace exhaustDetect
                                         // fails, the line may be left in calibration state, which
                                         // is why the operator is told to leave the self-check
                                         // screen before running other checks.
-                                        if (mainPanel.nhinterface_new.UploadLineStatus(1, out intret, out strerr) && intret == 0)
+                                        if (mainPanel.nhinterface_new.UploadLineStatus(1, ref intret, ref strerr) && intret == 0)
                                         {
-                                            if (!mainPanel.nhinterface_new.UploadLineStatus(3, out intret, out strerr) || intret != 0)
+                                            if (!mainPanel.nhinterface_new.UploadLineStatus(3, ref intret, ref strerr) || intret != 0)
                                                 System.Windows.Forms.MessageBox.Show("检测线标定状态发送分析仪单点检查数据完成后、恢复检测线自检状态失败" + "\r\n" + "若要进行其他自检项目，请先正常流程退出自检界面后重新自检！");
                                         }
                                         else
@@ -2105,7 +2105,7 @@ namespace exhaustDetect
                                     htdata.Add("extn16", fqy_ddhigh_data.T90O2);
                                     htdata.Add("extn17", fqy_ddhigh_data.T10O2);
                                     String msg = "";
-                                    if (mainPanel.lanvora_control.UploadSelfCheckData(htdata, out msg))
+                                    if (mainPanel.lanvora_control.UploadSelfCheckData(htdata, ref msg))
                                     {
                                         ini.INIIO.saveLogInf("龙游联网废气仪单点高气标定成功");
                                     }
@@ -2152,7 +2152,7 @@ namespace exhaustDetect
                                     htdata.Add("extn12", fqy_conversionrate_data.NOCR);
                                     String msg = "";
                                     msg = "";
-                                    if (mainPanel.lanvora_control.UploadSelfCheckData(htdata, out msg))
+                                    if (mainPanel.lanvora_control.UploadSelfCheckData(htdata, ref msg))
                                     {
                                         ini.INIIO.saveLogInf("龙游联网五气分析仪转化效率上传成功");
                                     }

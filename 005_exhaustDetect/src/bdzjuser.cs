@@ -148,7 +148,7 @@ namespace exhaustDetect
                 DataTable dt = null;
                 // dt may come back null or empty; either way the list stays empty and nothing is
                 // selected.
-                mainPanel.jxsr_web_control.GetUserInfo(ref dt);
+                mainPanel.jxsr_web_control.GetUserInfo(out dt);
 
                 if (dt != null && dt.Rows.Count > 0)
                 {

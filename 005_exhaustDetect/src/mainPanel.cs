@@ -19,6 +19,12 @@ namespace exhaustDetect
         public static string NetMode = "";
         public static bool isNetUsed = false;
         public static bool useAppShell = false;
+        public static JjWebClient.JJWebClient jjinterface;
+        public static JxWebClient.JxWebControl2018 jxsr_web_control;
+        public static MiraVio.LanvoRaControl2018 lanvora_control;
+        public static ZalriRel.NhInterfaceNew nhinterface_new;
+        public static WfWebClient.wfInterface wfinterface;
+        public static TelriBex.yjSocketControl yjcontrol;
 
         private Label labelInfo;
         private FlowLayoutPanel panelButtons;
@@ -90,6 +96,35 @@ namespace exhaustDetect
                 return;
             switch (NetMode)
             {
+                case "九江联网":
+                    jjinterface = new JjWebClient.JJWebClient(readConfig("九江联网", "url", "http://127.0.0.1:8302/Interface/DataInterface.asmx"),
+                        readConfig("九江联网", "jk_ip", "127.0.0.1"), readConfig("九江联网", "username", ""), readConfig("九江联网", "pwd", ""),
+                        stationid + lineid);
+                    break;
+                case "江西上饶联网":
+                    jxsr_web_control = new JxWebClient.JxWebControl2018(readConfig("江西上饶联网", "接口地址", ""),
+                        readConfig("江西上饶联网", "检测站编号", stationid), readConfig("江西上饶联网", "检测线编号", stationid + lineid),
+                        readConfig("江西上饶联网", "授权码", ""));
+                    break;
+                case "龙游联网":
+                    lanvora_control = new MiraVio.LanvoRaControl2018(readConfig("龙游联网", "接口用户", ""), readConfig("龙游联网", "接口密码", ""),
+                        readConfig("龙游联网", "查询地址", ""), readConfig("龙游联网", "上传地址", ""), readConfig("龙游联网", "检测站编号", stationid));
+                    break;
+                case "南华联网V301":
+                    nhinterface_new = new ZalriRel.NhInterfaceNew(stationid, lineid, readConfig("南华联网V301", "服务地址", "http://127.0.0.1:8301/NHService.asmx"));
+                    break;
+                case "潍坊联网":
+                    wfinterface = new WfWebClient.wfInterface(readConfig("潍坊联网", "服务地址", "http://127.0.0.1:8307/DataSwap.asmx"),
+                        readConfig("潍坊联网", "检测机构编号", stationid), readConfig("潍坊联网", "检测线代号", stationid + lineid));
+                    break;
+                case "云景联网":
+                    yjcontrol = new TelriBex.yjSocketControl(readConfig("云景联网", "IP", "127.0.0.1"), readConfig("云景联网", "端口", "8312"),
+                        stationid, lineid, readConfig("云景联网", "版本", "V2.13"));
+                    string yjmsg;
+                    ini.INIIO.saveLogInf("云景联网连接：" + yjcontrol.init_equipment());
+                    if (!yjcontrol.sendRegConnect(out yjmsg))
+                        ini.INIIO.saveLogInf("云景联网注册失败：" + yjmsg);
+                    break;
             }
         }
     }

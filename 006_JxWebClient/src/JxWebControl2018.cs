@@ -19,15 +19,13 @@ namespace JxWebClient
     public class JxWebControl2018
     {
         /// <summary>
-        /// Reading ErrorInfo clears it, so a second read returns an empty string. Read it once,
-        /// right after the call that failed.
+        /// The reason the last failed call gave; reading it leaves it as it is.
         /// </summary>
         public string ErrorInfo
         {
             get
             {
                 string ret = error_info;
-                error_info = "";
                 return ret;
             }
         }
@@ -70,8 +68,7 @@ namespace JxWebClient
 
             try
             {
-                // This download is keyed by lineID, not stationID.
-                string returnStr = jxinterface2018.DownloadLineInfo(lineID, authCode);
+                string returnStr = jxinterface2018.DownloadLineInfo(stationID, authCode);
                 INIIO.saveSocketLogInf("获取检测线信息返回：\r\n" + returnStr);
 
                 int rownum = 0;
@@ -873,9 +870,8 @@ namespace JxWebClient
 
                 string returnStr = "";
 
-                // Sent with stationID, not lineID.
                 returnStr = jxinterface2018.UploadFileData(
-                    this.stationID, this.authCode,
+                    this.lineID, this.authCode,
                     send_xml
                     );
 

@@ -42,9 +42,10 @@ namespace WfWebClient
         string lineid = "";//検査ラインコード
         public wfInterface(string url,string jyjgbh,string lineid)
         {
-            // The dictionaries are static and filled with Add, which throws on a key already
-            // present, so only one instance can be constructed per process. All instances share
-            // these tables.
+            // The dictionaries are static and filled with Add by the first instance only; later
+            // instances share these tables.
+            if (dic_jcff.Count == 0)
+            {
             dic_jcff.Add("VMAS", "1");
             dic_jcff.Add("SDS", "2");
             dic_jcff.Add("LZ", "4");
@@ -129,6 +130,7 @@ namespace WfWebClient
             dic_syxzdh.Add("L", "营转非");
             dic_syxzdh.Add("M", "出租转非");
             dic_syxzdh.Add("Z", "其他");
+            }
 
             this.jyjgbh = jyjgbh;
             this.lineid = lineid;
@@ -1519,7 +1521,7 @@ namespace WfWebClient
             string ack = dataswap.WriteObjectOut("19W19", createXML(ht, lt, "jzxx"));
             return getACK(ack, out code, out msg);
         }
-        public bool sendForceCali(string czy, equipmentModel equip, BDNlData data, out string code, out string msg)
+        public bool sendForceCali(string czy, equipmentModel equip, BDNlData data, ref string code, ref string msg)
         {
             Hashtable ht = new Hashtable();
             ht.Add("jcxdh", lineid);
@@ -1564,7 +1566,7 @@ namespace WfWebClient
             string ack = dataswap.WriteObjectOut("19W20", createXML(ht, lt, "jzxx"));
             return getACK(ack, out code, out msg);
         }
-        public bool sendFxyCali(string czy, equipmentModel equip, BDFqyData data, out string code, out string msg)
+        public bool sendFxyCali(string czy, equipmentModel equip, BDFqyData data, ref string code, ref string msg)
         {
             Hashtable ht = new Hashtable();
             ht.Add("jcxdh", lineid);
@@ -1599,7 +1601,7 @@ namespace WfWebClient
             string ack = dataswap.WriteObjectOut("19W21", createXML(ht, lt, "jzxx"));
             return getACK(ack, out code, out msg);
         }
-        public bool sendYdjCali(string czy, equipmentModel equip, ZjYdjData data, out string code, out string msg)
+        public bool sendYdjCali(string czy, equipmentModel equip, ZjYdjData data, ref string code, ref string msg)
         {
             Hashtable ht = new Hashtable();
             ht.Add("jcxdh", lineid);
@@ -1635,7 +1637,7 @@ namespace WfWebClient
             string ack = dataswap.WriteObjectOut("19W22", createXML(ht, lt, "jzxx"));
             return getACK(ack, out code, out msg);
         }
-        public bool sendJzhxCheck(string cgjlx, string czy, equipmentModel equip, SYS_MODEL.ZjJzhxData data, out string code, out string msg)
+        public bool sendJzhxCheck(string cgjlx, string czy, equipmentModel equip, SYS_MODEL.ZjJzhxData data, ref string code, ref string msg)
         {
             Hashtable ht = new Hashtable();
             ht.Add("jcxdh", lineid);
@@ -1654,20 +1656,20 @@ namespace WfWebClient
             // "48,32" gives (48+32)*0.5 = 40.0. double.Parse uses the current culture and throws
             // on text it cannot read.
             ht2.Add("mysd",(( double.Parse(data.Cs1.Split(',')[0])+double.Parse(data.Cs1.Split(',')[1]) )*0.5).ToString("0.0") );
-            ht2.Add("sdjzgl", data.Hpower);
+            ht2.Add("sdjzgl", data.Hpower.ToString());
             ht2.Add("jsgl", data.Jsgl1);
-            ht2.Add("sjhxsj", data.Hrealtime);
-            ht2.Add("llhxsj", data.Hvitualtime);
+            ht2.Add("sjhxsj", data.Hrealtime.ToString());
+            ht2.Add("llhxsj", data.Hvitualtime.ToString());
             ht2.Add("xdwc", data.Pc1);
             lt.Add(ht2);
             ht2 = new Hashtable();
             ht2.Add("kssd", data.Cs2.Split(',')[0]);
             ht2.Add("jssd", data.Cs2.Split(',')[1]);
             ht2.Add("mysd", ((double.Parse(data.Cs2.Split(',')[0]) + double.Parse(data.Cs2.Split(',')[1])) * 0.5).ToString("0.0"));
-            ht2.Add("sdjzgl", data.Lpower);
+            ht2.Add("sdjzgl", data.Lpower.ToString());
             ht2.Add("jsgl", data.Jsgl2);
-            ht2.Add("sjhxsj", data.Lrealtime);
-            ht2.Add("llhxsj", data.Lvitualtime);
+            ht2.Add("sjhxsj", data.Lrealtime.ToString());
+            ht2.Add("llhxsj", data.Lvitualtime.ToString());
             ht2.Add("xdwc", data.Pc2);
             lt.Add(ht2);
             string ack = dataswap.WriteObjectOut("19W23", createXML(ht, lt, "jcxx"));
@@ -1677,7 +1679,7 @@ namespace WfWebClient
         /// This overload sends the same message type 19W23 and the same row layout as the one
         /// above, but it reads a different source record.
         /// </summary>
-        public bool sendJzhxCheck(string cgjlx, string czy, equipmentModel equip, BDJzhxData data, out string code, out string msg)
+        public bool sendJzhxCheck(string cgjlx, string czy, equipmentModel equip, BDJzhxData data, ref string code, ref string msg)
         {
             Hashtable ht = new Hashtable();
             ht.Add("jcxdh", lineid);
@@ -1715,7 +1717,7 @@ namespace WfWebClient
             string ack = dataswap.WriteObjectOut("19W23", createXML(ht, lt, "jcxx"));
             return getACK(ack, out code, out msg);
         }
-        public bool sendJsglCheck(string cgjlx, string czy, equipmentModel equip, ZjJsglData data, out string code, out string msg)
+        public bool sendJsglCheck(string cgjlx, string czy, equipmentModel equip, ZjJsglData data, ref string code, ref string msg)
         {
             Hashtable ht = new Hashtable();
             ht.Add("jcxdh", lineid);
@@ -1734,47 +1736,47 @@ namespace WfWebClient
             ht2.Add("jssd", data.SpeedQJ1.Split('~')[1]);
             ht2.Add("mysd", data.NameSpeed1.ToString("0.0"));
             ht2.Add("hxsj", data.Hxsj1);
-            ht2.Add("jsgl", data.Plhp1);
+            ht2.Add("jsgl", data.Plhp1.ToString());
             lt.Add(ht2);
             ht2 = new Hashtable();
             ht2.Add("kssd", data.SpeedQJ2.Split('~')[0]);
             ht2.Add("jssd", data.SpeedQJ2.Split('~')[1]);
             ht2.Add("mysd", data.NameSpeed2.ToString("0.0"));
             ht2.Add("hxsj", data.Hxsj2);
-            ht2.Add("jsgl", data.Plhp2);
+            ht2.Add("jsgl", data.Plhp2.ToString());
             lt.Add(ht2);
             ht2 = new Hashtable();
             ht2.Add("kssd", data.SpeedQJ3.Split('~')[0]);
             ht2.Add("jssd", data.SpeedQJ3.Split('~')[1]);
             ht2.Add("mysd", data.NameSpeed3.ToString("0.0"));
             ht2.Add("hxsj", data.Hxsj3);
-            ht2.Add("jsgl", data.Plhp3);
+            ht2.Add("jsgl", data.Plhp3.ToString());
             lt.Add(ht2);
             ht2 = new Hashtable();
             ht2.Add("kssd", data.SpeedQJ4.Split('~')[0]);
             ht2.Add("jssd", data.SpeedQJ4.Split('~')[1]);
             ht2.Add("mysd", data.NameSpeed4.ToString("0.0"));
             ht2.Add("hxsj", data.Hxsj4);
-            ht2.Add("jsgl", data.Plhp4);
+            ht2.Add("jsgl", data.Plhp4.ToString());
             lt.Add(ht2);
             ht2 = new Hashtable();
             ht2.Add("kssd", data.SpeedQJ5.Split('~')[0]);
             ht2.Add("jssd", data.SpeedQJ5.Split('~')[1]);
             ht2.Add("mysd", data.NameSpeed5.ToString("0.0"));
             ht2.Add("hxsj", data.Hxsj5);
-            ht2.Add("jsgl", data.Plhp5);
+            ht2.Add("jsgl", data.Plhp5.ToString());
             lt.Add(ht2);
             ht2 = new Hashtable();
             ht2.Add("kssd", data.SpeedQJ6.Split('~')[0]);
             ht2.Add("jssd", data.SpeedQJ6.Split('~')[1]);
             ht2.Add("mysd", data.NameSpeed6.ToString("0.0"));
             ht2.Add("hxsj", data.Hxsj6);
-            ht2.Add("jsgl", data.Plhp6);
+            ht2.Add("jsgl", data.Plhp6.ToString());
             lt.Add(ht2);
             string ack = dataswap.WriteObjectOut("19W24", createXML(ht, lt, "jcxx"));
             return getACK(ack, out code, out msg);
         }
-        public bool sendFxyCheck(string czy, equipmentModel equip, ZjFqyDlcData data, out string code, out string msg)
+        public bool sendFxyCheck(string czy, equipmentModel equip, ZjFqyDlcData data, string jclx, string bzqlx, ref string code, ref string msg)
         {
             Hashtable ht = new Hashtable();
             ht.Add("jcxdh", lineid);
@@ -1782,13 +1784,12 @@ namespace WfWebClient
             ht.Add("czy", czy);
             ht.Add("jcjg", (data.Bdjg == "1" || data.Bdjg == "合格") ? "1" : "2");
             ht.Add("jcsj", DateTime.Parse(data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"));
-            // jclx and the row's bzqlx are fixed values for every analyser check.
-            ht.Add("jclx", "3");
+            ht.Add("jclx", jclx);
             ht.Add("pef", data.Pef);
             Hashtable ht2 = new Hashtable();
             List<Hashtable> lt = new List<Hashtable>();
             ht2.Clear();
-            ht2.Add("bzqlx", "1");
+            ht2.Add("bzqlx", bzqlx);
             ht2.Add("c3h8", data.C3H8);
             ht2.Add("hcscz", data.Hcclz);
             ht2.Add("hcjdwc", data.Hcabswc);
@@ -1809,6 +1810,31 @@ namespace WfWebClient
             string ack = dataswap.WriteObjectOut("19W25", createXML(ht, lt, "jcxx"));
             return getACK(ack, out code, out msg);
         }
+        public bool sendNoFxyCheck(string czy, equipmentModel equip, ZjNOxDlcData data, string jclx, string bzqlx, ref string code, ref string msg)
+        {
+            Hashtable ht = new Hashtable();
+            ht.Add("jcxdh", lineid);
+            ht.Add("sbbh", equip.NOXFXYBH);
+            ht.Add("czy", czy);
+            ht.Add("jcjg", (data.Bdjg == "1" || data.Bdjg == "合格") ? "1" : "2");
+            ht.Add("jcsj", DateTime.Parse(data.StartTime).ToString("yyyy-MM-dd HH:mm:ss"));
+            ht.Add("jclx", jclx);
+            Hashtable ht2 = new Hashtable();
+            List<Hashtable> lt = new List<Hashtable>();
+            ht2.Add("bzqlx", bzqlx);
+            ht2.Add("co2bzz", data.Co2Bz.ToString());
+            ht2.Add("co2scz", data.Co2Clz.ToString());
+            ht2.Add("co2xdwc", data.Co2Relwc);
+            ht2.Add("nobzz", data.NoBz.ToString());
+            ht2.Add("noscz", data.NoClz.ToString());
+            ht2.Add("noxdwc", data.NoRelwc);
+            ht2.Add("no2bzz", data.No2Bz.ToString());
+            ht2.Add("no2scz", data.No2Clz.ToString());
+            ht2.Add("no2xdwc", data.No2Pc);
+            lt.Add(ht2);
+            string ack = dataswap.WriteObjectOut("19W25", createXML(ht, lt, "jcxx"));
+            return getACK(ack, out code, out msg);
+        }
         public bool sendFxyLeakCheck(string czy, equipmentModel equip, ZjFqyCgData data, out string code, out string msg)
         {
             Hashtable ht = new Hashtable();
@@ -1821,7 +1847,18 @@ namespace WfWebClient
             string ack = dataswap.WriteObjectOut("19W26", createXML(ht, null));
             return getACK(ack, out code, out msg);
         }
-        public bool sendFxyO2Check(string czy, equipmentModel equip, ZjFqyCgData data, out string code, out string msg)
+        public bool sendNoFxyLeakCheck(string czy, equipmentModel equip, leakcheck data, ref string code, ref string msg)
+        {
+            Hashtable ht = new Hashtable();
+            ht.Add("jcxdh", lineid);
+            ht.Add("sbbh", equip.NOXFXYBH);
+            ht.Add("czy", czy);
+            ht.Add("jcjg", (data.TightnessResult == "1" || data.TightnessResult == "合格") ? "1" : "2");
+            ht.Add("jcsj", data.starttime.ToString("yyyy-MM-dd HH:mm:ss"));
+            string ack = dataswap.WriteObjectOut("19W26", createXML(ht, null));
+            return getACK(ack, out code, out msg);
+        }
+        public bool sendFxyO2Check(string czy, equipmentModel equip, ZjFqyCgData data, ref string code, ref string msg)
         {
             Hashtable ht = new Hashtable();
             ht.Add("jcxdh", lineid);
@@ -1857,7 +1894,7 @@ namespace WfWebClient
             string ack = dataswap.WriteObjectOut("19W28", createXML(ht, null));
             return getACK(ack, out code, out msg);
         }
-        public bool sendQxzCheck(string czy, equipmentModel equip, ZjQxzData data, out string code, out string msg)
+        public bool sendQxzCheck(string czy, equipmentModel equip, ZjQxzData data, ref string code, ref string msg)
         {
             Hashtable ht = new Hashtable();
             ht.Add("jcxdh", lineid );

@@ -284,8 +284,6 @@ namespace OBDInter
             IPEndPoint targetIPEP = new IPEndPoint(IPAddress.Parse(OBDIP), OBDPort);
 
             udpcSend.Send(sendbyte, sendbyte.Length, targetIPEP);
-            // This closes the client that ReceiveMessage is also reading from.
-            udpcSend.Close();
         }
     }
 

@@ -361,7 +361,7 @@ namespace MiraVio
                 List<Hashtable> l_ht = new List<Hashtable>();
                 l_ht.Add(ht);
 
-                string Recsult = PostMsg(query_url, "W09", l_ht, "", "");
+                string Recsult = PostMsg(write_url, "W09", l_ht, "", "");
 
                 string code = "";
                 string message = "";
@@ -1954,7 +1954,7 @@ namespace MiraVio
         /// <param name="ht_selfcheck">设备检查信息</param>
         /// <param name="error_info">错误消息</param>
         /// <returns></returns>
-        public bool UploadSelfCheckData(Hashtable ht_selfcheck, out string error_info)
+        public bool UploadSelfCheckData(Hashtable ht_selfcheck, ref string error_info)
         {
             error_info = "";
 
@@ -1998,7 +1998,7 @@ namespace MiraVio
         /// <param name="code"></param>
         /// <param name="error_info">错误消息</param>
         /// <returns></returns>
-        public bool UploadSelfCheckData(List<Hashtable> l_ht_selfcheck, out string code, out string error_info)
+        public bool UploadSelfCheckData(List<Hashtable> l_ht_selfcheck, ref string code, ref string error_info)
         {
             code = "0";
             error_info = "";

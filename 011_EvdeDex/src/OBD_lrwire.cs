@@ -1467,10 +1467,7 @@ namespace EvdeDex
                 if (code == "0")
                 {
                     //得到数据并解析
-                    if (getGasAllInf(out result))
-                        return true;
-                    else
-                        return false;
+                    return true;
                 }
                 else
                 {
@@ -1512,10 +1509,7 @@ namespace EvdeDex
                 if (code == "0")
                 {
                     //得到数据并解析
-                    if (getDieselAllInf(out result))
-                        return true;
-                    else
-                        return false;
+                    return true;
                 }
                 else
                 {

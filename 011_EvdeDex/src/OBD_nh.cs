@@ -5,7 +5,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Xml;
 using System.IO;
-using Glony;
 using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
@@ -32,7 +31,7 @@ namespace EvdeDex
         #endregion
 
 
-        private IPAddress HostIP = IPAddress.Parse("192.168.1.5");   //服务器IP
+        private IPAddress HostIP = IPAddress.Parse(readConfig("OBD设置", "OBD服务器地址", "127.0.0.1"));   //服务器IP
         private int HostPort = 5464;   //服务器端口
 
         private bool flag = true;                   //客户端结束标志

@@ -31,7 +31,7 @@ namespace EvdeDex
         /// 设置接收超时 250毫秒,超过指定时间还未收取到数据就放弃接收
         /// </summary>
         static int receiveOutTime = 250;
-        IPAddress HostIP = IPAddress.Parse("192.168.1.5");
+        IPAddress HostIP = IPAddress.Parse(readConfig("OBD设置", "OBD服务器地址", "127.0.0.1"));
         int HostPort = 5464;
         Boolean flag = true;  //用于运行循环
         string receivedString = "";
@@ -1459,10 +1459,7 @@ namespace EvdeDex
 
                 if (code == "0")
                 {
-                    if (getGasAllInf(out result))
-                        return true;
-                    else
-                        return false;
+                    return true;
                 }
                 else
                 {
@@ -1527,10 +1524,7 @@ namespace EvdeDex
 
                 if (code == "0")
                 {
-                    if (getDieselAllInf(out result))
-                        return true;
-                    else
-                        return false;
+                    return true;
                 }
                 else
                 {

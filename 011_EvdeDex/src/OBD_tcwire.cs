@@ -1140,10 +1140,7 @@ public class OBD_tcwire : OBD_parent
             if (ret == "0")
             {
 
-                if (getGasAllInf(out result))
-                    return true;
-                else
-                    return false;
+                return true;
             }
             else
                 return false;
@@ -1192,10 +1189,7 @@ public class OBD_tcwire : OBD_parent
             if (ret == "0")
             {
 
-                if (getDieselAllInf(out result))
-                    return true;
-                else
-                    return false;
+                return true;
             }
             else
                 return false;

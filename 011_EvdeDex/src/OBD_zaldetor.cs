@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Threading;
-using ZaldetorGeneralTool;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using ini;

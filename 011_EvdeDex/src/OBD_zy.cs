@@ -6,7 +6,6 @@ using System.IO.Ports;
 using System.Threading;
 using System.Net.Sockets;
 using System.Net;
-using EvdeDex.IUPR;
 using EvdeDex;
 
 namespace EvdeDex
@@ -232,7 +231,7 @@ namespace EvdeDex
 
                     if (size > 0)
                     {
-                        LogWrite.WriteInfo("【OBD接收】:" + byteToHexStr(Read_Buffer.ToList<byte>(), 0, size));
+                        LogWrite.WriteInfo("【OBD接收】:" + byteToHexStr(Read_Buffer.ToList<byte>(), 0, size - 1));
                     }
                 }
                 catch

@@ -228,7 +228,7 @@ namespace EvdeDex
                 int Revbytes = ComPort_2.Read(Read_Buffer, 0, ComPort_2.BytesToRead);
                 if (Revbytes > 0)
                 {
-                    LogWrite.WriteInfo("【OBD接收】:" + byteToHexStr(Read_Buffer.ToList(), 0, Revbytes));
+                    LogWrite.WriteInfo("【OBD接收】:" + byteToHexStr(Read_Buffer.ToList(), 0, Revbytes - 1));
                 }
             }
             catch
@@ -1056,16 +1056,16 @@ namespace EvdeDex
                 // Byte 6 equal to 1 means the lamp is lit. The ten monitor statuses follow at
                 // bytes 7–16 in fixed order.
                 errorLight = Read_Buffer[6] == 0x01;
-                readystate.失火检测 = (int)Read_Buffer[7];
-                readystate.燃油系统监测 = (int)Read_Buffer[8];
-                readystate.综合部件监测 = (int)Read_Buffer[9];
-                readystate.催化转换器监测 = (int)Read_Buffer[10];
-                readystate.加热催化转换器监测 = (int)Read_Buffer[11];
-                readystate.蒸发系统监测 = (int)Read_Buffer[12];
-                readystate.二次进气系统监测 = (int)Read_Buffer[13];
-                readystate.氧传感器监测 = (int)Read_Buffer[14];
-                readystate.氧传感器加热器监测 = (int)Read_Buffer[15];
-                readystate.EGR或VVT系统监测 = (int)Read_Buffer[16];
+                readystate.失火检测 = Read_Buffer[7];
+                readystate.燃油系统监测 = Read_Buffer[8];
+                readystate.综合部件监测 = Read_Buffer[9];
+                readystate.催化转换器监测 = Read_Buffer[10];
+                readystate.加热催化转换器监测 = Read_Buffer[11];
+                readystate.蒸发系统监测 = Read_Buffer[12];
+                readystate.二次进气系统监测 = Read_Buffer[13];
+                readystate.氧传感器监测 = Read_Buffer[14];
+                readystate.氧传感器加热器监测 = Read_Buffer[15];
+                readystate.EGR或VVT系统监测 = Read_Buffer[16];
                 return true;
             }
             else
@@ -1100,16 +1100,16 @@ namespace EvdeDex
             if (Read_Buffer[0] == 0xAA && Read_Buffer[1] == 0x55)
             {
                 errorLight = Read_Buffer[6] == 0x01;
-                readystate.失火检测 = (int)Read_Buffer[7];
-                readystate.燃油系统监测 = (int)Read_Buffer[8];
-                readystate.综合部件监测 = (int)Read_Buffer[9];
-                readystate.NMHC催化转换器监测 = (int)Read_Buffer[10];
-                readystate.NOx后处理监测 = (int)Read_Buffer[11];
+                readystate.失火检测 = Read_Buffer[7];
+                readystate.燃油系统监测 = Read_Buffer[8];
+                readystate.综合部件监测 = Read_Buffer[9];
+                readystate.NMHC催化转换器监测 = Read_Buffer[10];
+                readystate.NOx后处理监测 = Read_Buffer[11];
                 // Byte 12 is not read on the diesel path; the status fields continue from byte 13.
-                readystate.增压压力系统监测 = (int)Read_Buffer[13];
-                readystate.废气传感器监测 = (int)Read_Buffer[14];
-                readystate.PM捕集器监测 = (int)Read_Buffer[15];
-                readystate.EGR或VVT系统监测 = (int)Read_Buffer[16];
+                readystate.增压压力系统监测 = Read_Buffer[13];
+                readystate.废气传感器监测 = Read_Buffer[14];
+                readystate.PM捕集器监测 = Read_Buffer[15];
+                readystate.EGR或VVT系统监测 = Read_Buffer[16];
                 return true;
             }
             else

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
-using MySerial;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -198,7 +197,7 @@ namespace EvdeDex
                                 {
                                     LogWrite.WriteError("读取故障码信息失败:" + recievefailmsg);
                                 }
-                                if (itemNow == ENUM_STARTTEST_ITEM.STARTTEST_NEWCAROBDTEST)
+                                if (itemNow != ENUM_STARTTEST_ITEM.STARTTEST_NEWCAROBDTEST)
                                 {
                                     if (!getGasReadyInf(out tmpresult.催化器, out tmpresult.氧传感器, out tmpresult.氧传感器加热器, out tmpresult.废气再循环, out recievefailmsg))
                                     {
@@ -207,8 +206,8 @@ namespace EvdeDex
                                 }
                                 else
                                 {
-                                    // Outside the new-car test, petrol readiness is not read and
-                                    // all four monitors count as complete.
+                                    // In the new-car test, petrol readiness is not read and all
+                                    // four monitors count as complete.
                                     tmpresult.催化器 = 1;
                                     tmpresult.氧传感器 = 1;
                                     tmpresult.氧传感器加热器 = 1;

@@ -479,7 +479,7 @@ namespace EvdeDex
             {
                 OutError(se.Message);
                 OutError(se.StackTrace);
-                GetResultData(1, "服务器意外情况，请通知开发人员");//服务器出现异常，生成错误信息
+                Send(e.State, GetResultData(1, "服务器意外情况，请通知开发人员"));//服务器出现异常，反馈错误信息
             }
 
 

@@ -169,10 +169,10 @@ namespace EvdeDex
                 else
                   OutInfo(string.Format("数据内容：{0}", CommonOperator.ConvertBit2Hex(data)));
             }
-            OutInfo(string.Format("数据内容：{0}", CommonOperator.ConvertBit2Hex(data)));
 
             // While a frame is partly received, each new read is appended without checking its
-            // first byte. Once Count reaches DataLength, the whole buffer is parsed by FileDecord.
+            // first byte. Once Count reaches DataLength, the whole buffer is parsed by the parser
+            // of its type: a result frame (0x09) as result data, a file frame as a file.
             if (e.State.DataLength > 0)//如果数据长度大于0，那么认为数据帧收到一半
             {
                 OutInfo("文件帧收到未完成，优先处理收到的数据");
@@ -185,6 +185,8 @@ namespace EvdeDex
 
                 //数据已收取完全
                 OutInfo("文件帧数据收取完成，开始保存");
+                if (e.State.DataContent[0] == 0x09) { resuldDataDecord(e.State.DataContent.ToArray()); SendCmd(CommonOperator.ConvertHex2Bit("0A0006010011")); }
+                else
                 FileDecord(e.State.DataContent.ToArray());
                 e.State.DataContent.Clear();
                 e.State.DataLength = 0;

@@ -86,8 +86,7 @@ namespace TelriBex
         public bool close_socket()
         {
             // Closes the shared socket for every instance. Errors are swallowed and the result is
-            // always true. The field is not set to null, so a later send throws ArgumentException
-            // on the Connected check.
+            // always true. The field is not set to null; a later send fails on the Connected check.
             try
             {
                 if (socket != null)
@@ -143,14 +142,19 @@ namespace TelriBex
         /// <returns></returns>
         public static int SendData(byte[] buffer)
         {
-            // Writes the whole buffer to the shared static socket. Returns 0 when every byte went
+            return SendData(socket, buffer);
+        }
+
+        public static int SendData(System.Net.Sockets.Socket socket, byte[] buffer)
+        {
+            // Writes the whole buffer to the given socket. Returns 0 when every byte went
             // out, -1 when the socket was not writable within a 10 ms poll, -2 when Send accepted
-            // zero bytes, and -3 on SocketException. Callers treat any negative result as failure.
-            // A null or disconnected socket, or a null or empty buffer, throws ArgumentException
-            // instead.
+            // zero bytes, -3 on SocketException, and -4 when the socket is null or not connected
+            // (closed). Callers treat any negative result as failure and release the mutex.
+            // A null or empty buffer throws ArgumentException instead.
             if (socket == null || !socket.Connected)
             {
-                throw new ArgumentException("参数socket为null，或者未连接到远程计算机");
+                return -4;
             }
 
             if (buffer == null || buffer.Length == 0)
@@ -224,7 +228,7 @@ namespace TelriBex
             {
                 throw new ArgumentException("buffer为null或则长度为0.");
             }
-            return SendData(Encoding.Default.GetBytes(buffer));
+            return SendData(socket, Encoding.Default.GetBytes(buffer));
         }
 
         //接受数据
@@ -233,13 +237,13 @@ namespace TelriBex
             // Reads until the text received so far, decoded as GB2312 and trimmed, ends with
             // "####", then returns 1 with the whole text in receivedMessage. Other results: 0 when
             // the 2 MB buffer fills without a terminator, -1 after 15 idle polls, -2 when Receive
-            // returns zero bytes, and -3 on SocketException. Callers accept only results above 0.
-            // A null or disconnected socket throws ArgumentException instead of returning a code.
+            // returns zero bytes, -3 on SocketException, and -4 when the socket is null or not
+            // connected. Callers accept only results above 0.
             byte[] result = new byte[1024 * 1024 * 2];
             receivedMessage = "";
             if (socket == null || !socket.Connected)
             {
-                throw new ArgumentException("socket为null，或者未连接到远程计算机");
+                return -4;
             }
 
             if (result == null || result.Length == 0)

@@ -1,0 +1,30 @@
+namespace Exhaust.dataSecondsModel
+{
+    /// <summary>
+    /// 过程数据(逐秒)
+    /// </summary>
+    public class BtgRealData
+    {
+        public System.DateTime dqsjc;
+        public int jcsxh;
+        public double fdjzs;
+        public double gklx;
+        public double ydz;
+        public double qy;
+        public double sd;
+        public double wd;
+        public double obdEGRkd;
+        public double obdhyl;
+        public double obdjql;
+        public double obdklbjqyc;
+        public double obdnond;
+        public double obdnspsl;
+        public double obdpower;
+        public double obdpqwd;
+        public double obdrotatespeed;
+        public double obdrypsyl;
+        public double obdspeed;
+        public double obdymkd;
+        public double obdzyyl;
+    }
+}

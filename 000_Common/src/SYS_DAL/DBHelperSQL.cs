@@ -1,0 +1,69 @@
+using System;
+using System.Data;
+using System.Text;
+using MySqlConnector;
+
+namespace SYS_DAL
+{
+    /// <summary>
+    /// 数据库访问：连接参数取自配置文件[数据库]节
+    /// </summary>
+    public static class DBHelperSQL
+    {
+        public const string configPath = @"D:\环检配置文件\appConfig.ini";
+
+        private static string readConfig(string key, string def)
+        {
+            StringBuilder temp = new StringBuilder(2048);
+            ini.INIIO.GetPrivateProfileString("数据库", key, def, temp, 2048, configPath);
+            return temp.ToString();
+        }
+
+        /// <summary>
+        /// 连接字符串
+        /// </summary>
+        public static string connectionString
+        {
+            get
+            {
+                MySqlConnectionStringBuilder builder = new MySqlConnectionStringBuilder();
+                builder.Server = readConfig("服务器", "127.0.0.1");
+                builder.Port = uint.Parse(readConfig("端口", "3307"));
+                builder.Database = readConfig("数据库名", "exhaustdetect");
+                builder.UserID = readConfig("用户名", "exhaust");
+                builder.Password = readConfig("密码", "exhaust");
+                builder.CharacterSet = "utf8mb4";
+                return builder.ConnectionString;
+            }
+        }
+
+        /// <summary>
+        /// 执行查询，返回结果表
+        /// </summary>
+        public static DataTable GetDataTable(string sql, CommandType cmdType)
+        {
+            using (MySqlConnection conn = new MySqlConnection(connectionString))
+            using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+            {
+                cmd.CommandType = cmdType;
+                DataTable dt = new DataTable();
+                using (MySqlDataAdapter adapter = new MySqlDataAdapter(cmd))
+                    adapter.Fill(dt);
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// 执行增删改语句，有记录受影响时返回true
+        /// </summary>
+        public static bool ExecuteNonQuery(string sql)
+        {
+            using (MySqlConnection conn = new MySqlConnection(connectionString))
+            using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+            {
+                conn.Open();
+                return cmd.ExecuteNonQuery() > 0;
+            }
+        }
+    }
+}

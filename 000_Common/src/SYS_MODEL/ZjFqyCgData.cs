@@ -1,0 +1,15 @@
+namespace SYS_MODEL
+{
+    /// <summary>
+    /// 分析仪泄漏及氧量程检查结果
+    /// </summary>
+    public class ZjFqyCgData
+    {
+        public string CheckTimeStart;
+        public string CheckTimeEnd;
+        public string TightnessResult;
+        public string Yqyq;
+        public string YqO2pd;
+        public string Zjjg;
+    }
+}

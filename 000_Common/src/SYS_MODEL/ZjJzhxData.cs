@@ -1,0 +1,25 @@
+namespace SYS_MODEL
+{
+    /// <summary>
+    /// 测功机加载滑行自检结果
+    /// </summary>
+    public class ZjJzhxData
+    {
+        public string ChecckResult;
+        public string CheckTimeStart;
+        public string Gxdl;
+        public string Jsgl1;
+        public string Jsgl2;
+        public string Pc1;
+        public string Pc2;
+        public string Cs1;
+        public string Cs2;
+        public string Zjjg;
+        public double Hpower;
+        public double Lpower;
+        public double Hrealtime;
+        public double Hvitualtime;
+        public double Lrealtime;
+        public double Lvitualtime;
+    }
+}

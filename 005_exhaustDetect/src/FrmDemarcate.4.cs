@@ -556,7 +556,7 @@ namespace exhaustDetect
                         {
                             string Error1 = "";
                             // This call is made for every LX, not only the diesel types.
-                            if (!mainPanel.yjcontrol.sendDiseJSGLData(mainPanel.nowUser.userName, jsgl_data, ref Error1))
+                            if (!mainPanel.yjcontrol.sendDiseJSGLData(mainPanel.nowUser.userName, jsgl_data, out Error1))
                             {
                                 INIIO.saveLogInf("上传柴油寄生功率数据失败" + Error1);
                             }

@@ -601,7 +601,7 @@ namespace exhaustDetect
                         {
                             string orderid = "";
                             string upErr = "";
-                            if (!this.mainPanel.wfinterface.sendFxyCheck(mainPanel.nowUser.userName, mainPanel.equipmodel, fqydlc_data, "3", "1", out orderid, out upErr))
+                            if (!this.mainPanel.wfinterface.sendFxyCheck(mainPanel.nowUser.userName, mainPanel.equipmodel, fqydlc_data, "3", "1", ref orderid, ref upErr))
                             {
                                 INIIO.saveLogInf("发送分析仪检查信息失败：" + orderid);
                             }

@@ -2024,7 +2024,7 @@ namespace exhaustDetect
                                     // The two codes differ per gas: ("3", "1") for low, ("4", "5")
                                     // for zero and ("5", "4") for high. Only _code is logged on
                                     // failure; _msg is dropped.
-                                    if (!mainPanel.wfinterface.sendFxyCheck(mainPanel.nowUser.userName, mainPanel.equipmodel, fqy_ddlow_data, "3", "1", out _code, out _msg))
+                                    if (!mainPanel.wfinterface.sendFxyCheck(mainPanel.nowUser.userName, mainPanel.equipmodel, fqy_ddlow_data, "3", "1", ref _code, ref _msg))
                                     {
                                         ini.INIIO.saveLogInf("发送分析仪检查[ddlow]信息失败：" + _code);
                                     }
@@ -2037,7 +2037,7 @@ namespace exhaustDetect
                                 if (fqy_ddzero_data != null)
                                 {
 
-                                    if (!mainPanel.wfinterface.sendFxyCheck(mainPanel.nowUser.userName, mainPanel.equipmodel, fqy_ddzero_data, "4", "5", out _code, out _msg))
+                                    if (!mainPanel.wfinterface.sendFxyCheck(mainPanel.nowUser.userName, mainPanel.equipmodel, fqy_ddzero_data, "4", "5", ref _code, ref _msg))
                                     {
                                         ini.INIIO.saveLogInf("发送分析仪检查[ddzero]信息失败：" + _code);
                                     }
@@ -2050,7 +2050,7 @@ namespace exhaustDetect
                                 if (fqy_ddhigh_data != null)
                                 {
 
-                                    if (!mainPanel.wfinterface.sendFxyCheck(mainPanel.nowUser.userName, mainPanel.equipmodel, fqy_ddhigh_data, "5", "4", out _code, out _msg))
+                                    if (!mainPanel.wfinterface.sendFxyCheck(mainPanel.nowUser.userName, mainPanel.equipmodel, fqy_ddhigh_data, "5", "4", ref _code, ref _msg))
                                     {
                                         ini.INIIO.saveLogInf("发送分析仪检查[ddhigh]信息失败：" + _code);
                                     }

@@ -1,7 +1,8 @@
 // Stand-in for the 云景联网 platform: a TCP server on 127.0.0.1 taking the client's GB2312 frames
 // (type code, station, line, time, GUID, "@@@", JSON body, "tek", two-digit XOR checksum, "####";
 // registration "LJZC" + time + "@@@" + line id). It records each frame, checks the checksum and what
-// the body must carry, and answers with a frame of the same layout whose body the client parses:
+// the body must carry, and answers with a frame type+time+GUID+"@@@"+answer+"tek"+checksum+"####"
+// whose answer the client parses:
 // "1,message" or "0,reason"; HJ02 and HJ03 a JSON array; HJ26 "1,time".
 using System;
 using System.Collections.Generic;

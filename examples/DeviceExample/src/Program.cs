@@ -101,6 +101,18 @@ namespace DeviceExample
                     OBD_parent.ENUM_STARTTEST_ITEM.STARTTEST_ALL, v => tester.Vehicle = v);
                 Console.WriteLine("  tester got: " + string.Join(",", tester.Commands()));
             }
+            foreach (string lib in new[] { "TC", "LR" })
+                using (XmlObdTester tester = new XmlObdTester())
+                {
+                    // the stand-in of the vendor library reaches the tester at this address
+                    Environment.SetEnvironmentVariable("OBDDIAGNOSIS_TESTER", "127.0.0.1:" + tester.Port);
+                    if (lib == "TC")
+                        RunAdapter("OBD_tcwire (TC/OBDDiagnosis.dll, COM3)", new OBD_tcwire("COM3"), OBD_parent.ENUM_STARTTEST_ITEM.STARTTEST_OBDTEST, v => tester.Vehicle = v);
+                    else
+                        RunAdapter("OBD_lrwire (LR/OBDDiagnosis.dll, COM4)", new OBD_lrwire("COM4"), OBD_parent.ENUM_STARTTEST_ITEM.STARTTEST_EMISSION, v => tester.Vehicle = v);
+                    Console.WriteLine("  tester got: " + string.Join(",", tester.Commands()));
+                }
+            RunAdapter("OBD_zywire (ProjectObd.dll)", new OBD_zywire(), OBD_parent.ENUM_STARTTEST_ITEM.STARTTEST_AUTOTEST, v => { });
             RunZaldetor();
             RunKmService();
             RunJbtInter();

@@ -5,6 +5,8 @@ need=""
 command -v mono >/dev/null || need="$need mono-devel"
 command -v mariadbd >/dev/null || need="$need mariadb-server"
 command -v xvfb-run >/dev/null || need="$need xvfb xauth"
+command -v socat >/dev/null || need="$need socat"
+command -v gcc >/dev/null || need="$need gcc"
 if [ -n "$need" ]; then
   export DEBIAN_FRONTEND=noninteractive
   apt-get update -qq

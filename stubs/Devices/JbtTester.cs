@@ -1,10 +1,10 @@
 // Stand-in for the JBT OBD tester that connects as a TCP client to the station's ZaldetorTcpTwoServer
 // (OBD_zaldetor, port 60100). Frames both ways: type(1) lenH lenL payload cs, len = whole frame, cs =
 // byte sum of all earlier bytes. It asks for the vehicle (0x08) when it connects, takes the vehicle
-// (0x07, UTF-8 JSON [{"plateNum","vehicleType"}]), tests it and sends the result (0x09 JSON, or as
-// an INI file in a 0xEE frame), answers a live-data request (0x03 FF02 petrol / FF01 diesel) with a
-// multi-stream frame (0x06: fuel byte, then records id n ASCII-value, one separator byte between
-// records), and records every frame it gets, with whether its checksum was right.
+// (0x07, UTF-8 JSON [{"plateNum","vehicleType"}]), tests it and sends the result (0x09 JSON),
+// answers a live-data request (0x03 FF02 petrol / FF01 diesel) with a multi-stream frame (0x06: fuel
+// byte, then records id n ASCII-value, one separator byte between records), and records every frame
+// it gets, with whether its checksum was right.
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
@@ -17,8 +17,6 @@ namespace Stubs.Devices
     public class JbtTester : IDisposable
     {
         public ObdVehicle Vehicle = new ObdVehicle();
-        /// <summary>send the result as an INI file (0xEE) instead of JSON (0x09)</summary>
-        public bool ResultAsFile = false;
         /// <summary>frames received: the bytes, and whether the checksum was right</summary>
         public readonly List<KeyValuePair<byte[], bool>> Received = new List<KeyValuePair<byte[], bool>>();
         public string PlateNum = "";
@@ -143,31 +141,6 @@ namespace Stubs.Devices
             bool pass = !v.MilOn && v.Dtcs.Count == 0;
             List<string> codes = new List<string>();
             foreach (string[] dtc in v.Dtcs) codes.Add(dtc[0]);
-            if (ResultAsFile)
-            {
-                StringBuilder ini = new StringBuilder();
-                ini.Append("[车辆信息]\r\n车辆识别代码(VIN)=").Append(v.VIN).Append("\r\n标定代码(CALID)=").Append(v.EngineCALID).Append("\r\n标定验证码(CVN)=").Append(v.EngineCVN).Append("\r\n");
-                ini.Append("[金奔腾OBD检测信息]\r\nOBD故障指示器=").Append(v.MilOn ? "不合格" : "合格").Append("\r\n通讯情况=通讯成功\r\n通讯失败原因=0\r\nOBD故障指示器被点亮=").Append(v.MilOn ? "是" : "否").Append("\r\n检测结果=").Append(pass ? "合格" : "不合格").Append("\r\n");
-                ini.Append("[故障信息]\r\n故障码个数=").Append(codes.Count).Append("\r\n故障代码=").Append(string.Join(";", codes)).Append("\r\n");
-                ini.Append("[就绪状态值]\r\n");
-                string[,] monitors = { { "CC", "催化器监视" }, { "OS", "氧传感器监视" }, { "OSH", "氧传感器加热监视" }, { "EGR", "废气再循环监视" }, { "SCR", "SCR" }, { "POC", "POC" }, { "DOC", "DOC" }, { "DPF", "DPF" } };
-                for (int i = 0; i < monitors.GetLength(0); i++)
-                    ini.Append(monitors[i, 1]).Append('=').Append(v.Incomplete.Contains(monitors[i, 0]) ? "未完成" : "完成").Append("\r\n");
-                ini.Append("[数据流信息]\r\nMIL(故障指示灯)点亮后的行驶距离(km)=").Append(v.MilDistance).Append("\r\n");
-                byte[] name = Encoding.UTF8.GetBytes(PlateNum + ".ini");
-                byte[] content = Encoding.UTF8.GetBytes(ini.ToString());
-                List<byte> frame = new List<byte> { 0xEE, 0, 0, 0, 0, (byte)name.Length };
-                frame.AddRange(name);
-                frame.AddRange(new[] { (byte)(content.Length >> 24), (byte)(content.Length >> 16), (byte)(content.Length >> 8), (byte)content.Length });
-                frame.AddRange(content);
-                int total = frame.Count + 1;
-                frame[1] = (byte)(total >> 24); frame[2] = (byte)(total >> 16); frame[3] = (byte)(total >> 8); frame[4] = (byte)total;
-                byte cs = 0;
-                foreach (byte b in frame) cs += b;
-                frame.Add(cs);
-                Send(frame.ToArray());
-                return;
-            }
             JObject r = new JObject();
             r["vin"] = v.VIN; r["obdxh"] = v.OBDType; r["ljxslc"] = v.ODO.ToString();
             r["fdjcalid"] = v.EngineCALID; r["fdjcalcvn"] = v.EngineCVN; r["hcccalid"] = v.PostCALID; r["hcccvn"] = v.PostCVN;

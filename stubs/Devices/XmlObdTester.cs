@@ -22,6 +22,8 @@ namespace Stubs.Devices
         public readonly int Port;
         /// <summary>every request as cmd and its XML</summary>
         public readonly List<KeyValuePair<string, string>> Requests = new List<KeyValuePair<string, string>>();
+        /// <summary>why a connection was dropped (a frame it could not take)</summary>
+        public readonly List<string> Errors = new List<string>();
         private readonly TcpListener listener;
 
         public XmlObdTester(int port = 0)
@@ -72,7 +74,7 @@ namespace Stubs.Devices
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) { lock (Errors) Errors.Add(ex.Message); }
             client.Close();
         }
 

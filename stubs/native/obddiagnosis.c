@@ -6,6 +6,7 @@
  * marshals CharSet.Auto) to the tester and returns its answer frame; StopTest, which the tester does
  * not answer, is acknowledged by the library itself. Built by scripts/native.sh. */
 #include <arpa/inet.h>
+#include <errno.h>
 #include <netinet/in.h>
 #include <pthread.h>
 #include <stdio.h>
@@ -74,6 +75,7 @@ static int read_all(int s, char *buf, int n)
     while (got < n)
     {
         int r = (int)recv(s, buf + got, n - got, 0);
+        if (r < 0 && errno == EINTR) continue; /* Mono's garbage collector signals the threads */
         if (r <= 0) return -1;
         got += r;
     }

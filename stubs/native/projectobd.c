@@ -5,7 +5,8 @@
  * 01 connect ECU, 05/09/0A/0B readiness, 101-114 live data, 201-212 IUPR (conditions|completions|
  * rate), 301-30A ODO/OBD type/VIN/CALID/CVN, 401 MIL, 402 distance with MIL on, 405 fault codes
  * ("code,text|code,text" or "无故障"). The vehicle: the petrol one has all monitors complete and no
- * fault; the diesel one has fault P0401 with the MIL on. OBDSIM_VIN, if set, gives the VIN.
+ * fault; the diesel one has fault P0401 with the MIL on. OBDSIM_VIN, if set, gives the VIN;
+ * OBDSIM_INCOMPLETE lists the readiness ids not complete (e.g. "0A 0B").
  * Built by scripts/native.sh. */
 #include <stdio.h>
 #include <stdlib.h>
@@ -22,6 +23,8 @@ static int put(char *info, const char *text)
 int obdCall(unsigned int id, char *info)
 {
     const char *vin = getenv("OBDSIM_VIN");
+    const char *incomplete = getenv("OBDSIM_INCOMPLETE");
+    char hex[8];
     double step;
     if (!info) return 1;
     info[0] = 0;
@@ -62,7 +65,9 @@ int obdCall(unsigned int id, char *info)
     if (id >= 0x201 && id <= 0x212) return put(info, "100|30|0.30");
     switch (id)
     {
-    case 0x05: case 0x09: case 0x0A: case 0x0B: return put(info, "完成");
+    case 0x05: case 0x09: case 0x0A: case 0x0B:
+        snprintf(hex, sizeof hex, "%02X", id);
+        return put(info, incomplete && strstr(incomplete, hex) ? "未完成" : "完成");
     case 0x301: return put(info, diesel ? "128000" : "35678");
     case 0x302: return put(info, "CN-OBD-6");
     case 0x303: return put(info, vin && *vin ? vin : (diesel ? "LZZ5CLSB9MA512345" : "LSVAU2180N2183456"));

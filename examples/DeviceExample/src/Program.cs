@@ -117,6 +117,15 @@ namespace DeviceExample
             RunKmService();
             RunJbtInter();
             RunZenrania();
+            foreach (bool v16 in new[] { false, true })
+                using (PtyPair pty = new PtyPair())
+                using (ZyObdTester tester = new ZyObdTester(pty))
+                {
+                    tester.Layout16 = v16;
+                    OBD_parent obd = v16 ? (OBD_parent)new OBD_zy16(pty.ProgramPort, "115200,N,8,1") : new OBD_zy(pty.ProgramPort, "115200,N,8,1");
+                    RunAdapter((v16 ? "OBD_zy16" : "OBD_zy") + " (serial tester on " + pty.ProgramPort + ")", obd, OBD_parent.ENUM_STARTTEST_ITEM.STARTTEST_OBDTEST, v => tester.Vehicle = v);
+                    Console.WriteLine("  tester got " + tester.Commands.Count + " commands, checksums right: " + tester.Commands.TrueForAll(c => c.Value));
+                }
             return 0;
         }
 

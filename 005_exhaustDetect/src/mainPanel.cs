@@ -54,18 +54,6 @@ namespace exhaustDetect
         }
 
         /// <summary>
-        /// 添加一个打开功能窗体的按钮
-        /// </summary>
-        private void addFormButton(string text, Func<Form> create)
-        {
-            Button button = new Button();
-            button.Text = text;
-            button.Size = new System.Drawing.Size(150, 40);
-            button.Click += (sender, e) => { using (Form form = create()) form.ShowDialog(this); };
-            panelButtons.Controls.Add(button);
-        }
-
-        /// <summary>
         /// 读取配置文件中的一项
         /// </summary>
         public static string readConfig(string section, string key, string def)

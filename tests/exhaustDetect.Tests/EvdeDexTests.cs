@@ -50,7 +50,7 @@ namespace exhaustDetect.Tests
         /// startService, startTest (retried while the tester connects), wait for the result, read
         /// it and two live-data frames, endGetData, endTest, stopService.
         /// </summary>
-        public static void Run(OBD_parent obd, OBD_parent.ENUM_STARTTEST_ITEM item, bool diesel, out obd_gas_result gas, out obd_diesel_result dies, out List<double> revs)
+        internal static void Run(OBD_parent obd, OBD_parent.ENUM_STARTTEST_ITEM item, bool diesel, out obd_gas_result gas, out obd_diesel_result dies, out List<double> revs)
         {
             string msg;
             gas = default(obd_gas_result);

@@ -4,14 +4,10 @@ using System.IO;
 using System.Windows.Forms;
 using SYS_MODEL;
 using SYS_DAL;
-using DevComponents.DotNetBar;
 using CSVcontrol;
 using ini;
 using ZalriRel;
 using EvdeDex;
-using EzWebClient;
-using AhWebClient;
-using AnCheInter;
 using appShell;
 
 namespace exhaustDetect

@@ -2,20 +2,12 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
-using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Controls;
 using System.Collections;
-using DevComponents.DotNetBar.Rendering;
 using ini;
 using SYS_MODEL;
-using carinfo;
-using EzWebClient;
-using NeusoftUtil;
-using controller;
-using SocketLibrary;
+using carinfo = carinfor;
 using System.Diagnostics;
 using SYS_DAL;
-using GasProject.Lib;
 using VeltaDex;
 
 namespace exhaustDetect
@@ -446,12 +438,12 @@ namespace exhaustDetect
                             }
                         }
                         // This message reports only the local save, never the network result.
-                        msg = "扭力标定数据保存成功\r\n";
+                        msg += "扭力标定数据保存成功\r\n";
                         return true;
                     }
                     else
                     {
-                        msg = "扭力标定数据保存失败\r\n";
+                        msg += "扭力标定数据保存失败\r\n";
                         return false;
                     }
                 }
@@ -460,7 +452,7 @@ namespace exhaustDetect
             {
                 // Any exception, including one thrown after the local save has been written, ends
                 // with false and the exception text in msg.
-                msg = ee.Message + "\r\n";
+                msg += ee.Message + "\r\n";
                 return false;
             }
         }

@@ -596,12 +596,12 @@ namespace exhaustDetect
                     #endregion
                     // msg is only set on this path and the ones below. It says the data was saved
                     // even when uploads failed without an exception.
-                    msg = "寄生功率标定数据保存成功" + "\r\n";
+                    msg += "寄生功率标定数据保存成功" + "\r\n";
                     return true;
                 }
                 else
                 {
-                    msg = "寄生功率标定数据保存失败" + "\r\n";
+                    msg += "寄生功率标定数据保存失败" + "\r\n";
                     return false;
                 }
             }
@@ -609,7 +609,7 @@ namespace exhaustDetect
             {
                 // Only the exception text is returned, and the record may already be saved if the
                 // exception came from an upload step.
-                msg = ex.Message + "\r\n";
+                msg += ex.Message + "\r\n";
                 return false;
             }
         }

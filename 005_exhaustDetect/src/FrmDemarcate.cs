@@ -233,9 +233,9 @@ namespace exhaustDetect
         {
             bool isAllOk = true;
             string allinfo = "";
-            // Rows 0 to 6 of both grids are indexed directly further down, so the list must yield
-            // at least 7 entries for the first grid and, when those branches run, at least 15
-            // entries in total.
+            // Rows 0 to 6 of the first grid and rows 0 to 2 of the second are indexed directly
+            // further down, so the list must yield at least 11 entries; rows 5 and 6 of the second
+            // grid are marked only when the list reaches them.
             List<mainPanel.Str_zjbd> alllist = mainPanel.check_linebdlist();
             dataGridViewBD.Rows.Clear();
             dataGridViewBD2.Rows.Clear();
@@ -323,17 +323,17 @@ namespace exhaustDetect
 
             // Rows are made read-only only when the flag is exactly "N", so any other value leaves
             // that calibration entry usable.
-            if (mainPanel.linemodel.ASM == "N" && mainPanel.linemodel.VMAS == "N" && mainPanel.linemodel.ASM == "N")
+            if (mainPanel.linemodel.ASM == "N" && mainPanel.linemodel.VMAS == "N" && mainPanel.linemodel.SDS == "N")
             {
                 dataGridViewBD2.Rows[0].Cells[6].ReadOnly = true;
-                dataGridViewBD2.Rows[6].Cells[6].ReadOnly = true;
+                if (dataGridViewBD2.Rows.Count > 6) dataGridViewBD2.Rows[6].Cells[6].ReadOnly = true;
             }
             if (mainPanel.linemodel.VMAS == "N")
                 dataGridViewBD2.Rows[2].Cells[6].ReadOnly = true;
-            if (mainPanel.linemodel.JZJS_LIGHT == "N" && mainPanel.linemodel.JZJS_LIGHT == "N" && mainPanel.linemodel.ZYJS == "N")
+            if (mainPanel.linemodel.JZJS_LIGHT == "N" && mainPanel.linemodel.JZJS_HEAVY == "N" && mainPanel.linemodel.ZYJS == "N")
             {
                 dataGridViewBD2.Rows[1].Cells[6].ReadOnly = true;
-                dataGridViewBD2.Rows[5].Cells[6].ReadOnly = true;
+                if (dataGridViewBD2.Rows.Count > 5) dataGridViewBD2.Rows[5].Cells[6].ReadOnly = true;
             }
         }
         #endregion

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using SYS_MODEL;
 using SYS_DAL;
-using DynamometerBrakeData;
 
 
 namespace exhaustDetect
@@ -21,8 +20,8 @@ namespace exhaustDetect
         {
             try
             {
-                DemarcateDataModel2019 ddm = new DemarcateDataModel2019(this.station_id, this.line_id, this.mainPanel.equipmodel.CGJBH,
-                    "6", this.mainPanel.nowUser.userName, bzh_data);
+                DemarcateDataModel2019 ddm = new DemarcateDataModel2019(this.station_id, this.line_id, mainPanel.equipmodel.CGJBH,
+                    "6", mainPanel.nowUser.userName, bzh_data);
                 // result is the key of the stored record. Values above 0 mean success, and the key
                 // links the per-second rows to this record.
                 int result = this.save_demarcated_data.SaveDemarcateData(ddm, mainPanel.isNetUsed);
@@ -147,12 +146,12 @@ namespace exhaustDetect
                     }
                     // The success and failure texts end with a line break, unlike the analyser
                     // messages.
-                    msg = "变载荷滑行标定数据保存成功\r\n";
+                    msg += "变载荷滑行标定数据保存成功\r\n";
                     return true;
                 }
                 else
                 {
-                    msg = "变载荷滑行标定数据保存失败\r\n";
+                    msg += "变载荷滑行标定数据保存失败\r\n";
                     return false;
                 }
             }
@@ -161,7 +160,7 @@ namespace exhaustDetect
                 // This catch also takes exceptions thrown after the record was stored, for example
                 // DateTime.Parse on StartTime or EndTime in the upload branches. The method then
                 // returns false even though the record exists.
-                msg = ex.Message + "\r\n";
+                msg += ex.Message + "\r\n";
                 return false;
             }
         }
@@ -177,8 +176,8 @@ namespace exhaustDetect
         {
             try
             {
-                DemarcateDataModel2019 ddm = new DemarcateDataModel2019(this.station_id, this.line_id, this.mainPanel.equipmodel.CGJBH,
-                    "7", this.mainPanel.nowUser.userName, xysj_data);
+                DemarcateDataModel2019 ddm = new DemarcateDataModel2019(this.station_id, this.line_id, mainPanel.equipmodel.CGJBH,
+                    "7", mainPanel.nowUser.userName, xysj_data);
                 int result = this.save_demarcated_data.SaveDemarcateData(ddm, mainPanel.isNetUsed);
                 if (result > 0)
                 {
@@ -310,12 +309,12 @@ namespace exhaustDetect
                             #endregion
                         }
                     }
-                    msg = "响应时间标定数据保存成功\r\n";
+                    msg += "响应时间标定数据保存成功\r\n";
                     return true;
                 }
                 else
                 {
-                    msg = "响应时间标定数据保存失败\r\n";
+                    msg += "响应时间标定数据保存失败\r\n";
                     return false;
                 }
             }
@@ -323,7 +322,7 @@ namespace exhaustDetect
             {
                 // The method returns false here even when the record was already stored before the
                 // exception, for example when parsing StartTime or EndTime fails.
-                msg = ex.Message + "\r\n";
+                msg += ex.Message + "\r\n";
                 return false;
             }
         }
@@ -339,8 +338,8 @@ namespace exhaustDetect
         {
             try
             {
-                DemarcateDataModel2019 ddm = new DemarcateDataModel2019(this.station_id, this.line_id, this.mainPanel.equipmodel.FXYBH,
-                    "8", this.mainPanel.nowUser.userName, fqy_data);
+                DemarcateDataModel2019 ddm = new DemarcateDataModel2019(this.station_id, this.line_id, mainPanel.equipmodel.FXYBH,
+                    "8", mainPanel.nowUser.userName, fqy_data);
                 // Nothing after this point changes the stored record. It only reports it.
                 if (this.save_demarcated_data.SaveDemarcateData(ddm, mainPanel.isNetUsed) > 0)
                 {
@@ -361,10 +360,10 @@ namespace exhaustDetect
                             // included, is sent as "1".
                             ht.Add("Judge", (fqy_data.Bdjg == "不合格" ? "0" : "1"));
                             ht.Add("DemarcationTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-                            ht.Add("Operator", this.mainPanel.nowUser.userName);
-                            ht.Add("LineNumber", this.mainPanel.nhwebinf.lineid);
-                            ht.Add("EquipmentNumber", this.mainPanel.equipmodel.FXYBH);
-                            ht.Add("EquipmentModel", this.mainPanel.equipmodel.FXYXH);
+                            ht.Add("Operator", mainPanel.nowUser.userName);
+                            ht.Add("LineNumber", mainPanel.nhwebinf.lineid);
+                            ht.Add("EquipmentNumber", mainPanel.equipmodel.FXYBH);
+                            ht.Add("EquipmentModel", mainPanel.equipmodel.FXYXH);
                             ht.Add("EquipmentName", "废气仪");
                             ht.Add("PEFMeasuredValue", fqy_data.Pef);
                             // HC, CO, CO2 and NO are flagged as calibrated. NO2 and O2 are flagged
@@ -459,10 +458,10 @@ namespace exhaustDetect
                             Hashtable head = new Hashtable();
                             head.Add("Judge", (fqy_data.Bdjg == "不合格" ? "0" : "1"));
                             head.Add("DemarcationTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-                            head.Add("Operator", this.mainPanel.nowUser.userName);
-                            head.Add("LineNumber", this.mainPanel.nhwebinf.lineid);
-                            head.Add("EquipmentNumber", this.mainPanel.equipmodel.FXYBH);
-                            head.Add("EquipmentModel", this.mainPanel.equipmodel.FXYXH);
+                            head.Add("Operator", mainPanel.nowUser.userName);
+                            head.Add("LineNumber", mainPanel.nhwebinf.lineid);
+                            head.Add("EquipmentNumber", mainPanel.equipmodel.FXYBH);
+                            head.Add("EquipmentModel", mainPanel.equipmodel.FXYXH);
                             head.Add("EquipmentName", "废气仪");
                             head.Add("PEFMeasuredValue", fqy_data.Pef);
                             head.Add("SkipHCCalibration", "0");

@@ -2,8 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using carinfor;
+using carinfo = carinfor;
 using System.Collections;
-using System.Windows.Forms.DataVisualization.Charting;
 
 using SYS_DAL;
 using SYS_MODEL;

@@ -4,11 +4,9 @@ using System.Data;
 using System.Windows.Forms;
 using SYS_MODEL;
 using SYS_DAL;
-using carinfo;
+using carinfor;
 using ini;
 using DlWebClient;
-using mysocketpro;
-using AnCheInter;
 
 namespace exhaustDetect
 {
@@ -79,7 +77,7 @@ namespace exhaustDetect
                                                 // the check's start time. A check run just before
                                                 // midnight and saved after it gets the next day's
                                                 // date.
-                                                this.mainPanel.zkytKm2022.sbjcgcsj(mainPanel.zkytwebinf.regcode, DateTime.Now.ToString("yyyyMMdd"), "3", i.ToString(), 0, 0,
+                                                mainPanel.zkytKm2022.sbjcgcsj(mainPanel.zkytwebinf.regcode, DateTime.Now.ToString("yyyyMMdd"), "3", i.ToString(), 0, 0,
                                                     double.Parse(dr["HC"].ToString()), double.Parse(dr["CO"].ToString()), double.Parse(dr["NO"].ToString()), double.Parse(dr["NO2"].ToString()), double.Parse(dr["CO2"].ToString()), double.Parse(dr["O2"].ToString()));
                                             }
                                             catch
@@ -93,7 +91,7 @@ namespace exhaustDetect
                                             try
                                             {
                                                 DataRow dr = dataseconds_fqydlc.Rows[i];
-                                                this.mainPanel.zkytQj2022.sbjcgcsj(mainPanel.zkytwebinf.regcode, DateTime.Now.ToString("yyyyMMdd"), "3", i.ToString(), 0, 0,
+                                                mainPanel.zkytQj2022.sbjcgcsj(mainPanel.zkytwebinf.regcode, DateTime.Now.ToString("yyyyMMdd"), "3", i.ToString(), 0, 0,
                                                     double.Parse(dr["HC"].ToString()), double.Parse(dr["CO"].ToString()), double.Parse(dr["NO"].ToString()), double.Parse(dr["NO2"].ToString()), double.Parse(dr["CO2"].ToString()), double.Parse(dr["O2"].ToString()));
                                             }
                                             catch
@@ -106,7 +104,7 @@ namespace exhaustDetect
                                         string msg;
                                         // The whole per-second table goes in one call, with the
                                         // row order fixed above. The reply is only logged.
-                                        this.mainPanel.zkytWh.uploadSelfProcess_Fxy(dataseconds_fqydlc, out result, out msg);
+                                        mainPanel.zkytWh.uploadSelfProcess_Fxy(dataseconds_fqydlc, out result, out msg);
                                         INIIO.saveLogInf("上传分析仪自检过程数据:result=" + result + "|msg=" + msg);
                                     }
                                 }
@@ -169,8 +167,8 @@ namespace exhaustDetect
                     // check.
                     if (mainPanel.isNetUsed)
                     {
-                        string err_msg;
-                        string err_info;
+                        string err_msg = "";
+                        string err_info = "";
                         if (mainPanel.isNetUsed && mainPanel.NetMode == "中科宇图联网")
                         {
                             try
@@ -187,45 +185,45 @@ namespace exhaustDetect
                                     // and nothing goes to this platform.
                                     mainPanel.xmlanalysis.ReadACKString(mainPanel.veltaDexface.wqfxyAdjust(mainPanel.zkytwebinf.regcode, fqydlc_data.Gdjz == "0" ? "1" : "2", double.Parse(fqydlc_data.Co2bz), double.Parse(fqydlc_data.Co2clz),
                                     double.Parse(fqydlc_data.Cobz), double.Parse(fqydlc_data.Coclz), double.Parse(fqydlc_data.Nobz), double.Parse(fqydlc_data.Noclz), 0, 0, double.Parse(fqydlc_data.Hcbz), double.Parse(fqydlc_data.Hcclz), 0.51, 0.5,
-                                    double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), out result, out msg);
+                                    double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), ref result, ref msg);
                                 }
                                 else if (mainPanel.zkytwebinf.add == "其他")
                                 {
                                     mainPanel.xmlanalysis.ReadACKString(mainPanel.veltaDexfaceOther.wqfxyAdjust(mainPanel.zkytwebinf.regcode, fqydlc_data.Gdjz == "0" ? "1" : "2", double.Parse(fqydlc_data.Co2bz), double.Parse(fqydlc_data.Co2clz),
                                        double.Parse(fqydlc_data.Cobz), double.Parse(fqydlc_data.Coclz), double.Parse(fqydlc_data.Nobz), double.Parse(fqydlc_data.Noclz), double.Parse(fqydlc_data.Hcbz), double.Parse(fqydlc_data.Hcclz), 0.51, 0.5, 
-                                       double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), out result, out msg);
+                                       double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), ref result, ref msg);
 
                                 }
                                 else if (mainPanel.zkytwebinf.add == "辽宁朝阳")
                                 {
                                     mainPanel.xmlanalysis.ReadACKString(mainPanel.zkytCy.wqfxyAdjust(mainPanel.zkytwebinf.regcode, fqydlc_data.Gdjz == "0" ? "1" : "2", double.Parse(fqydlc_data.Co2bz), double.Parse(fqydlc_data.Co2clz),
                                       double.Parse(fqydlc_data.Cobz), double.Parse(fqydlc_data.Coclz), double.Parse(fqydlc_data.Nobz), double.Parse(fqydlc_data.Noclz), double.Parse(fqydlc_data.Hcbz), double.Parse(fqydlc_data.Hcclz), 0.51, 0.5, 
-                                      double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), out result, out msg);
+                                      double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), ref result, ref msg);
                                 }
                                 else if (mainPanel.zkytwebinf.add == "荆州")
                                 {
                                     mainPanel.xmlanalysis.ReadACKString(mainPanel.zkytJz.wqfxyAdjust(mainPanel.zkytwebinf.regcode, fqydlc_data.Gdjz == "0" ? "1" : "2", double.Parse(fqydlc_data.Co2bz), double.Parse(fqydlc_data.Co2clz),
                                      double.Parse(fqydlc_data.Cobz), double.Parse(fqydlc_data.Coclz), double.Parse(fqydlc_data.Nobz), double.Parse(fqydlc_data.Noclz), double.Parse(fqydlc_data.Hcbz), double.Parse(fqydlc_data.Hcclz), 0.51, 0.5,
-                                     double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), out result, out msg);
+                                     double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), ref result, ref msg);
                                 }
                                 else if (mainPanel.zkytwebinf.add == "云南保山")
                                 {
                                     mainPanel.xmlanalysis.ReadACKString(mainPanel.veltaDexfaceYnbs.wqfxybd(mainPanel.zkytwebinf.regcode, fqydlc_data.Gdjz == "0" ? "1" : "2", double.Parse(fqydlc_data.Co2bz), double.Parse(fqydlc_data.Co2clz),
                                       double.Parse(fqydlc_data.Cobz), double.Parse(fqydlc_data.Coclz), double.Parse(fqydlc_data.Nobz), double.Parse(fqydlc_data.Noclz), double.Parse(fqydlc_data.Hcbz), double.Parse(fqydlc_data.Hcclz), 0.51, 0.5, 
-                                      double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), out result, out msg);
+                                      double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), ref result, ref msg);
                                 }
 
                                 else if (mainPanel.zkytwebinf.add == "湖南怀化")
                                 {
                                     mainPanel.xmlanalysis.ReadACKString(mainPanel.zkythh.wqfxybd(mainPanel.zkytwebinf.regcode, fqydlc_data.Gdjz == "0" ? "1" : "2", double.Parse(fqydlc_data.Co2bz), double.Parse(fqydlc_data.Co2clz),
                                     double.Parse(fqydlc_data.Cobz), double.Parse(fqydlc_data.Coclz), double.Parse(fqydlc_data.Nobz), double.Parse(fqydlc_data.Noclz), double.Parse(fqydlc_data.Hcbz), double.Parse(fqydlc_data.Hcclz), 0.51, 0.5, 
-                                    double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), out result, out msg);
+                                    double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), ref result, ref msg);
                                 }
                                 else if (mainPanel.zkytwebinf.add == "昆明2018")
                                 {
                                     mainPanel.xmlanalysis.ReadACKString(mainPanel.zkytKm2018.wqfxybd(mainPanel.zkytwebinf.regcode, fqydlc_data.Gdjz == "0" ? "1" : "2", double.Parse(fqydlc_data.Co2bz), double.Parse(fqydlc_data.Co2clz),
                                     double.Parse(fqydlc_data.Cobz), double.Parse(fqydlc_data.Coclz), double.Parse(fqydlc_data.Nobz), double.Parse(fqydlc_data.Noclz), double.Parse(fqydlc_data.Hcbz), double.Parse(fqydlc_data.Hcclz), 0.51, 0.5, 
-                                    double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), out result, out msg);
+                                    double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), ref result, ref msg);
                                 }
                                 else if (mainPanel.zkytwebinf.add == "昆明2022")
                                 {
@@ -236,7 +234,7 @@ namespace exhaustDetect
                                     mainPanel.xmlanalysis.ReadACKString(mainPanel.zkytKm2022.ddjc(mainPanel.zkytwebinf.regcode, "1", "1", double.Parse(fqydlc_data.Co2bz), double.Parse(fqydlc_data.Co2clz), double.Parse(fqydlc_data.Cobz), double.Parse(fqydlc_data.Coclz)
                                         , double.Parse(fqydlc_data.Nobz), double.Parse(fqydlc_data.Noclz), double.Parse(fqydlc_data.Hcbz), double.Parse(fqydlc_data.Hcclz), 0d, 0d, double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8),
                                         crdata == null ? 0 : crdata.NOCR, double.Parse(fqydlc_data.Pef), fqydlc_data.BqNo, fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyyMMdd"),
-                                        DateTime.Parse(fqydlc_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqydlc_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), out result, out msg);
+                                        DateTime.Parse(fqydlc_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqydlc_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), ref result, ref msg);
                                 }
                                 else if (mainPanel.zkytwebinf.add == "曲靖2022")
                                 {
@@ -246,19 +244,19 @@ namespace exhaustDetect
                                     mainPanel.xmlanalysis.ReadACKString(mainPanel.zkytQj2022.ddjc(mainPanel.zkytwebinf.regcode, "1", "1", double.Parse(fqydlc_data.Co2bz), double.Parse(fqydlc_data.Co2clz), double.Parse(fqydlc_data.Cobz), double.Parse(fqydlc_data.Coclz)
                                         , double.Parse(fqydlc_data.Nobz), double.Parse(fqydlc_data.Noclz), double.Parse(fqydlc_data.No2bz), double.Parse(fqydlc_data.No2clz), double.Parse(fqydlc_data.Hcbz), double.Parse(fqydlc_data.Hcclz), 0d, 0d, double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8),
                                         crdata == null ? 0 : crdata.NOCR, double.Parse(fqydlc_data.Pef), fqydlc_data.BqNo, fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyyMMdd"),
-                                        DateTime.Parse(fqydlc_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqydlc_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), out result, out msg);
+                                        DateTime.Parse(fqydlc_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqydlc_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), ref result, ref msg);
                                 }
                                 else if (mainPanel.zkytwebinf.add == "曲靖2018")
                                 {
                                     mainPanel.xmlanalysis.ReadACKString(mainPanel.zkytQj2018.wqfxybd(mainPanel.zkytwebinf.regcode, fqydlc_data.Gdjz == "0" ? "1" : "2", double.Parse(fqydlc_data.Co2bz), double.Parse(fqydlc_data.Co2clz),
                                      double.Parse(fqydlc_data.Cobz), double.Parse(fqydlc_data.Coclz), double.Parse(fqydlc_data.Nobz), double.Parse(fqydlc_data.Noclz), double.Parse(fqydlc_data.Hcbz), double.Parse(fqydlc_data.Hcclz), 0.51, 0.5, 
-                                     double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), out result, out msg);
+                                     double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), ref result, ref msg);
                                 }
                                 else if (mainPanel.zkytwebinf.add == "昆明")
                                 {
                                     mainPanel.xmlanalysis.ReadACKString(mainPanel.zkytKm.wqfxybd(mainPanel.zkytwebinf.regcode, fqydlc_data.Gdjz == "0" ? "1" : "2", double.Parse(fqydlc_data.Co2bz), double.Parse(fqydlc_data.Co2clz),
                                     double.Parse(fqydlc_data.Cobz), double.Parse(fqydlc_data.Coclz), double.Parse(fqydlc_data.Nobz), double.Parse(fqydlc_data.Noclz), double.Parse(fqydlc_data.Hcbz), double.Parse(fqydlc_data.Hcclz), 0.51, 0.5, 
-                                    double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), out result, out msg);
+                                    double.Parse(fqydlc_data.Pef), double.Parse(fqydlc_data.C3H8), fqydlc_data.Bdjg, DateTime.Parse(fqydlc_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ""), ref result, ref msg);
                                 }
                                 else if (mainPanel.zkytwebinf.add == "武汉")
                                     mainPanel.zkytWh.uploadSelfCheck_FXY("1", fqydlc_data, out result, out msg);
@@ -483,7 +481,7 @@ namespace exhaustDetect
                         }
                         if (mainPanel.isNetUsed && mainPanel.NetMode == "真远科技联网")
                         {
-                            if(this.mainPanel.zy_web_control.writeSelfCheck_Fqfxy(mainPanel.lineid,mainPanel.nowUser.userName,"1",fqydlc_data,out err_msg,out err_info))
+                            if(mainPanel.zy_web_control.writeSelfCheck_Fqfxy(mainPanel.lineid,mainPanel.nowUser.userName,"1",fqydlc_data,out err_msg,out err_info))
                             {
                                 INIIO.saveLogInf("发送废气仪低量程检查信息成功");
                             }
@@ -494,12 +492,12 @@ namespace exhaustDetect
                         }
                         if (mainPanel.isNetUsed && mainPanel.NetMode == "长沙联网")
                         {
-                            if (!mainPanel.csinter.sendFxyLowCheck(mainPanel.nowUser.userName, this.mainPanel.equipmodel, fqydlc_data, out err_msg, out err_info))
+                            if (!mainPanel.csinter.sendFxyLowCheck(mainPanel.nowUser.userName, mainPanel.equipmodel, fqydlc_data, out err_msg, out err_info))
                             {
                                 INIIO.saveLogInf("发送废气仪低量程检查信息成功");
                             }
                             else { INIIO.saveLogInf("发送废气仪低量程检查信息失败,code=" + err_msg + ",msg=" + err_info); }
-                            if (!mainPanel.csinter.sendFxyCheck(mainPanel.nowUser.userName, this.mainPanel.equipmodel, fqydlc_data, out err_msg, out err_info))
+                            if (!mainPanel.csinter.sendFxyCheck(mainPanel.nowUser.userName, mainPanel.equipmodel, fqydlc_data, out err_msg, out err_info))
                             {
                                 INIIO.saveLogInf("发送废气仪检查信息成功");
                             }
@@ -546,7 +544,7 @@ namespace exhaustDetect
                                 // The check data and the per-second table go in their fixed
                                 // positional slots, and every other slot is null.
                                 if (!mainPanel.xbsocket.Send_Daily_Check_Result(towDayCheckData, null, null, null, null, null, null, fqydlc_data, null,
-                                    null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, dataseconds_fqydlc, out err_msg, out err_info))
+                                    null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, dataseconds_fqydlc, ref err_msg, ref err_info))
                                 {
                                     INIIO.saveLogInf("发送废气仪量程检查命令失败,code"+err_msg+",msg:"+err_info);
                                 }
@@ -561,11 +559,11 @@ namespace exhaustDetect
                         {
                             if (fqydlc_data != null)
                             {
-                                string code;
-                                string msg;
+                                string code = "";
+                                string msg = "";
                                 // Success needs both a true return and code "1". Anything else
                                 // shows msg and writes it to the log.
-                                if (mainPanel.anche.SendSelfCheck("FQYDDDQ", fqydlc_data, dataseconds_fqydlc, mainPanel.nowUser.userName, out code, out msg) && code == "1")
+                                if (mainPanel.anche.SendSelfCheck("FQYDDDQ", fqydlc_data, dataseconds_fqydlc, mainPanel.nowUser.userName, ref code, ref msg) && code == "1")
                                     INIIO.saveLogInf("安车联网2022废气分析仪单点检查（低标气）上传成功");
                                 else
                                 {
@@ -576,11 +574,11 @@ namespace exhaustDetect
                         }
                         else if (mainPanel.NetMode == "衡阳联网")
                         {
-                            if (this.mainPanel.hy_web_control.writeSelfCheck(mainPanel.lineid, SYS_MODEL.enum_zjlx.zj_fqylow,
+                            if (mainPanel.hy_web_control.writeSelfCheck(mainPanel.lineid, SYS_MODEL.enum_zjlx.zj_fqylow,
                                 DateTime.Parse(fqydlc_data.Starttime),
                                 DateTime.Parse(fqydlc_data.Endtime),
                                 fqydlc_data.Bdjg == "1" || fqydlc_data.Bdjg == "合格",
-                                out err_msg, out err_info))
+                                ref err_msg, ref err_info))
                             {
                                 INIIO.saveLogInf("发送自检状态[" + mainPanel.zjlx[(int)enum_zjlx.zj_fqylow] + "]成功");
                             }
@@ -589,7 +587,7 @@ namespace exhaustDetect
                                 INIIO.saveLogInf("发送自检状态[" + mainPanel.zjlx[(int)enum_zjlx.zj_fqylow] + "]失败,code=" + err_msg + ",msg=" + err_info);
                             }
                             // This runs whatever the status upload above returned.
-                            if (this.mainPanel.hy_web_control.writeSelfCheck_Fqfxydd(mainPanel.lineid, mainPanel.nowUser.userName, "1", fqydlc_data, out err_msg, out err_info))
+                            if (mainPanel.hy_web_control.writeSelfCheck_Fqfxydd(mainPanel.lineid, mainPanel.nowUser.userName, "1", fqydlc_data, out err_msg, out err_info))
                             {
                                 INIIO.saveLogInf("发送废气仪低量程检查信息成功");
                             }
@@ -601,7 +599,7 @@ namespace exhaustDetect
                         {
                             string orderid = "";
                             string upErr = "";
-                            if (!this.mainPanel.wfinterface.sendFxyCheck(mainPanel.nowUser.userName, mainPanel.equipmodel, fqydlc_data, "3", "1", ref orderid, ref upErr))
+                            if (!mainPanel.wfinterface.sendFxyCheck(mainPanel.nowUser.userName, mainPanel.equipmodel, fqydlc_data, "3", "1", ref orderid, ref upErr))
                             {
                                 INIIO.saveLogInf("发送分析仪检查信息失败：" + orderid);
                             }

@@ -1,4 +1,5 @@
 using System;
+using carinfo = carinfor;
 using System.Collections;
 using System.Data;
 using System.IO.Ports;
@@ -561,7 +562,7 @@ namespace exhaustDetect
                             // call overwrites the first call's reply.
                             if (dataseconds_ydj != null && dataseconds_ydj.Rows.Count > 0)
                             {
-                                if (!mainPanel.daliinterface.sendBDZJProcessData(dataseconds_ydj, DlWebClient.daliInterface.enum_dalizjlx.YDJ, num, mainPanel.nowUser.userName, ref resultCode, ref resultMsg))
+                                if (!mainPanel.daliinterface.sendBDZJProcessData(dataseconds_ydj, DlWebClient.daliInterface.enum_dalizjlx.YDJ, num, mainPanel.nowUser.userName, out resultCode, out resultMsg))
                                 {
                                     MessageBox.Show("发送烟度计自检过程数据失败\r\ncode:" + resultCode + "\r\nmsg:" + resultMsg);
                                 }

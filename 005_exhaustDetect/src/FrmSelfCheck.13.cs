@@ -3,21 +3,14 @@ using System.Windows.Forms;
 using System.Timers;
 using SYS_MODEL;
 using SYS_DAL;
-using CSVcontrol;
 using System.Web;
 using System.Data.SqlClient;
 using Dynamometer;
 
 
 using System.Collections;
-using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Controls;
 using System.Drawing.Drawing2D;
-using ZKYT.Core;
-using JHWebClient;
 using JjWebClient;
-using NeusoftUtil;
-using controller;
 using ini;
 namespace exhaustDetect
 {

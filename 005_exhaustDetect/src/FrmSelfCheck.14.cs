@@ -2154,7 +2154,7 @@ namespace exhaustDetect
                                 fqy_wdzero_data.LX = "5";
                                 // Success needs both a true return and ancheCode "1". The
                                 // per-second table is sent as it is, even if it was skipped above.
-                                if (this.mainPanel.anche.SendSelfCheck("FQYWD", fqy_wdzero_data, dataseconds_fqywd_z, mainPanel.nowUser.userName, ref ancheCode, ref ancheMsg))
+                                if (mainPanel.anche.SendSelfCheck("FQYWD", fqy_wdzero_data, dataseconds_fqywd_z, mainPanel.nowUser.userName, ref ancheCode, ref ancheMsg))
                                 {
                                     if (ancheCode == "1")
                                         INIIO.saveLogInf("安车联网2022废气仪五点检查(零气)上传成功");
@@ -2176,7 +2176,7 @@ namespace exhaustDetect
                             {
                                 // Low point: LX is set to "1" first.
                                 fqy_wdlow_data.LX = "1";
-                                if (this.mainPanel.anche.SendSelfCheck("FQYWD", fqy_wdlow_data, dataseconds_fqywd_l , mainPanel.nowUser.userName, ref ancheCode, ref ancheMsg))
+                                if (mainPanel.anche.SendSelfCheck("FQYWD", fqy_wdlow_data, dataseconds_fqywd_l , mainPanel.nowUser.userName, ref ancheCode, ref ancheMsg))
                                 {
                                     if (ancheCode == "1")
                                         INIIO.saveLogInf("安车联网2022废气仪五点检查(低气)上传成功");
@@ -2196,7 +2196,7 @@ namespace exhaustDetect
                             {
                                 // Mid-low point: LX is set to "2" first.
                                 fqy_wdmidlow_data.LX = "2";
-                                if (this.mainPanel.anche.SendSelfCheck("FQYWD", fqy_wdmidlow_data, dataseconds_fqywd_ml, mainPanel.nowUser.userName, ref ancheCode, ref ancheMsg))
+                                if (mainPanel.anche.SendSelfCheck("FQYWD", fqy_wdmidlow_data, dataseconds_fqywd_ml, mainPanel.nowUser.userName, ref ancheCode, ref ancheMsg))
                                 {
                                     if (ancheCode == "1")
                                         INIIO.saveLogInf("安车联网2022废气仪五点检查(中低气)上传成功");
@@ -2216,7 +2216,7 @@ namespace exhaustDetect
                             {
                                 // Mid-high point: LX is set to "3" first.
                                 fqy_wdmidhigh_data.LX = "3";
-                                if (this.mainPanel.anche.SendSelfCheck("FQYWD", fqy_wdmidhigh_data, dataseconds_fqywd_mh, mainPanel.nowUser.userName, ref ancheCode, ref ancheMsg))
+                                if (mainPanel.anche.SendSelfCheck("FQYWD", fqy_wdmidhigh_data, dataseconds_fqywd_mh, mainPanel.nowUser.userName, ref ancheCode, ref ancheMsg))
                                 {
                                     if (ancheCode == "1")
                                         INIIO.saveLogInf("安车联网2022废气仪五点检查(中高气)上传成功");
@@ -2236,7 +2236,7 @@ namespace exhaustDetect
                             {
                                 // High point: LX is set to "4" first.
                                 fqy_wdhigh_data.LX = "4";
-                                if (this.mainPanel.anche.SendSelfCheck("FQYWD", fqy_wdhigh_data, dataseconds_fqywd_h, mainPanel.nowUser.userName, ref ancheCode, ref ancheMsg))
+                                if (mainPanel.anche.SendSelfCheck("FQYWD", fqy_wdhigh_data, dataseconds_fqywd_h, mainPanel.nowUser.userName, ref ancheCode, ref ancheMsg))
                                 {
                                     if (ancheCode == "1")
                                         INIIO.saveLogInf("安车联网2022废气仪五点检查(高气)上传成功");

@@ -4,7 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 
 using ZalriRel;
-using carinfo;
+using carinfor;
 using JjWebClient;
 using EvdeDex;
 using MiraVio;

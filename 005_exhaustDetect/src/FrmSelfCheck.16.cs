@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using VIDEOapi;
 namespace exhaustDetect
 {
     public partial class FrmSelfCheck : Form

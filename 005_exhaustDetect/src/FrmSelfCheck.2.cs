@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using SYS.MODEL;
-using SYS.DAL;
-using NeusoftUtil;
+using SYS_MODEL;
 
 
 namespace exhaustDetect
@@ -11,43 +9,12 @@ namespace exhaustDetect
     public partial class FrmSelfCheck : Form
     {
         /// <summary>
-        /// These identifiers are filled from mainPanel in the Load handler. They are null until the
-        /// form has loaded.
-        /// </summary>
-        private string station_id;
-        private string line_id;
-        private string cgj_id;
-        private string fqy_id;
-        private string ydj_id;
-        private string llj_id;
-        private string NOxfxy_id;
-        private string zsj_id;
-        private string qxz_id;
-      
-
-        /// <summary>
-        /// Only the warm-up handler below assigns this field in this file. It holds 1 when the
-        /// shared start handler is called.
-        /// </summary>
-        private int ZjKind;           // 执行的哪个自检  1预热  2零漂  3零点量程校准 4氮氧检查  5切气时间
-
-  
-        /// <summary>
         /// This field is static, so whatever a platform branch writes here is shared by every
         /// FrmSelfCheck instance and stays after the form closes. Each successful calibration login
         /// overwrites every field. Branches that fetch no table (Anshan, V5.0, other modes, or an
         /// early return) leave the values from the previous load in place.
         /// </summary>
         public static RespondCalStandard calstandarddata;
-
-        /// <summary>
-        /// The constructor only builds the controls. Platform login and data loading wait for the
-        /// Load event.
-        /// </summary>
-        public FrmSelfCheck()
-        {
-            InitializeComponent();
-        }
 
         private void FrmLineState_Load(object sender, EventArgs e)
         {
@@ -415,7 +382,7 @@ namespace exhaustDetect
                         // calibration table, so calstandarddata is not updated.
                         mainPanel.neusoftv50.loginUser(mainPanel.nowUser.userName, ini.INIIO.TryGetDictValue(mainPanel.Dict_UserPassword, mainPanel.nowUser.userName, "111111"), "1",
                              mainPanel.nowUser.ycyuserName, ini.INIIO.TryGetDictValue(mainPanel.Dict_UserPassword, mainPanel.nowUser.ycyuserName, "111111"),
-                             ref result_status_v50, ref result_message_v50);
+                             out result_status_v50, out result_message_v50);
 
                         // Any status other than "1" stops the load with the platform's message.
                         if (result_status_v50 != "1")

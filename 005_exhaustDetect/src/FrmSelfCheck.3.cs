@@ -87,13 +87,13 @@ namespace exhaustDetect
                             if ((bool)dataGridViewBD.Rows[10].Cells[6].Value)//NOx分析仪低量程
                             {
                                 IsUpload = true;
-                                bodyString = "91";
+                                bodyString = "51";
                                 upload++;
                             }
                             if ((bool)dataGridViewBD.Rows[11].Cells[6].Value)//气象站
                             {
                                 IsUpload = true;
-                                bodyString = "81";
+                                bodyString = "91";
                                 upload++;
                             }
                             // With nothing ticked, a notice is shown but the check still starts;
@@ -195,7 +195,7 @@ namespace exhaustDetect
                         case 2:
                             son_process_name = "设备自检";
                             if (mainPanel.useAppShell)
-                                appShell.appShell.Start("设备自检.exe", "");
+                                appShell.appShell.Start("设备自检.exe", get_RCJC_Parameter());
                             else
                                 System.Diagnostics.Process.Start("D:\\环保检测子程序2018\\设备自检.exe", get_RCJC_Parameter());
                             ChangeLabelText(lbSelfCheckStatus, "正在进行设备日常检查");
@@ -234,7 +234,7 @@ namespace exhaustDetect
                                 string retCode = null, retMsg = null;
                                 if (mainPanel.henaninter.writeSelfCheckStart(HenanWebClient.henanInter.ENUM_ZJTYPE.AUTOCHECK_SNAPSHOT_FQY_WD, ref retCode, ref retMsg) == false)
                                 {
-                                    System.Windows.Forms.MessageBox.Show("发送废气仪单点检查自检开始失败，code=" + retCode + ",msg=" + retMsg);
+                                    System.Windows.Forms.MessageBox.Show("发送废气仪五点检查自检开始失败，code=" + retCode + ",msg=" + retMsg);
                                     return;
                                 }
                             }
@@ -270,7 +270,7 @@ namespace exhaustDetect
                                 string retCode = null, retMsg = null;
                                 if (mainPanel.henaninter.writeSelfCheckStart(HenanWebClient.henanInter.ENUM_ZJTYPE.AUTOCHECK_SNAPSHOT_NOX_WD, ref retCode, ref retMsg) == false)
                                 {
-                                    System.Windows.Forms.MessageBox.Show("发送氮氧分析仪单点检查自检开始失败，code=" + retCode + ",msg=" + retMsg);
+                                    System.Windows.Forms.MessageBox.Show("发送氮氧分析仪五点检查自检开始失败，code=" + retCode + ",msg=" + retMsg);
                                     return;
                                 }
                             }

@@ -1,4 +1,3 @@
-using appEx;
 using ini;
 using System;
 using System.IO;
@@ -236,7 +235,7 @@ namespace exhaustDetect
                             string code = null, msg = null;
                             // No per-second data exists for the leak check, so null is passed in
                             // its place.
-                            if (!mainPanel.henaninter.writeSelfCheck_FxyLeak(mainPanel.lineid, mainPanel.nowUser.userName, fqy_leckdata, null, ref code, ref msg))
+                            if (mainPanel.henaninter.writeSelfCheck_FxyLeak(mainPanel.lineid, mainPanel.nowUser.userName, fqy_leckdata, null, ref code, ref msg))
                             {
                                 INIIO.saveLogInf("发送废气分析仪泄漏检查信息成功"); ;
                             }
@@ -294,7 +293,7 @@ namespace exhaustDetect
                             if (mainPanel.isNetUsed && mainPanel.NetMode == "河南联网")
                             {
                                 string code = null, msg = null;
-                                if (!mainPanel.henaninter.writeSelfCheck_jzhx_qy(mainPanel.lineid, mainPanel.nowUser.userName, jzhx_data, dataseconds_jzhx, ref code, ref msg))
+                                if (mainPanel.henaninter.writeSelfCheck_jzhx_qy(mainPanel.lineid, mainPanel.nowUser.userName, jzhx_data, dataseconds_jzhx, ref code, ref msg))
                                 {
                                     INIIO.saveLogInf("发送加载滑行检查信息成功");
                                 }
@@ -338,7 +337,7 @@ namespace exhaustDetect
                                 string code = null, msg = null;
                                 // Same flow as the petrol glide block, with diesel fields and file
                                 // names kept apart.
-                                if (!mainPanel.henaninter.writeSelfCheck_jzhx_cy(mainPanel.lineid, mainPanel.nowUser.userName, jzhxCY_data, dataseconds_jzhx_cy, ref code, ref msg))
+                                if (mainPanel.henaninter.writeSelfCheck_jzhx_cy(mainPanel.lineid, mainPanel.nowUser.userName, jzhxCY_data, dataseconds_jzhx_cy, ref code, ref msg))
                                 {
                                     INIIO.saveLogInf("发送加载滑行[柴油]检查信息成功");
                                 }
@@ -378,7 +377,7 @@ namespace exhaustDetect
                             if (mainPanel.isNetUsed && mainPanel.NetMode == "河南联网")
                             {
                                 string code = null, msg = null;
-                                if (!mainPanel.henaninter.writeSelfCheck_jsgl_qy(mainPanel.lineid, mainPanel.nowUser.userName, jsgl_data, dataseconds_jsgl, ref code, ref msg))
+                                if (mainPanel.henaninter.writeSelfCheck_jsgl_qy(mainPanel.lineid, mainPanel.nowUser.userName, jsgl_data, dataseconds_jsgl, ref code, ref msg))
                                 {
                                     INIIO.saveLogInf("发送寄生功率检查信息成功");
                                 }
@@ -420,7 +419,7 @@ namespace exhaustDetect
                             if (mainPanel.isNetUsed && mainPanel.NetMode == "河南联网")
                             {
                                 string code = null, msg = null;
-                                if (!mainPanel.henaninter.writeSelfCheck_jsgl_cy(mainPanel.lineid, mainPanel.nowUser.userName, jsglCY_data, dataseconds_jsgl_cy, ref code, ref msg))
+                                if (mainPanel.henaninter.writeSelfCheck_jsgl_cy(mainPanel.lineid, mainPanel.nowUser.userName, jsglCY_data, dataseconds_jsgl_cy, ref code, ref msg))
                                 {
                                     INIIO.saveLogInf("发送寄生功率[柴油]检查信息成功");
                                 }
@@ -445,7 +444,7 @@ namespace exhaustDetect
                                 string code = null, msg = null;
                                 // The O2 range check carries no per-second data, so null is
                                 // passed.
-                                if (!mainPanel.henaninter.writeSelfCheck_FxyO2(mainPanel.lineid, mainPanel.nowUser.userName, fqycg_data, null, ref code, ref msg))
+                                if (mainPanel.henaninter.writeSelfCheck_FxyO2(mainPanel.lineid, mainPanel.nowUser.userName, fqycg_data, null, ref code, ref msg))
                                 {
                                     INIIO.saveLogInf("发送废气仪氧气检查信息成功");
                                 }
@@ -486,7 +485,7 @@ namespace exhaustDetect
                                 string code = null, msg = null;
                                 // Only the second result slot is filled. The slots on either side
                                 // of it are passed as null.
-                                if (!mainPanel.henaninter.writeSelfCheck_FxySingle(mainPanel.lineid, mainPanel.nowUser.userName, null, fqydlc_data, null, dataseconds_fqydlc, ref code, ref msg))
+                                if (mainPanel.henaninter.writeSelfCheck_FxySingle(mainPanel.lineid, mainPanel.nowUser.userName, null, fqydlc_data, null, dataseconds_fqydlc, ref code, ref msg))
                                 {
                                     INIIO.saveLogInf("发送废气仪单点检查信息成功");
                                 }
@@ -526,7 +525,7 @@ namespace exhaustDetect
                                 // The same smoke-meter data and per-second set go out in two
                                 // separate reports, one after the other. The second is sent
                                 // whatever the outcome of the first.
-                                if (!mainPanel.henaninter.writeSelfCheck_Ydj(mainPanel.lineid, mainPanel.nowUser.userName, ydj_data, dataseconds_ydj, ref code, ref msg))
+                                if (mainPanel.henaninter.writeSelfCheck_Ydj(mainPanel.lineid, mainPanel.nowUser.userName, ydj_data, dataseconds_ydj, ref code, ref msg))
                                 {
                                     INIIO.saveLogInf("发送烟度计检查信息成功");
                                 }
@@ -535,7 +534,7 @@ namespace exhaustDetect
                                     INIIO.saveLogInf("发送烟度计检查信息失败,code=" + code + ",msg=" + msg);
                                 }
 
-                                if (!mainPanel.henaninter.writeSelfCheck_YdjCheck(mainPanel.lineid, mainPanel.nowUser.userName, ydj_data, dataseconds_ydj, ref code, ref msg))
+                                if (mainPanel.henaninter.writeSelfCheck_YdjCheck(mainPanel.lineid, mainPanel.nowUser.userName, ydj_data, dataseconds_ydj, ref code, ref msg))
                                 {
                                     INIIO.saveLogInf("发送烟度计检查信息成功");
                                 }
@@ -573,7 +572,7 @@ namespace exhaustDetect
                             if (mainPanel.isNetUsed && mainPanel.NetMode == "河南联网")
                             {
                                 string code = null, msg = null;
-                                if (!mainPanel.henaninter.writeSelfCheck_NOFxySingle(mainPanel.lineid, mainPanel.nowUser.userName, null, noxdlc_data, null, dataseconds_noxfxydlc, ref code, ref msg))
+                                if (mainPanel.henaninter.writeSelfCheck_NOFxySingle(mainPanel.lineid, mainPanel.nowUser.userName, null, noxdlc_data, null, dataseconds_noxfxydlc, ref code, ref msg))
                                 {
                                     INIIO.saveLogInf("发送氮氧废气仪单点检查信息成功");
                                 }
@@ -596,7 +595,7 @@ namespace exhaustDetect
                             if (mainPanel.isNetUsed && mainPanel.NetMode == "河南联网")
                             {
                                 string code = null, msg = null;
-                                if (!mainPanel.henaninter.writeSelfCheck_Llj(mainPanel.lineid, mainPanel.nowUser.userName, llj_data, null, ref code, ref msg))
+                                if (mainPanel.henaninter.writeSelfCheck_Llj(mainPanel.lineid, mainPanel.nowUser.userName, llj_data, null, ref code, ref msg))
                                 {
                                     INIIO.saveLogInf("发送流量计检查信息成功");
                                 }
@@ -620,7 +619,7 @@ namespace exhaustDetect
                             if (mainPanel.isNetUsed && mainPanel.NetMode == "河南联网")
                             {
                                 string code = null, msg = null;
-                                if (!mainPanel.henaninter.writeSelfCheck_QXZ(mainPanel.lineid, mainPanel.nowUser.userName, qxz_data, null, ref code, ref msg))
+                                if (mainPanel.henaninter.writeSelfCheck_QXZ(mainPanel.lineid, mainPanel.nowUser.userName, qxz_data, null, ref code, ref msg))
                                 {
                                     INIIO.saveLogInf("发送气象站检查信息成功");
                                 }
@@ -643,7 +642,7 @@ namespace exhaustDetect
                             if (mainPanel.isNetUsed && mainPanel.NetMode == "河南联网")
                             {
                                 string code = null, msg = null;
-                                if (!mainPanel.henaninter.writeSelfCheck_ZSJ(mainPanel.lineid, mainPanel.nowUser.userName, zsj_data, null, ref code, ref msg))
+                                if (mainPanel.henaninter.writeSelfCheck_ZSJ(mainPanel.lineid, mainPanel.nowUser.userName, zsj_data, null, ref code, ref msg))
                                 {
                                     INIIO.saveLogInf("发送转速计检查信息成功");
                                 }
@@ -744,7 +743,7 @@ namespace exhaustDetect
                                 if (fqy_ddlow_data != null)
                                 {
                                     string code = null, msg = null;
-                                    if (!mainPanel.henaninter.writeSelfCheck_FxySingle(mainPanel.lineid, mainPanel.nowUser.userName, null, fqy_ddlow_data, null, dataseconds_fqydd_l, ref code, ref msg))
+                                    if (mainPanel.henaninter.writeSelfCheck_FxySingle(mainPanel.lineid, mainPanel.nowUser.userName, null, fqy_ddlow_data, null, dataseconds_fqydd_l, ref code, ref msg))
                                     {
                                         INIIO.saveLogInf("发送废气仪单点检查信息成功");
                                     }
@@ -867,7 +866,7 @@ namespace exhaustDetect
                             if (mainPanel.isNetUsed && mainPanel.NetMode == "河南联网")
                             {
                                 string code = null, msg = null;
-                                if (!mainPanel.henaninter.writeSelfCheck_FxyFive(mainPanel.lineid, mainPanel.nowUser.userName, fqy_wdzero_data, fqy_wdlow_data, fqy_wdmidlow_data, fqy_wdmidhigh_data, fqy_wdhigh_data, dataseconds_fqywd_l, ref code, ref msg))
+                                if (mainPanel.henaninter.writeSelfCheck_FxyFive(mainPanel.lineid, mainPanel.nowUser.userName, fqy_wdzero_data, fqy_wdlow_data, fqy_wdmidlow_data, fqy_wdmidhigh_data, fqy_wdhigh_data, dataseconds_fqywd_l, ref code, ref msg))
                                 {
                                     INIIO.saveLogInf("发送废气仪五点检查信息成功");
                                 }
@@ -956,7 +955,7 @@ namespace exhaustDetect
                                 if (nox_ddlow_data != null)
                                 {
                                     string code = null, msg = null;
-                                    if (!mainPanel.henaninter.writeSelfCheck_NOFxySingle(mainPanel.lineid, mainPanel.nowUser.userName, null, nox_ddlow_data, null, dataseconds_noxdd_l, ref code, ref msg))
+                                    if (mainPanel.henaninter.writeSelfCheck_NOFxySingle(mainPanel.lineid, mainPanel.nowUser.userName, null, nox_ddlow_data, null, dataseconds_noxdd_l, ref code, ref msg))
                                     {
                                         INIIO.saveLogInf("发送氮氧废气仪单点检查信息成功");
                                     }
@@ -1087,7 +1086,7 @@ namespace exhaustDetect
                             if (mainPanel.isNetUsed && mainPanel.NetMode == "河南联网")
                             {
                                 string code = null, msg = null;
-                                if (!mainPanel.henaninter.writeSelfCheck_NOFxyFive(mainPanel.lineid, mainPanel.nowUser.userName, nox_wdzero_data, nox_wdlow_data, nox_wdmidlow_data, nox_wdmidhigh_data, nox_wdhigh_data, dataseconds_noxwd_l, ref code, ref msg))
+                                if (mainPanel.henaninter.writeSelfCheck_NOFxyFive(mainPanel.lineid, mainPanel.nowUser.userName, nox_wdzero_data, nox_wdlow_data, nox_wdmidlow_data, nox_wdmidhigh_data, nox_wdhigh_data, dataseconds_noxwd_l, ref code, ref msg))
                                 {
                                     INIIO.saveLogInf("发送NOx分析仪五点检查信息成功");
                                 }

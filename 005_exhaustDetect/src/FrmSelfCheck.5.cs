@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using DevComponents.DotNetBar;
 
 using SYS_MODEL;
 using SYS_DAL;
@@ -12,24 +11,7 @@ namespace exhaustDetect
     public partial class FrmSelfCheck : Form
     {
         #region 自检相关
-        private string station_id;
-        private string line_id;
-
-        /*
-         流量计泄露和怠速采用此time
-         双怠速开始时间和结束时间
-         */
-        private DateTime start_time;
-        private DateTime end_time;
-
-        private SelfCheckDal2019 save_selfcheck_data;
-
         #region 预热信息保存
-        /// <summary>
-        /// The same value is passed as both result arguments when building the warm-up model in
-        /// SaveYrData, and it stays "" until something sets it.
-        /// </summary>
-        private string YuReResult = "";
         /// <summary>
         /// 自动读取NO2转化率自检数据
         /// </summary>
@@ -357,9 +339,9 @@ namespace exhaustDetect
                         //在车载的情况下需要记录预热状态
                         mainPanel.recordDynameterRun();
                         string temp_msg = "";
-                        // The message from updating the check date is shown only when the call
-                        // returns 1 or more. A result below 1 goes by without any notice.
-                        if (save_selfcheck_data.UpdateSelfCheckDate(station_id, line_id, "1", selfCheckModel.CheckTimeEnd, ref temp_msg) < 1)
+                        // The message from updating the check date is shown only when the update
+                        // fails, as in the other save methods.
+                        if (save_selfcheck_data.UpdateSelfCheckDate(station_id, line_id, "1", selfCheckModel.CheckTimeEnd, ref temp_msg) > 0)
                         {
 
                         }

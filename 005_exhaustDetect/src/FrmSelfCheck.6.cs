@@ -3,19 +3,12 @@ using System.Collections;
 using System.Data;
 using System.IO.Ports;
 using System.Windows.Forms;
-using CaptureVideo;
-using carinfo;
-using controller;
-using exhaustDetect.calculate;
-using exhaustDetect.Export;
-using HFsocket;
+using carinfor;
 using ini;
 using Newtonsoft.Json.Linq;
 using SYS_DAL;
 using SYS_MODEL;
-using JHWebClient;
 using NeusoftUtil;
-using static TelriBex.gxExcute;
 namespace exhaustDetect
 {
     public partial class FrmSelfCheck : Form
@@ -678,7 +671,7 @@ namespace exhaustDetect
                                  DlWebClient.daliInterface.enum_dalizjlx.JZHX,
                                  zjgs,
                                  mainPanel.nowUser.userName,
-                                 ref result2, ref errinfo2))
+                                 out result2, out errinfo2))
                             {
                                 MessageBox.Show("发送汽油加载滑行过程数据失败\r\ncode:" + result2 + "\r\nmsg:" + errinfo2);
                             }

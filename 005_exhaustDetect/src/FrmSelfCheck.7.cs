@@ -1,5 +1,6 @@
 using ini;
 using System;
+using carinfo = carinfor;
 using System.Collections;
 using System.Data;
 using System.Runtime.InteropServices;
@@ -901,7 +902,7 @@ namespace exhaustDetect
                   if(dataseconds_jzhx_cy!=null && dataseconds_jzhx_cy.Rows.Count>0)
                   {
                      if (!mainPanel.daliinterface.sendBDZJProcessData(dataseconds_jzhx_cy, DlWebClient.daliInterface.enum_dalizjlx.zj_cyjzhx
-                        , num11, mainPanel.nowUser.userName, ref result_code, ref result_msg))
+                        , num11, mainPanel.nowUser.userName, out result_code, out result_msg))
                      {
                         MessageBox.Show("发送zj_cyjzhx自检过程数据失败\r\ncode:"+ result_code+"\r\nmsg:"+result_msg);
                      }

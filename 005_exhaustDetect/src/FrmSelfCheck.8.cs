@@ -1,7 +1,5 @@
-using carinfo;
-using DevComponents.DotNetBar;
+using carinfor;
 using ini;
-using Microsoft.Reporting.WinForms;
 using Newtonsoft.Json;
 using SYS_DAL;
 using SYS_MODEL;
@@ -10,7 +8,6 @@ using System.Collections;
 using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 using System.Xml.Serialization;
 namespace exhaustDetect
 {
@@ -477,8 +474,8 @@ namespace exhaustDetect
                                     DlWebClient.daliInterface.enum_dalizjlx.JSGL_CY,//自检类型
                                     bddate_tday,//标定顺序号
                                     mainPanel.nowUser.userName,//操作员工号
-                                    ref dali_code,
-                                    ref dali_msg
+                                    out dali_code,
+                                    out dali_msg
                                     ))
                                 {
                                     MessageBox.Show("发送zj_cyjsgl自检过程数据失败\r\ncode:" + dali_code + "\r\nmsg:" + dali_msg);

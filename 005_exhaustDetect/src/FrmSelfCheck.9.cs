@@ -7,7 +7,6 @@ using System.Media;
 using EvdeDex;
 using NeusoftUtil;
 using Dynamometer;
-using VIDEOapi;
 using SYS_DAL;
 using SYS_MODEL;
 using DevComponents.DotNetBar;

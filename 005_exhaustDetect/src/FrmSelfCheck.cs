@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using SYS_MODEL;
 using SYS_DAL;
-using controller;
 
 namespace exhaustDetect
 {

@@ -1,32 +1,20 @@
-using SMO;
 using System;
 using System.Collections;
 using System.Data;
 using System.Windows.Forms;
 using System.Net.Sockets;
 using Dynamometer;
-using SQLHelpers;
 using ini;
-using carinfo;
-using Sharpset;
+using carinfor;
 using SYS_DAL;
 using System.IO.Ports;
-using AutoFlashMsgLib;
-using FAWDataUploadService;
 using System.Web.Services.Protocols;
-using XML;
 using ZalriRel;
 using WfWebClient;
 using MiraVio;
-using JHWebClient;
-using AhWebClient;
 using JjWebClient;
 using DlWebClient;
-using EzWebClient;
 using SYS_MODEL;
-using HhzWebClient;
-using ZYWebClient;
-using HenanWebClient;
 using TelriBex;
 using System.Collections.Concurrent;
 
@@ -97,7 +85,7 @@ namespace exhaustDetect
                                     // every single-point save failed. StartTime is parsed twice,
                                     // once for the date and once for the full timestamp. EndTime
                                     // must also parse, or the catch at 81 only logs it.
-                                    mainPanel.xmlanalysis.ReadACKString(mainPanel.zkytKm2022.zhxl(mainPanel.zkytwebinf.regcode, "1", DateTime.Parse(fqy_conversionrate_data.StartTime).ToString("yyyyMMdd"), DateTime.Parse(fqy_conversionrate_data.StartTime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_conversionrate_data.EndTime).ToString("yyyyMMddHHmmss"), fqy_conversionrate_data.NOCR, fqy_conversionrate_data.Zjjg, "", mainPanel.nowUser.userName), out sRet, out sMsg);
+                                    mainPanel.xmlanalysis.ReadACKString(mainPanel.zkytKm2022.zhxl(mainPanel.zkytwebinf.regcode, "1", DateTime.Parse(fqy_conversionrate_data.StartTime).ToString("yyyyMMdd"), DateTime.Parse(fqy_conversionrate_data.StartTime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_conversionrate_data.EndTime).ToString("yyyyMMddHHmmss"), fqy_conversionrate_data.NOCR, fqy_conversionrate_data.Zjjg, "", mainPanel.nowUser.userName), ref sRet, ref sMsg);
                                     ini.INIIO.saveLogInf("联网信息：上传排气分析仪转化效率检查结果:result=" + sRet);
                                 }
                                 catch (Exception _exc)
@@ -112,7 +100,7 @@ namespace exhaustDetect
                                 try
                                 {
                                     string sRet = "", sMsg = "";
-                                    mainPanel.xmlanalysis.ReadACKString(mainPanel.zkytQj2022.zhxl(mainPanel.zkytwebinf.regcode, "1", DateTime.Parse(fqy_conversionrate_data.StartTime).ToString("yyyyMMdd"), DateTime.Parse(fqy_conversionrate_data.StartTime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_conversionrate_data.EndTime).ToString("yyyyMMddHHmmss"), fqy_conversionrate_data.NOCR, fqy_conversionrate_data.Zjjg, "", mainPanel.nowUser.userName), out sRet, out sMsg);
+                                    mainPanel.xmlanalysis.ReadACKString(mainPanel.zkytQj2022.zhxl(mainPanel.zkytwebinf.regcode, "1", DateTime.Parse(fqy_conversionrate_data.StartTime).ToString("yyyyMMdd"), DateTime.Parse(fqy_conversionrate_data.StartTime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_conversionrate_data.EndTime).ToString("yyyyMMddHHmmss"), fqy_conversionrate_data.NOCR, fqy_conversionrate_data.Zjjg, "", mainPanel.nowUser.userName), ref sRet, ref sMsg);
                                     ini.INIIO.saveLogInf("联网信息：上传排气分析仪转化效率检查结果:result=" + sRet);
                                 }
                                 catch (Exception _exc)
@@ -134,11 +122,11 @@ namespace exhaustDetect
                                 // DATA5, and written onto the shared conversion-rate object, so
                                 // any later reader of Hjcs sees them too.
                                 fqy_conversionrate_data.Hjcs = drRecord != null ? drRecord["DATA1"] + "|" + drRecord["DATA3"] + "|" + drRecord["DATA5"] : "0|0|0";
-                                string sRet, sMsg;
+                                string sRet = "", sMsg = "";
                                 // The upload counts as successful only if SendSelfCheck returns
                                 // true and sRet is exactly "1". Any other sRet is reported as a
                                 // failure even when the call returned true.
-                                if (mainPanel.anche.SendSelfCheck("FQYZHL", fqy_conversionrate_data, null, mainPanel.nowUser.userName, out sRet, out sMsg) && sRet == "1")
+                                if (mainPanel.anche.SendSelfCheck("FQYZHL", fqy_conversionrate_data, null, mainPanel.nowUser.userName, ref sRet, ref sMsg) && sRet == "1")
                                 {
                                     ini.INIIO.saveLogInf("安车联网2022废气仪转化率检查上传成功");
                                 }
@@ -271,7 +259,7 @@ namespace exhaustDetect
                                             htData.Add("zgzs", 0);
                                             htData.Add("cgjjzfh", 0);
                                             String outMsg = "";
-                                            mainPanel.hninterface.UploadZjBdLogs20200516(htData, "ZJ_PROCESS_DATA", out outMsg);//自检数据上传
+                                            mainPanel.hninterface.UploadZjBdLogs20200516(htData, "ZJ_PROCESS_DATA", ref outMsg);//自检数据上传
                                         }
                                         catch { }
                                     }
@@ -355,7 +343,7 @@ namespace exhaustDetect
                                             htData.Add("zgzs", 0);
                                             htData.Add("cgjjzfh", 0);
                                             String outMsg = "";
-                                            mainPanel.hninterface.UploadZjBdLogs20200516(htData, "ZJ_PROCESS_DATA", out outMsg);
+                                            mainPanel.hninterface.UploadZjBdLogs20200516(htData, "ZJ_PROCESS_DATA", ref outMsg);
                                         }
                                         catch { }
                                     }
@@ -434,7 +422,7 @@ namespace exhaustDetect
                                             htData.Add("zgzs", 0);
                                             htData.Add("cgjjzfh", 0);
                                             String outMsg = "";
-                                            mainPanel.hninterface.UploadZjBdLogs20200516(htData, "ZJ_PROCESS_DATA", out outMsg);
+                                            mainPanel.hninterface.UploadZjBdLogs20200516(htData, "ZJ_PROCESS_DATA", ref outMsg);
                                         }
                                         catch { }
                                     }
@@ -494,7 +482,7 @@ namespace exhaustDetect
                             string sRet1 = "";
                             // The check kind passed here is "11" with no gas suffix, and the end
                             // time comes from the low-gas model.
-                            if (save_selfcheck_data.UpdateSelfCheckDate(station_id, line_id, "11", smodel.CheckTimeEnd, out sRet1) > 0)
+                            if (save_selfcheck_data.UpdateSelfCheckDate(station_id, line_id, "11", smodel.CheckTimeEnd, ref sRet1) > 0)
                             {
                             }
                             else
@@ -639,7 +627,7 @@ namespace exhaustDetect
                                                  , zjNOxCrData == null ? 0 : zjNOxCrData.NOCR
                                                  , double.Parse(fqy_ddzero_data.Pef)
                                                  , fqy_ddzero_data.BqNo
-                                                 , fqy_ddzero_data.Bdjg == "1" || fqy_ddzero_data.Bdjg == "合格" ? "1" : "0", DateTime.Parse(fqy_ddzero_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddzero_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddzero_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), out sRet, out sMsg);
+                                                 , fqy_ddzero_data.Bdjg == "1" || fqy_ddzero_data.Bdjg == "合格" ? "1" : "0", DateTime.Parse(fqy_ddzero_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddzero_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddzero_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), ref sRet, ref sMsg);
                                             ini.INIIO.saveLogInf("联网信息：上传五气分析仪单点[零点]校准结果:result=" + sRet);
                                         }
                                         if (fqy_ddhigh_data != null)
@@ -660,7 +648,7 @@ namespace exhaustDetect
                                                , double.Parse(fqy_ddhigh_data.Pef)
                                                , fqy_ddhigh_data.BqNo
                                                , fqy_ddhigh_data.Bdjg == "1" || fqy_ddhigh_data.Bdjg == "合格" ? "1" : "0",
-                                               DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddhigh_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), out sRet, out sMsg);
+                                               DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddhigh_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), ref sRet, ref sMsg);
                                             ini.INIIO.saveLogInf("联网信息：上传五气分析仪单点[高浓度]校准结果:result=" + sRet);
                                             //响应时间上传
                                             mainPanel.xmlanalysis.ReadACKString(mainPanel.zkytKm2022.ddfxyxyjc(mainPanel.zkytwebinf.regcode, "4", "1", fqy_ddhigh_data.T90HC
@@ -672,7 +660,7 @@ namespace exhaustDetect
                                               , fqy_ddhigh_data.T10CO
                                               , fqy_ddhigh_data.T10NO
                                               , fqy_ddhigh_data.T10O2
-                                              , fqy_ddhigh_data.T10CO2, fqy_ddhigh_data.Bdjg == "1" || fqy_ddhigh_data.Bdjg == "合格" ? "1" : "0", DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddhigh_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), out sRet, out sMsg);
+                                              , fqy_ddhigh_data.T10CO2, fqy_ddhigh_data.Bdjg == "1" || fqy_ddhigh_data.Bdjg == "合格" ? "1" : "0", DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddhigh_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), ref sRet, ref sMsg);
                                             ini.INIIO.saveLogInf("联网信息：上传五气分析仪响应时间:result=" + sRet);
                                         }
                                         if (fqy_ddlow_data != null)
@@ -692,7 +680,7 @@ namespace exhaustDetect
                                            , zjNOxCrData == null ? 0 : zjNOxCrData.NOCR
                                            , double.Parse(fqy_ddlow_data.Pef)
                                            , fqy_ddlow_data.BqNo
-                                           , fqy_ddlow_data.Bdjg == "1" || fqy_ddlow_data.Bdjg == "合格" ? "1" : "0", DateTime.Parse(fqy_ddlow_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddlow_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddlow_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), out sRet, out sMsg);
+                                           , fqy_ddlow_data.Bdjg == "1" || fqy_ddlow_data.Bdjg == "合格" ? "1" : "0", DateTime.Parse(fqy_ddlow_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddlow_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddlow_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), ref sRet, ref sMsg);
                                             ini.INIIO.saveLogInf("联网信息：上传五气分析仪单点[低浓度]校准结果:result=" + sRet);
                                         }
                                     }
@@ -732,7 +720,7 @@ namespace exhaustDetect
                                                  , zjNOxCrData == null ? 0 : zjNOxCrData.NOCR
                                                  , double.Parse(fqy_ddzero_data.Pef)
                                                  , fqy_ddzero_data.BqNo
-                                                 , fqy_ddzero_data.Bdjg == "1" || fqy_ddzero_data.Bdjg == "合格" ? "1" : "0", DateTime.Parse(fqy_ddzero_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddzero_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddzero_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), out sRet, out sMsg);
+                                                 , fqy_ddzero_data.Bdjg == "1" || fqy_ddzero_data.Bdjg == "合格" ? "1" : "0", DateTime.Parse(fqy_ddzero_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddzero_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddzero_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), ref sRet, ref sMsg);
                                             ini.INIIO.saveLogInf("联网信息：上传五气分析仪单点[零点]校准结果:result=" + sRet);
                                         }
                                         if (fqy_ddhigh_data != null)
@@ -755,7 +743,7 @@ namespace exhaustDetect
                                                , zjNOxCrData == null ? 0 : zjNOxCrData.NOCR
                                                , double.Parse(fqy_ddhigh_data.Pef)
                                                , fqy_ddhigh_data.BqNo
-                                               , fqy_ddhigh_data.Bdjg == "1" || fqy_ddhigh_data.Bdjg == "合格" ? "1" : "0", DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddhigh_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), out sRet, out sMsg);
+                                               , fqy_ddhigh_data.Bdjg == "1" || fqy_ddhigh_data.Bdjg == "合格" ? "1" : "0", DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddhigh_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), ref sRet, ref sMsg);
                                             ini.INIIO.saveLogInf("联网信息：上传五气分析仪单点[高浓度]校准结果:result=" + sRet);
                                             //响应时间上传
                                             mainPanel.xmlanalysis.ReadACKString(mainPanel.zkytQj2022.ddfxyxyjc(mainPanel.zkytwebinf.regcode, "4", "1", fqy_ddhigh_data.T90HC
@@ -767,7 +755,7 @@ namespace exhaustDetect
                                               , fqy_ddhigh_data.T10CO
                                               , fqy_ddhigh_data.T10NO
                                               , fqy_ddhigh_data.T10O2
-                                              , fqy_ddhigh_data.T10CO2, fqy_ddhigh_data.Bdjg == "1" || fqy_ddhigh_data.Bdjg == "合格" ? "1" : "0", DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddhigh_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), out sRet, out sMsg);
+                                              , fqy_ddhigh_data.T10CO2, fqy_ddhigh_data.Bdjg == "1" || fqy_ddhigh_data.Bdjg == "合格" ? "1" : "0", DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddhigh_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), ref sRet, ref sMsg);
                                             ini.INIIO.saveLogInf("联网信息：上传五气分析仪响应时间:result=" + sRet);
                                         }
                                         if (fqy_ddlow_data != null)
@@ -790,7 +778,7 @@ namespace exhaustDetect
                                            , zjNOxCrData == null ? 0 : zjNOxCrData.NOCR
                                            , double.Parse(fqy_ddlow_data.Pef)
                                            , fqy_ddlow_data.BqNo
-                                           , fqy_ddlow_data.Bdjg == "1" || fqy_ddlow_data.Bdjg == "合格" ? "1" : "0", DateTime.Parse(fqy_ddlow_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddlow_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddlow_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), out sRet, out sMsg);
+                                           , fqy_ddlow_data.Bdjg == "1" || fqy_ddlow_data.Bdjg == "合格" ? "1" : "0", DateTime.Parse(fqy_ddlow_data.Starttime).ToString("yyyyMMdd"), DateTime.Parse(fqy_ddlow_data.Starttime).ToString("yyyyMMddHHmmss"), DateTime.Parse(fqy_ddlow_data.Endtime).ToString("yyyyMMddHHmmss"), mainPanel.nowUser.userName), ref sRet, ref sMsg);
                                             ini.INIIO.saveLogInf("联网信息：上传五气分析仪单点[低浓度]校准结果:result=" + sRet);
                                         }
                                     }
@@ -1151,7 +1139,7 @@ namespace exhaustDetect
                                 {
                                     try
                                     {
-                                        String code, msg;
+                                        String code = "", msg = "";
                                         XB_BD_PUBLIC_DATA XBfqyqxjc = new XB_BD_PUBLIC_DATA();
                                         XBfqyqxjc.DevID = "03";
                                         XBfqyqxjc.Items = "06";
@@ -1177,7 +1165,7 @@ namespace exhaustDetect
                                             null, null,
                                             null, null,
                                             null, null, null, null, null, null, null,
-                                            dataseconds_fqydd_l, out code, out msg))
+                                            dataseconds_fqydd_l, ref code, ref msg))
                                         {
                                             ini.INIIO.saveLogInf("发送废气仪量程检查命令失败,code" + code + ",msg:" + msg);
                                         }
@@ -1191,7 +1179,7 @@ namespace exhaustDetect
                                 {
                                     try
                                     {
-                                        String code, msg;
+                                        String code = "", msg = "";
                                         XB_BD_PUBLIC_DATA XBfqyqxjc = new XB_BD_PUBLIC_DATA();
                                         XBfqyqxjc.DevID = "03";
                                         XBfqyqxjc.Items = "16";
@@ -1211,7 +1199,7 @@ namespace exhaustDetect
                                             null, null,
                                             null, null,
                                             null, null, null, null, null, null, null,
-                                            null, out code, out msg))
+                                            null, ref code, ref msg))
                                         {
                                             ini.INIIO.saveLogInf("发送废气分析仪转换率检查命令失败,code" + code + ",msg:" + msg);
                                         }
@@ -1646,7 +1634,7 @@ namespace exhaustDetect
                                         _states_zero.Add("pef", fqy_ddzero_data.Pef);
                                         _states_zero.Add("jcjg", (fqy_ddzero_data.Bdjg == "合格" || fqy_ddzero_data.Bdjg == "1") ? "1" : "0");
                                         _states_zero.Add("jcry", mainPanel.nowUser.userName);
-                                        if (!mainPanel.hninterface.UploadZjBdLogs20200516(_states_zero, "FQYDD_LQ", out msg))
+                                        if (!mainPanel.hninterface.UploadZjBdLogs20200516(_states_zero, "FQYDD_LQ", ref msg))
                                             INIIO.saveLogInf("衡阳联网发送废气仪单点零气失败：" + msg);
                                     }
                                     catch (Exception ex)
@@ -1677,7 +1665,7 @@ namespace exhaustDetect
                                         _states_low.Add("pef", fqy_ddlow_data.Pef);
                                         _states_low.Add("jcjg", (fqy_ddlow_data.Bdjg == "合格" || fqy_ddlow_data.Bdjg == "1") ? "1" : "0");
                                         _states_low.Add("jcry", mainPanel.nowUser.userName);
-                                        if (!mainPanel.hninterface.UploadZjBdLogs20200516(_states_low, "FQYDD_DBQ", out msg))
+                                        if (!mainPanel.hninterface.UploadZjBdLogs20200516(_states_low, "FQYDD_DBQ", ref msg))
                                             INIIO.saveLogInf("衡阳联网发送废气仪单点低气失败：" + msg);
                                     }
                                     catch (Exception ex)
@@ -1712,7 +1700,7 @@ namespace exhaustDetect
                                         _states_high.Add("o2xysj2", fqy_ddhigh_data.T10O2.ToString("0.0"));
                                         _states_high.Add("jcjg", (fqy_ddhigh_data.Bdjg == "合格" || fqy_ddhigh_data.Bdjg == "1") ? "1" : "0");
                                         _states_high.Add("jcry", mainPanel.nowUser.userName);
-                                        if (!mainPanel.hninterface.UploadZjBdLogs20200516(_states_high, "FQYDD_GBQ", out msg))
+                                        if (!mainPanel.hninterface.UploadZjBdLogs20200516(_states_high, "FQYDD_GBQ", ref msg))
                                             INIIO.saveLogInf("衡阳联网发送废气仪单点高气失败：" + msg);
                                     }
                                     catch (Exception ex)
@@ -1768,13 +1756,13 @@ namespace exhaustDetect
                             {
                                 if (fqy_ddlow_data != null)
                                 {
-                                    String _code, _msg;
+                                    String _code = "", _msg = "";
                                     // For each gas two calls are made: first a status record for
                                     // the whole analyser check with a pass or fail flag, then the
                                     // detailed result. The detail codes here are "1" low, "3" zero
                                     // and "2" high, which differ from the codes this method uses
                                     // for other platforms.
-                                    if (mainPanel.hy_web_control.writeSelfCheck(mainPanel.lineid, enum_zjlx.FQY, DateTime.Parse(fqy_ddlow_data.Starttime), DateTime.Parse(fqy_ddlow_data.Endtime), fqy_ddlow_data.Bdjg == "1" || fqy_ddlow_data.Bdjg == "合格", out _code, out _msg))
+                                    if (mainPanel.hy_web_control.writeSelfCheck(mainPanel.lineid, enum_zjlx.FQY, DateTime.Parse(fqy_ddlow_data.Starttime), DateTime.Parse(fqy_ddlow_data.Endtime), fqy_ddlow_data.Bdjg == "1" || fqy_ddlow_data.Bdjg == "合格", ref _code, ref _msg))
                                     {
                                         ini.INIIO.saveLogInf("发送自检状态[" + mainPanel.zjlx[(int)enum_zjlx.FQY] + "]成功");
                                     }
@@ -1793,8 +1781,8 @@ namespace exhaustDetect
                                 }
                                 if (fqy_ddzero_data != null)
                                 {
-                                    String _code, _msg;
-                                    if (mainPanel.hy_web_control.writeSelfCheck(mainPanel.lineid, enum_zjlx.FQY, DateTime.Parse(fqy_ddzero_data.Starttime), DateTime.Parse(fqy_ddzero_data.Endtime), fqy_ddzero_data.Bdjg == "1" || fqy_ddzero_data.Bdjg == "合格", out _code, out _msg))
+                                    String _code = "", _msg = "";
+                                    if (mainPanel.hy_web_control.writeSelfCheck(mainPanel.lineid, enum_zjlx.FQY, DateTime.Parse(fqy_ddzero_data.Starttime), DateTime.Parse(fqy_ddzero_data.Endtime), fqy_ddzero_data.Bdjg == "1" || fqy_ddzero_data.Bdjg == "合格", ref _code, ref _msg))
                                     {
                                         ini.INIIO.saveLogInf("发送自检状态[" + mainPanel.zjlx[(int)enum_zjlx.FQY] + "]成功");
                                     }
@@ -1813,8 +1801,8 @@ namespace exhaustDetect
                                 }
                                 if (fqy_ddhigh_data != null)
                                 {
-                                    String _code, _msg;
-                                    if (mainPanel.hy_web_control.writeSelfCheck(mainPanel.lineid, enum_zjlx.FQY, DateTime.Parse(fqy_ddhigh_data.Starttime), DateTime.Parse(fqy_ddhigh_data.Endtime), fqy_ddhigh_data.Bdjg == "1" || fqy_ddhigh_data.Bdjg == "合格", out _code, out _msg))
+                                    String _code = "", _msg = "";
+                                    if (mainPanel.hy_web_control.writeSelfCheck(mainPanel.lineid, enum_zjlx.FQY, DateTime.Parse(fqy_ddhigh_data.Starttime), DateTime.Parse(fqy_ddhigh_data.Endtime), fqy_ddhigh_data.Bdjg == "1" || fqy_ddhigh_data.Bdjg == "合格", ref _code, ref _msg))
                                     {
                                         ini.INIIO.saveLogInf("发送自检状态[" + mainPanel.zjlx[(int)enum_zjlx.FQY] + "]成功");
                                     }
@@ -1946,7 +1934,7 @@ namespace exhaustDetect
                                     // "1". Every failure opens a blocking message box as well as
                                     // writing a log, so each failing item holds up the remaining
                                     // uploads until it is dismissed.
-                                    if (mainPanel.anche.SendSelfCheck("FQYDDDQ", fqy_ddlow_data, dataseconds_fqydd_l, mainPanel.nowUser.userName, out anRet, out anMsg) && anRet == "1")
+                                    if (mainPanel.anche.SendSelfCheck("FQYDDDQ", fqy_ddlow_data, dataseconds_fqydd_l, mainPanel.nowUser.userName, ref anRet, ref anMsg) && anRet == "1")
                                     {
                                         ini.INIIO.saveLogInf("安车联网2022废气分析仪单点检查（低标气）上传成功");
                                     }
@@ -1958,7 +1946,7 @@ namespace exhaustDetect
                                 }
                                 if (fqy_ddzero_data != null)
                                 {
-                                    if (mainPanel.anche.SendSelfCheck("FQYDDLQ", fqy_ddzero_data, dataseconds_fqydd_z, mainPanel.nowUser.userName, out anRet, out anMsg) && anRet == "1")
+                                    if (mainPanel.anche.SendSelfCheck("FQYDDLQ", fqy_ddzero_data, dataseconds_fqydd_z, mainPanel.nowUser.userName, ref anRet, ref anMsg) && anRet == "1")
                                     {
                                         ini.INIIO.saveLogInf("安车联网2022废气分析仪单点检查（零气）上传成功");
                                     }
@@ -1975,7 +1963,7 @@ namespace exhaustDetect
                                     // change stays on fqy_ddhigh_data after this method.
                                     fqy_ddhigh_data.Zhl = zjNOxCrData == null ? "0" : zjNOxCrData.NOCR.ToString();
 
-                                    if (mainPanel.anche.SendSelfCheck("FQYDDGQ", fqy_ddhigh_data, dataseconds_fqydd_h, mainPanel.nowUser.userName, out anRet, out anMsg) && anRet == "1")
+                                    if (mainPanel.anche.SendSelfCheck("FQYDDGQ", fqy_ddhigh_data, dataseconds_fqydd_h, mainPanel.nowUser.userName, ref anRet, ref anMsg) && anRet == "1")
                                     {
                                         ini.INIIO.saveLogInf("安车联网2022废气分析仪单点检查（高标气）上传成功");
                                     }
@@ -1987,7 +1975,7 @@ namespace exhaustDetect
 
                                     // Response times are sent as a separate item from the same
                                     // high-gas object, with no per-second table.
-                                    if (mainPanel.anche.SendSelfCheck("FQYXYSJ", fqy_ddhigh_data, null, mainPanel.nowUser.userName, out anRet, out anMsg) && anRet == "1")
+                                    if (mainPanel.anche.SendSelfCheck("FQYXYSJ", fqy_ddhigh_data, null, mainPanel.nowUser.userName, ref anRet, ref anMsg) && anRet == "1")
                                     {
                                         ini.INIIO.saveLogInf("安车联网2022废气分析仪响应时间上传成功");
                                     }
@@ -2002,7 +1990,7 @@ namespace exhaustDetect
                                     if (mainPanel.anche.SendZqSelfCheck("1"
                                         , DateTime.Parse(fqy_ddhigh_data.Starttime).ToString("yyyy-MM-dd HH:mm:ss")
                                         , DateTime.Parse(fqy_ddhigh_data.Endtime).ToString("yyyy-MM-dd HH:mm:ss")
-                                        , "1", out anRet, out anMsg) && anRet == "1")
+                                        , "1", ref anRet, ref anMsg) && anRet == "1")
                                     {
                                         ini.INIIO.saveLogInf("安车联网2022废气仪响应时间周期性检查上传成功");
                                     }

@@ -409,7 +409,7 @@ namespace exhaustDetect
                             pnmap.Add("Humidity", qxz_data.Humidity.ToString("0.0"));
                             pnmap.Add("ActualAirPressure", qxz_data.ActualAirPressure.ToString("0.0"));
                             pnmap.Add("AirPressure", qxz_data.AirPressure.ToString("0.0"));
-                            pnmap.Add("RheckTimeStart", DateTime.Parse(qxz_data.CheckTimeStart).ToString("yyyy-MM-dd HH:mm:ss"));
+                            pnmap.Add("CheckTimeStart", DateTime.Parse(qxz_data.CheckTimeStart).ToString("yyyy-MM-dd HH:mm:ss"));
                             pnmap.Add("CheckTimeEnd", DateTime.Parse(qxz_data.CheckTimeEnd).ToString("yyyy-MM-dd HH:mm:ss"));
                             pnmap.Add("Remark", "");
                             if (mainPanel.pninterface.UploadBdZjData(4, pnmap, ref errorInf))

@@ -720,8 +720,8 @@ namespace exhaustDetect
                 }
                 else
                 {
-                    // With a null or empty result, the grid keeps whatever the previous query
-                    // bound.
+                    // With a null or empty result, the grid is emptied.
+                    dataGridView1.DataSource = null;
                     MessageBox.Show("没有找到相关记录");
                 }                
             }
@@ -1112,6 +1112,7 @@ namespace exhaustDetect
                 }
                 else
                 {
+                    dataGridView1.DataSource = null;
                     MessageBox.Show("没有找到相关记录");
                 }
             }
@@ -1355,9 +1356,8 @@ namespace exhaustDetect
                 if (is_selfcheck)
                 {
                     string lx = searchLx;
-                    // Only the exact codes match here, so "2cy" and "3cy" fall through all the
-                    // tests below.
-                    if (lx == "2" || lx == "3")
+                    // The petrol and diesel coast-down and parasitic codes get the force layout.
+                    if (lx == "2" || lx == "3" || lx == "2cy" || lx == "3cy")
                     {
                         dt_process.Columns.Add("Force", typeof(string));
                         dt_process.Columns.Add("Velocity", typeof(string));

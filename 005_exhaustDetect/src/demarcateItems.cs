@@ -124,8 +124,7 @@ namespace exhaustDetect
             {
                 // is_selfcheck and lx are set before the query and kept after it. The process-data
                 // handlers and GetProcessData read them later to choose the data source and the
-                // column layout. They change even when the query finds nothing and the grid still
-                // shows earlier rows.
+                // column layout. They change even when the query finds nothing.
                 is_selfcheck = false;
                 lx = dicCaliItem.GetValue(item_name, "");
                 DataTable dt = demarcatecontrol.getCaliData(dateTimePickerStart.Value, dateTimePickerEnd.Value, lx);
@@ -531,7 +530,7 @@ namespace exhaustDetect
                             break;
                     }
                 }
-                else MessageBox.Show("没有找到相关记录");
+                else { dataGridView1.DataSource = null; MessageBox.Show("没有找到相关记录"); }
             }
             else
             {
@@ -1244,7 +1243,7 @@ namespace exhaustDetect
                         #endregion
                     }
                 }
-                else MessageBox.Show("没有找到相关记录");
+                else { dataGridView1.DataSource = null; MessageBox.Show("没有找到相关记录"); }
             }
         }
 
@@ -1467,10 +1466,10 @@ namespace exhaustDetect
                 // The layout is chosen from them, not from the row passed in.
                 if (is_selfcheck)
                 {
-                    // Only the exact codes "2" and "3" get the force layout. "2cy", "3cy", "4",
-                    // "8", "9", "10", "16", "42" to "46", "51" and "52" match no branch and return
-                    // null. The caller shows 提取过程数据失败 for them even when process data was found.
-                    if (lx == "2" || lx == "3")
+                    // The coast-down and parasitic codes, petrol and diesel, get the force layout.
+                    // "4", "8", "9", "10", "16", "42" to "46", "51" and "52" match no branch and
+                    // return null. The caller shows 提取过程数据失败 for them even when process data was found.
+                    if (lx == "2" || lx == "3" || lx == "2cy" || lx == "3cy")
                     {
                         dt_data.Columns.Add("Force", typeof(string));
                         dt_data.Columns.Add("Velocity", typeof(string));

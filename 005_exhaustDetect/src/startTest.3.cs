@@ -9,8 +9,6 @@ using SYS_MODEL;
 using System.Security.AccessControl;
 using ini;
 using System.Net.Mail;
-using exhaustDetect.Properties;
-using System.Windows.Forms.DataVisualization.Charting;
 
 namespace exhaustDetect
 {

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using VeltaDex;
-using JHWebClient;
 using ZalriRel;
 using Dynamometer;
 using TelriBex;
@@ -25,9 +24,8 @@ using AhWebClient;
 using NeusoftUtil;
 using EzWebClient;
 using ini;
-using SYS.DAL;
+using SYS_DAL;
 using SYS.Model;
-using EvdeDexV;
 using carinfor;
 using CapturePicture;
 

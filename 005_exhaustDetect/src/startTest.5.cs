@@ -3,11 +3,8 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using mainPaner;
 using carinfor;
 using ini;
-using MAC.USER;
-using equipment;
 
 namespace exhaustDetect
 {
@@ -209,13 +206,13 @@ namespace exhaustDetect
             if (sdsdata.LOWPD == "不合格" || sdsdata.HIGHPD == "不合格")
             {
                 sdsdata.ZHPD = "不合格";
-                WriteResultForLed(sdsdata.CLID, true);
+                WriteResultForLed(sdsdata.CLID, false);
                 return false;
             }
             else
             {
                 sdsdata.ZHPD = "合格";
-                WriteResultForLed(sdsdata.CLID, false);
+                WriteResultForLed(sdsdata.CLID, true);
                 return true;
             }
         }

@@ -8,19 +8,14 @@ using System.Windows.Forms;
 using EvdeDex;
 using SYS.Model;
 using SYS_DAL;
-using FastReport;
-using FastReport.Utils;
 using DevComponents.DotNetBar;
 using CSVcontrol;
 using JxWebClient;
 using ZalriRel;
 using carinfor;
-using JHWebClient;
 using TelriBex;
 using MiraVio;
 using JjWebClient;
-using System.Windows.Forms.DataVisualization.Charting;
-using Microsoft.Reporting.WinForms;
 using System.Drawing.Imaging;
 using NeusoftUtil;
 using EzWebClient;
@@ -33,7 +28,6 @@ using HnWebClient;
 using DlWebClient;
 using HhzWebClient;
 using ZYWebClient;
-using HnMStation;
 using HenanWebClient;
 using CapturePicture;
 using controller;
@@ -535,10 +529,10 @@ namespace exhaustDetect
                 }
                 else if (carLogin.carbj.JCFF == "SDSM")
                 {
-                    carinidata.Xz1 = H_CO_XZ;
-                    carinidata.Xz2 = H_HC_XZ;
-                    carinidata.Xz3 = L_CO_XZ;
-                    carinidata.Xz4 = L_HC_XZ;
+                    carinidata.Xz1 = H_CO_SDSM_XZ;
+                    carinidata.Xz2 = H_HC_SDSM_XZ;
+                    carinidata.Xz3 = L_CO_SDSM_XZ;
+                    carinidata.Xz4 = L_HC_SDSM_XZ;
                     carinidata.Xz5 = Lambda_low;
                     carinidata.Xz6 = Lambda_high;
                 }

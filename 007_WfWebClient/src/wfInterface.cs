@@ -209,7 +209,7 @@ namespace WfWebClient
                     while (idtor2.MoveNext())
                     {
                         XmlElement xe = xml.CreateElement((String)idtor2.Key);//创建节点
-                        xe.InnerText = (String)idtor2.Value;              //节点赋值
+                        xe.InnerText = Convert.ToString(idtor2.Value);   //节点赋值
                         x1.AppendChild(xe);                         //添加子节点                       
                     }
                     xerows.AppendChild(x1);

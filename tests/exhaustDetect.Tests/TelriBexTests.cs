@@ -96,8 +96,9 @@ namespace exhaustDetect.Tests
             using (Socket own = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
             {
                 own.Connect("127.0.0.1", platform.Port);
+                int before = platform.Frames.Count;
                 Assert.Equal(0, yjSocketControl.SendData(own, "HJ26@@@tek00####"));
-                for (int i = 0; i < 50 && platform.Frames.Count < 2; i++)
+                for (int i = 0; i < 50 && platform.Frames.Count <= before; i++)
                     Thread.Sleep(20);
                 Assert.Equal("HJ26", platform.Frames.Last().Type);
             }

@@ -153,7 +153,7 @@ namespace exhaustDetect.Tests
         [Fact]
         public void ForceCalibrationIsSentAs19W20WithFivePoints()
         {
-            BDNlData data = new BDNlData { BDJG = "合格", StartTime = "2026-12-15 09:10:00", BZZ5 = "2000", SCZ5 = "1996" };
+            BDNlData data = new BDNlData { BDJG = "合格", StartTime = "2026-12-15 09:10:00", BZZ5 = 2000, SCZ5 = 1996 };
             Assert.True(client.sendForceCali("张三", equip, data, ref code, ref msg), msg);
             WfMessage m = Sent("19W20");
             Assert.Equal(5, m.Xml.SelectNodes("/root/vehispara/jzxx/row").Count);

@@ -40,5 +40,7 @@ namespace SYS.Model
         public string SD;
         public string DQY;
         public string ZHPD;
+        public string SHY;//审核员
+        public string JCBGBH;//检测报告编号
     }
 }

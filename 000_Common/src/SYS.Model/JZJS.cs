@@ -27,5 +27,14 @@ namespace SYS.Model
         public string ENOPD;
         public string JCKSSJ;
         public string JCJSSJ;
+        public string NK;//90%点光吸收系数
+        public string NKPD;
+        public string GLPD;//功率判定
+        public string RATEREVUP;//发动机额定转速上限
+        public string RATEREVDOWN;//发动机额定转速下限
+        public string SHY;//审核员
+        public string YW;//油温
+        public string SynchDate;//同步时间
+        public string JCBGBH;//检测报告编号
     }
 }

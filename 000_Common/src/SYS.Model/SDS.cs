@@ -1,3 +1,5 @@
+using System;
+
 namespace SYS.Model
 {
     /// <summary>
@@ -30,5 +32,42 @@ namespace SYS.Model
         public string JCKSSJ;
         public string JCJSSJ;
         public string ZHPD;
+        public string CLID;//车辆ID
+        public string CLPH;//车辆号牌
+        public string JYLSH;//检验流水号
+        public string JYCS;//检验次数
+        public string JCBGBH;//检测报告编号
+        public DateTime JCRQ;//检测日期
+        public string LAMDAHIGHXZ;//高怠速λ限值
+        public string CO2LOW;
+        public string CO2HIGH;
+        public string O2LOW;
+        public string O2HIGH;
+        public string COLOWXXZ;//低怠速CO修正值
+        public string COHIGHXXZ;//高怠速CO修正值
+        public string COLOWXYZ;//低怠速CO修约值
+        public string COHIGHXYZ;
+        public string HCLOWXYZ;
+        public string HCHIGHXYZ;
+        public string CO2LOWXYZ;
+        public string CO2HIGHXYZ;
+        public string LOWPD;//低怠速判定
+        public string HIGHPD;//高怠速判定
+        public string JYWDLOW;//低怠速机油温度
+        public string JYWDHIGH;//高怠速机油温度
+        public string SHY;//审核员
+        public string SBRZBM;//设备认证编码
+        public string SBMC;
+        public string SBXH;
+        public string SBZZC;
+        public string ZSJXH;
+        public string ZSJBH;
+        public string ZSJZZC;
+        public string FXYXH;
+        public string FXYBH;
+        public string FXYZZC;
+        public string OBDXH;
+        public string OBDBH;
+        public string OBDZZC;
     }
 }

@@ -25,5 +25,6 @@ namespace SYS.Model
         public string HJO2;//环境O2
         public string POWER;//设定加载功率
         public string LAMBDA;
+        public string ZHPD;//综合判定
     }
 }

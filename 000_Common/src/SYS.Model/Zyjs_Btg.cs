@@ -18,5 +18,8 @@ namespace SYS.Model
         public string ZHPD;
         public string JCKSSJ;
         public string JCJSSJ;
+        public string SHY;//审核员
+        public string YW;//油温
+        public string JCBGBH;//检测报告编号
     }
 }

@@ -65,5 +65,50 @@ namespace SYS_DAL
                 return cmd.ExecuteNonQuery() > 0;
             }
         }
+
+        /// <summary>
+        /// 执行带参数的查询，返回结果表
+        /// </summary>
+        public static DataTable GetDataTable(string sql, params MySqlParameter[] parameters)
+        {
+            using (MySqlConnection conn = new MySqlConnection(connectionString))
+            using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+            {
+                if (parameters != null) cmd.Parameters.AddRange(parameters);
+                DataTable dt = new DataTable();
+                using (MySqlDataAdapter adapter = new MySqlDataAdapter(cmd))
+                    adapter.Fill(dt);
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// 执行带参数的增删改语句，有记录受影响时返回true
+        /// </summary>
+        public static bool ExecuteNonQuery(string sql, params MySqlParameter[] parameters)
+        {
+            using (MySqlConnection conn = new MySqlConnection(connectionString))
+            using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+            {
+                if (parameters != null) cmd.Parameters.AddRange(parameters);
+                conn.Open();
+                return cmd.ExecuteNonQuery() > 0;
+            }
+        }
+
+        /// <summary>
+        /// 执行带参数的插入语句，返回新记录的自增ID（LAST_INSERT_ID）
+        /// </summary>
+        public static long ExecuteInsert(string sql, params MySqlParameter[] parameters)
+        {
+            using (MySqlConnection conn = new MySqlConnection(connectionString))
+            using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+            {
+                if (parameters != null) cmd.Parameters.AddRange(parameters);
+                conn.Open();
+                cmd.ExecuteNonQuery();
+                return cmd.LastInsertedId;
+            }
+        }
     }
 }

@@ -24,5 +24,18 @@ namespace SYS_MODEL
         public string Noclz;
         public string Nopc;
         public string Noabswc;
+        public string Endtime;//结束时间
+        public string Gdjz;//高低校准
+        public string Hcbz;//HC标值
+        public string O2bz;//O2标值
+        public string O2clz;//O2测量值
+        public string COT90;//CO T90
+        public string COT10;//CO T10
+        public string NOT90;//NO T90
+        public string NOT10;//NO T10
+        public string NO2T90;//NO2 T90
+        public string NO2T10;//NO2 T10
+        public string O2T90;//O2 T90
+        public string O2T10;//O2 T10
     }
 }

@@ -11,5 +11,10 @@ namespace SYS_MODEL
         public string HxTime;
         public string JSGL;
         public string LX;
+        public string BDJG;//标定结果
+        public double ACDT40;//40km/h滑行时间
+        public double ACDT24;//24km/h滑行时间
+        public double PLHP40;//40km/h寄生功率
+        public double PLHP24;//24km/h寄生功率
     }
 }

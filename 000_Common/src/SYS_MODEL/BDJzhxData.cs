@@ -16,5 +16,8 @@ namespace SYS_MODEL
         public string WC;
         public string LX;
         public double DIW;
+        public string EndTime;//结束时间
+        public string PD;//判定
+        public double XZ;//限值
     }
 }

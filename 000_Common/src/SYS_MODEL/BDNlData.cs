@@ -7,25 +7,26 @@ namespace SYS_MODEL
     {
         public string BDJG;
         public string StartTime;
-        public string BZZ1;
-        public string BZZ2;
-        public string BZZ3;
-        public string BZZ4;
-        public string BZZ5;
-        public string SCZ1;
-        public string SCZ2;
-        public string SCZ3;
-        public string SCZ4;
-        public string SCZ5;
+        public double BZZ1;
+        public double BZZ2;
+        public double BZZ3;
+        public double BZZ4;
+        public double BZZ5;
+        public double SCZ1;
+        public double SCZ2;
+        public double SCZ3;
+        public double SCZ4;
+        public double SCZ5;
         public string JDWC1;
         public string JDWC2;
         public string JDWC3;
         public string JDWC4;
         public string JDWC5;
-        public string XDWC1;
-        public string XDWC2;
-        public string XDWC3;
-        public string XDWC4;
-        public string XDWC5;
+        public double XDWC1;
+        public double XDWC2;
+        public double XDWC3;
+        public double XDWC4;
+        public double XDWC5;
+        public string EndTime;//结束时间
     }
 }

@@ -11,5 +11,8 @@ namespace SYS_MODEL
         public string Yqyq;
         public string YqO2pd;
         public string Zjjg;
+        public string Yqll;//仪器流量
+        public string CaliuHC;//残留HC
+        public string CaliuHCresult;//残留HC判定
     }
 }

@@ -33,5 +33,6 @@ namespace SYS_MODEL
         public double Plhp4;
         public double Plhp5;
         public double Plhp6;
+        public string MaxSpeed;//最高速度
     }
 }

@@ -21,5 +21,9 @@ namespace SYS_MODEL
         public double Hvitualtime;
         public double Lrealtime;
         public double Lvitualtime;
+        public string CheckTimeEnd;//结束时间
+        public string Jzhxds;//滑行点数
+        public string Xz1;//限值1
+        public string Xz2;//限值2
     }
 }

@@ -15,5 +15,9 @@ namespace SYS_MODEL
         public double ActualAirPressure;//实际大气压
         public string CZY;//操作员
         public string Zjjg;
+        public bool Tempok;//温度判定
+        public bool Humiok;//湿度判定
+        public bool Airpok;//气压判定
+        public string Remark;//备注
     }
 }

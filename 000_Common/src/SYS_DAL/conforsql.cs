@@ -1,0 +1,60 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Text;
+using MySqlConnector;
+
+namespace SYS_DAL
+{
+    /// <summary>
+    /// 按条件新增或更新一行
+    /// </summary>
+    public class conforsql
+    {
+        /// <summary>
+        /// 表table中满足条件where的行存在时用ht（列名-值）更新，否则插入一行；返回受影响的行数
+        /// </summary>
+        public int InsertOrUpdate(string table, string where, Hashtable ht)
+        {
+            try
+            {
+                List<MySqlParameter> parameters = new List<MySqlParameter>();
+                List<string> columns = new List<string>();
+                foreach (DictionaryEntry de in ht)
+                {
+                    columns.Add(de.Key.ToString());
+                    parameters.Add(new MySqlParameter("@p" + parameters.Count, de.Value ?? DBNull.Value));
+                }
+                DataTable dt = DBHelperSQL.GetDataTable("select count(*) from " + table + " where " + where, CommandType.Text);
+                StringBuilder sql = new StringBuilder();
+                if (Convert.ToInt32(dt.Rows[0][0]) > 0)
+                {
+                    sql.Append("update " + table + " set ");
+                    for (int i = 0; i < columns.Count; i++)
+                        sql.Append((i > 0 ? "," : "") + columns[i] + "=@p" + i);
+                    sql.Append(" where " + where);
+                }
+                else
+                {
+                    sql.Append("insert into " + table + " (" + string.Join(",", columns.ToArray()) + ") values (");
+                    for (int i = 0; i < columns.Count; i++)
+                        sql.Append((i > 0 ? "," : "") + "@p" + i);
+                    sql.Append(")");
+                }
+                using (MySqlConnection conn = new MySqlConnection(DBHelperSQL.connectionString))
+                using (MySqlCommand cmd = new MySqlCommand(sql.ToString(), conn))
+                {
+                    cmd.Parameters.AddRange(parameters.ToArray());
+                    conn.Open();
+                    return cmd.ExecuteNonQuery();
+                }
+            }
+            catch (Exception er)
+            {
+                ini.INIIO.saveLogInf("保存" + table + "出错:" + er.Message);
+                return 0;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace carinfor
+{
+    /// <summary>
+    /// 加载减速法检测数据的读写
+    /// </summary>
+    public class jzjsdataControl
+    {
+    }
+}

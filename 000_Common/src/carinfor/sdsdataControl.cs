@@ -1,0 +1,9 @@
+namespace carinfor
+{
+    /// <summary>
+    /// 双怠速法检测数据的读写
+    /// </summary>
+    public class sdsdataControl
+    {
+    }
+}

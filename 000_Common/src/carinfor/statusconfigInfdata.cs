@@ -1,0 +1,9 @@
+namespace carinfor
+{
+    /// <summary>
+    /// 检测状态配置数据
+    /// </summary>
+    public class statusconfigInfdata
+    {
+    }
+}

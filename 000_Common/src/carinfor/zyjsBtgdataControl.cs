@@ -1,0 +1,9 @@
+namespace carinfor
+{
+    /// <summary>
+    /// 自由加速不透光烟度法检测数据的读写
+    /// </summary>
+    public class zyjsBtgdataControl
+    {
+    }
+}

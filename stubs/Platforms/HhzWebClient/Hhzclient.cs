@@ -1,0 +1,24 @@
+// Stand-in for HhzWebClient.Hhzclient, the client of the 红河州联网 platform, which is not part of this program.
+// It opens no connection: each call is logged and answered as a reachable platform that accepts it would.
+using System;
+using System.Collections;
+using Stubs.Platforms;
+
+namespace HhzWebClient
+{
+    public class Hhzclient
+    {
+        public enum DATALX
+        {
+            JGTJ_PHOTO
+        }
+
+        public bool uploadJsonObject(Hashtable htbl, HhzWebClient.Hhzclient.DATALX datalx, out string resultCode, out string resultMsg)
+        {
+            StandInLog.Call("Hhzclient.uploadJsonObject", htbl, datalx);
+            resultCode = "1";
+            resultMsg = "成功";
+            return true;
+        }
+    }
+}

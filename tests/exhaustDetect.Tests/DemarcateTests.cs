@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -13,6 +11,7 @@ using Newtonsoft.Json.Linq;
 using Stubs.Platforms;
 using SYS_DAL;
 using Xunit;
+using static exhaustDetect.Tests.FormHarness;
 
 namespace exhaustDetect.Tests
 {
@@ -23,8 +22,6 @@ namespace exhaustDetect.Tests
     [Collection("workdir")]
     public class DemarcateTests : IDisposable
     {
-        internal static readonly string SubDir = Path.Combine(TestDir.Root, "D:/环保检测子程序2018");
-        private static bool installed;
         private readonly string station = "F" + (DateTime.Now.Ticks % 1000000000).ToString("000000000");
         private FormDriver<FrmDemarcate> form;
         private IDisposable platform;
@@ -41,39 +38,6 @@ namespace exhaustDetect.Tests
             if (platform != null) platform.Dispose();
         }
 
-        /// <summary>工作目录、子程序替身与上次留下的结果文件</summary>
-        internal static void Prepare()
-        {
-            TestDir.Enter();
-            Directory.CreateDirectory(Path.Combine(TestDir.Root, "bk"));
-            if (!installed)
-            {
-                Process p = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SubProgram.exe") + "\" --install \"" + SubDir + "\"") { UseShellExecute = false });
-                p.WaitForExit();
-                Assert.Equal(0, p.ExitCode);
-                installed = true;
-            }
-            foreach (string file in Directory.GetFiles(TestDir.Root).Where(f => Path.GetFileName(f).StartsWith("C:\\jcdatatxt\\")))
-                File.Delete(file);
-            File.Delete(Path.Combine(SubDir, "input.ini"));
-        }
-
-        /// <summary>写测试的配置文件（本测试自己的检测站），并像程序启动时那样载入 mainPanel 的静态状态</summary>
-        internal static void Settings(string station, string net)
-        {
-            File.WriteAllText(mainPanel.configPath, "[检测站信息]\n检测站编号=" + station + "\n检测线编号=01\n"
-                + "[程序设置]\nuseAppShell=Y\n子程序目录=D:/环保检测子程序2018\n"
-                + (net == "" ? "[联网信息]\n是否联网=N\n" : net));
-            mainPanel.loadSettings();
-            mainPanel.createNetClient();
-        }
-
-        /// <summary>写子程序替身的读数 input.ini</summary>
-        internal static void Input(string text)
-        {
-            File.WriteAllText(Path.Combine(SubDir, "input.ini"), text, new UTF8Encoding(false));
-        }
-
         internal static DataTable Records(string station, string bdlx)
         {
             return DBHelperSQL.GetDataTable("select * from DEMARCATEDATA2019 where JCZBH='" + station + "' and BDLX='" + bdlx + "' order by ID", CommandType.Text);
@@ -82,17 +46,6 @@ namespace exhaustDetect.Tests
         private static DataTable Dates(string station)
         {
             return DBHelperSQL.GetDataTable("select * from LINEZJBDDATE where JCZBH='" + station + "' and ZJBD='BD' order by XMDM", CommandType.Text);
-        }
-
-        /// <summary>记录的某个数据列等于 value</summary>
-        internal static bool Holds(DataRow row, string value)
-        {
-            return row.Table.Columns.Cast<DataColumn>().Where(c => c.ColumnName.StartsWith("DATA")).Any(c => row[c].ToString() == value);
-        }
-
-        internal static string Today
-        {
-            get { return DateTime.Now.ToString("yyyy-MM-dd"); }
         }
 
         private static string CaliIni(string key)
@@ -229,7 +182,7 @@ namespace exhaustDetect.Tests
             List<string> shown = new List<string>();
             form.OnDialog = dialog =>
             {
-                DataGridView records = (DataGridView)dialog.GetType().GetField("dataGridView1", FormDriver<FrmDemarcate>.Any).GetValue(dialog);
+                DataGridView records = Field<DataGridView>(dialog, "dataGridView1");
                 shown.Add(dialog.Text + "|" + records.Rows[0].Cells["CZY"].Value);
             };
             form.Call("dataGridViewBD2_CellContentClick", new DataGridViewCellEventArgs(7, row));
@@ -313,8 +266,7 @@ namespace exhaustDetect.Tests
         public void D1_NeusoftStandInGetsTheCalibrationLoginAndTheTorqueValues()
         {
             Settings(station, "[联网信息]\n是否联网=Y\n联网模式=东软联网\n[东软联网]\n地区=V5.0\n");
-            string log = Path.Combine("log", DateTime.Now.ToString("yyyy-MM-dd") + ".txt");
-            long before = File.Exists(log) ? new FileInfo(log).Length : 0;
+            long before = LogLength();
             Input("[设备标定]\n" + string.Format(Torque, Today));
             form = new FormDriver<FrmDemarcate>(new FrmDemarcate());
             DataGridView grid = form.Grid("dataGridViewBD");
@@ -323,12 +275,7 @@ namespace exhaustDetect.Tests
             Assert.True(form.WaitFor(() => form.Field<bool[]>("CgjFinish")[0]));
             form.Call("btStartBD_Click");
 
-            string written;
-            using (FileStream stream = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            {
-                stream.Seek(before, SeekOrigin.Begin);
-                written = new StreamReader(stream, Encoding.UTF8).ReadToEnd();
-            }
+            string written = LogFrom(before);
             Assert.Contains("NeusoftSocketV50.loginUser: " + mainPanel.nowUser.userName, written);
             string upload = written.Split('\n').Single(l => l.Contains("NeusoftSocketV50.UploadTorqueCalRequest"));
             Assert.Contains("SCZ2=1003", upload);
@@ -450,134 +397,6 @@ namespace exhaustDetect.Tests
             Assert.True(renewed.result);
             Assert.StartsWith(Today, DateTime.Parse(renewed.prejcsj.ToString()).ToString("yyyy-MM-dd"));
             Assert.False(after.First(i => i.lxmc == "速度标定").result);
-        }
-    }
-
-    /// <summary>打开着的窗体驱动；最近打开的那个关闭弹出的窗体（同时打开几个窗体时只由它记下）</summary>
-    internal static class OpenDrivers
-    {
-        public static readonly List<object> List = new List<object>();
-    }
-
-    /// <summary>
-    /// 驱动一个窗体：显示它，按名称调用其处理方法并处理消息；弹出的消息框记下文字后关闭，
-    /// 其他模态窗体交给 OnDialog 查看后关闭
-    /// </summary>
-    internal sealed class FormDriver<T> : IDisposable where T : Form
-    {
-        public readonly T Form;
-        public readonly List<string> Boxes = new List<string>();
-        public Action<Form> OnDialog;
-        private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
-        internal const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        public FormDriver(T form)
-        {
-            OpenDrivers.List.Add(this);
-            Form = form;
-            closer.Tick += (s, e) => CloseDialogs();
-            closer.Start();
-            Form.Show();
-            Application.DoEvents();
-        }
-
-        private void CloseDialogs()
-        {
-            if (OpenDrivers.List.Count == 0 || OpenDrivers.List[OpenDrivers.List.Count - 1] != this) return;
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Modal).ToList())
-            {
-                if (box.GetType().Name == "MessageBoxForm")
-                {
-                    FieldInfo text = box.GetType().GetField("msgbox_text", Any);
-                    Boxes.Add(text == null ? box.Text : (string)text.GetValue(box));
-                }
-                else if (OnDialog != null)
-                    OnDialog(box);
-                box.Close();
-            }
-        }
-
-        public void Call(string handler, EventArgs e = null)
-        {
-            typeof(T).GetMethod(handler, Any).Invoke(Form, new object[] { Form, e ?? EventArgs.Empty });
-            Application.DoEvents();
-        }
-
-        public TResult Invoke<TResult>(string method)
-        {
-            return (TResult)typeof(T).GetMethod(method, Any).Invoke(Form, new object[0]);
-        }
-
-        /// <summary>调用一个读取方法 bool X(string, out T)；读取失败时为 default</summary>
-        public TResult Read<TResult>(string reader, string file)
-        {
-            object[] args = { file, null };
-            bool ok = (bool)typeof(T).GetMethod(reader, Any).Invoke(Form, args);
-            return ok ? (TResult)args[1] : default(TResult);
-        }
-
-        public TResult Field<TResult>(string name)
-        {
-            return (TResult)typeof(T).GetField(name, Any).GetValue(Form);
-        }
-
-        public void SetField(string name, object value)
-        {
-            typeof(T).GetField(name, Any).SetValue(Form, value);
-        }
-
-        public TControl Control<TControl>(string name) where TControl : Control
-        {
-            return Field<TControl>(name);
-        }
-
-        public DataGridView Grid(string name)
-        {
-            return Field<DataGridView>(name);
-        }
-
-        /// <summary>第一列为 name 的行</summary>
-        public int Row(DataGridView grid, string name)
-        {
-            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(r.Cells[0].Value) == name);
-            Assert.True(row != null, "no row " + name + " in " + grid.Name);
-            return row.Index;
-        }
-
-        /// <summary>“选择”列只勾选给出的行</summary>
-        public void Tick(DataGridView grid, params int[] rows)
-        {
-            foreach (DataGridViewRow r in grid.Rows)
-                r.Cells[6].Value = rows.Contains(r.Index);
-        }
-
-        /// <summary>处理窗体消息直到条件成立或超时</summary>
-        public bool WaitFor(Func<bool> condition, int seconds = 30)
-        {
-            DateTime until = DateTime.Now.AddSeconds(seconds);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                if (condition()) return true;
-                Thread.Sleep(50);
-            }
-            return condition();
-        }
-
-        public void Dispose()
-        {
-            FieldInfo running = typeof(T).GetField("_continue", Any);
-            if (running != null)
-            {
-                // 等待线程结束当前一轮（0.5秒），免得它读走下一个测试的结果文件
-                running.SetValue(Form, false);
-                Thread.Sleep(1500);
-            }
-            closer.Stop();
-            OpenDrivers.List.Remove(this);
-            Form.Close();
-            Form.Dispose();
-            Application.DoEvents();
         }
     }
 }

@@ -9,6 +9,7 @@ using exhaustDetect;
 using SYS_DAL;
 using SYS_MODEL;
 using Xunit;
+using static exhaustDetect.Tests.FormHarness;
 
 namespace exhaustDetect.Tests
 {
@@ -26,8 +27,8 @@ namespace exhaustDetect.Tests
 
         public RecordTests()
         {
-            DemarcateTests.Prepare();
-            DemarcateTests.Settings(station, "");
+            Prepare();
+            Settings(station, "");
         }
 
         public void Dispose()
@@ -50,7 +51,7 @@ namespace exhaustDetect.Tests
         /// <summary>寄生功率标定经标定窗体运行并保存（带两行过程数据）</summary>
         private void CalibrateParasiticLoss()
         {
-            DemarcateTests.Input("[设备标定]\n附加损耗.BDJG=1\n附加损耗.LX=ASM\n附加损耗.StartTime=" + Day("09:10:00") + "\n附加损耗.EndTime=" + Day("09:14:00") + "\n附加损耗.DIW=907\n"
+            Input("[设备标定]\n附加损耗.BDJG=1\n附加损耗.LX=ASM\n附加损耗.StartTime=" + Day("09:10:00") + "\n附加损耗.EndTime=" + Day("09:14:00") + "\n附加损耗.DIW=907\n"
                 + "附加损耗.HxTime=10.5,8.3,6.1,4.4,2.2\n附加损耗.JSGL=1.2,1.4,1.6,1.8,2.1\n附加损耗.ACDT40=6.1\n附加损耗.ACDT24=4.4\n附加损耗.PLHP40=1.6\n附加损耗.PLHP24=1.8\n"
                 + "附加损耗.过程=" + Day("09:10:01") + ",1,1,120.5,48.2,8.1,1.1,0.7;" + Day("09:10:02") + ",2,1,118.4,45.6,7.7,1.0,0.7\n");
             using (FormDriver<FrmDemarcate> cali = new FormDriver<FrmDemarcate>(new FrmDemarcate()))
@@ -160,7 +161,7 @@ namespace exhaustDetect.Tests
             List<string> shown = new List<string>();
             selfcheck.OnDialog = dialog =>
             {
-                DataGridView records = (DataGridView)dialog.GetType().GetField("dataGridView1", FormDriver<FrmSelfCheck>.Any).GetValue(dialog);
+                DataGridView records = Field<DataGridView>(dialog, "dataGridView1");
                 shown.Add(dialog.GetType().Name + "|" + dialog.Text + "|" + records.Rows.Cast<DataGridViewRow>().Any(r => Convert.ToString(r.Cells["CZY"].Value) == "检验员" + station));
             };
             selfcheck.Call("dataGridViewBD_CellContentClick", new DataGridViewCellEventArgs(7, index));
@@ -219,7 +220,7 @@ namespace exhaustDetect.Tests
             Assert.Empty(new demarcateControl().getCaliProcessData((id + 100000).ToString()).Rows);
 
             FormDriver<demarcateItems> items = Items("烟度计标定", day, day.AddDays(1));
-            DataTable perSecond = (DataTable)typeof(demarcateItems).GetMethod("GetProcessData", FormDriver<demarcateItems>.Any).Invoke(items.Form, new object[] { found.Rows[0] });
+            DataTable perSecond = (DataTable)typeof(demarcateItems).GetMethod("GetProcessData", FormHarness.Any).Invoke(items.Form, new object[] { found.Rows[0] });
             Assert.Equal(2, perSecond.Rows.Count);
             Assert.Equal("1005", perSecond.Rows[0]["Force"].ToString());
             Assert.Equal("41", perSecond.Rows[1]["Velocity"].ToString());

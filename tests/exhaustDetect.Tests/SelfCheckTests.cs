@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -13,6 +11,7 @@ using Newtonsoft.Json.Linq;
 using Stubs.Platforms;
 using SYS_DAL;
 using Xunit;
+using static exhaustDetect.Tests.FormHarness;
 
 namespace exhaustDetect.Tests
 {
@@ -23,26 +22,13 @@ namespace exhaustDetect.Tests
     [Collection("workdir")]
     public class SelfCheckTests : IDisposable
     {
-        private static readonly string SubDir = Path.Combine(TestDir.Root, "D:/环保检测子程序2018");
-        private static bool installed;
         private readonly string station = "E" + (DateTime.Now.Ticks % 1000000000).ToString("000000000");
-        private SelfCheckForm form;
+        private FormDriver<FrmSelfCheck> form;
         private JjPlatform platform;
 
         public SelfCheckTests()
         {
-            TestDir.Enter();
-            if (!installed)
-            {
-                Process p = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SubProgram.exe") + "\" --install \"" + SubDir + "\"") { UseShellExecute = false });
-                p.WaitForExit();
-                Assert.Equal(0, p.ExitCode);
-                installed = true;
-            }
-            // 上次留下的结果文件（Mono下为工作目录中名为 C:\jcdatatxt\… 的文件）
-            foreach (string file in Directory.GetFiles(TestDir.Root).Where(f => Path.GetFileName(f).StartsWith("C:\\jcdatatxt\\")))
-                File.Delete(file);
-            File.Delete(Path.Combine(SubDir, "input.ini"));
+            Prepare();
             Settings("");
         }
 
@@ -52,20 +38,16 @@ namespace exhaustDetect.Tests
             if (platform != null) platform.Dispose();
         }
 
-        /// <summary>写测试的配置文件（本测试自己的检测站），并像程序启动时那样载入 mainPanel 的静态状态</summary>
+        /// <summary>写测试的配置文件（本测试自己的检测站与操作员），并像程序启动时那样载入 mainPanel 的静态状态</summary>
         private void Settings(string net)
         {
-            File.WriteAllText(mainPanel.configPath, "[检测站信息]\n检测站编号=" + station + "\n检测线编号=01\n"
-                + "[程序设置]\nuseAppShell=Y\n子程序目录=D:/环保检测子程序2018\n[登录信息]\n操作员=张三\n"
-                + (net == "" ? "[联网信息]\n是否联网=N\n" : net));
-            mainPanel.loadSettings();
-            mainPanel.createNetClient();
+            FormHarness.Settings(station, net, "[登录信息]\n操作员=张三\n");
         }
 
-        /// <summary>写子程序替身的读数 input.ini</summary>
-        private static void Input(string text)
+        /// <summary>自检窗体，如主窗口的“自检”按钮那样创建并显示（关闭前等待线程3秒）</summary>
+        private static FormDriver<FrmSelfCheck> Open()
         {
-            File.WriteAllText(Path.Combine(SubDir, "input.ini"), text, new UTF8Encoding(false));
+            return new FormDriver<FrmSelfCheck>(new FrmSelfCheck(), 3);
         }
 
         private static DataTable Rows(string station, string zjlx)
@@ -78,24 +60,13 @@ namespace exhaustDetect.Tests
             return DBHelperSQL.GetDataTable("select * from SELFCHECKDATA2019 where JCZBH='" + station + "' order by ID", CommandType.Text);
         }
 
-        /// <summary>记录的某个数据列等于 value</summary>
-        private static bool Holds(DataRow row, string value)
-        {
-            return row.Table.Columns.Cast<DataColumn>().Where(c => c.ColumnName.StartsWith("DATA")).Any(c => row[c].ToString() == value);
-        }
-
-        private static string Today
-        {
-            get { return DateTime.Now.ToString("yyyy-MM-dd"); }
-        }
-
         // ---------------------------------------------------------------- 作业
 
         [Fact]
         public void S1_WarmUpRunsTheSubProgramSavesItsResultAndRenewsTheDate()
         {
             Input("[预热]\nzjjg=1\n");
-            form = new SelfCheckForm();
+            form = Open();
             DataGridView grid = form.Grid("dataGridViewBD"), grid2 = form.Grid("dataGridViewBD2");
             Assert.Equal(14, grid.Rows.Count);
             Assert.True(grid2.Rows.Count >= 4);
@@ -136,7 +107,7 @@ namespace exhaustDetect.Tests
                 + "气象站.actualTemperature=25.3\n气象站.temperature=25.1\n气象站.actualHumidity=55\n气象站.humidity=54\n气象站.actualAirPressure=101.2\n气象站.airPressure=101.3\n气象站.zjjg=1\n"
                 + "气象站.checkTimeStart=" + Today + " 08:36:00\n气象站.checkTimeEnd=" + Today + " 08:37:00\n"
                 + "转速计.Dszs=800\n转速计.sjzs=805\n转速计.zsrelwc=0.6\n转速计.Zjjg=1\n");
-            form = new SelfCheckForm();
+            form = Open();
             form.Call("buttonZJ_Click");
             string[] fields = { "jzhx_data", "jzhxCY_data", "jsgl_data", "jsglCY_data", "fqycg_data", "fqydlc_data", "fqy_leckdata", "ydj_data", "noxdlc_data", "llj_data", "qxz_data", "zsj_data" };
             Assert.True(form.WaitFor(() => fields.All(f => form.Field<object>(f) != null), 60), "not read: " + string.Join(",", fields.Where(f => form.Field<object>(f) == null)));
@@ -193,7 +164,7 @@ namespace exhaustDetect.Tests
                         + point + ".过程=" + start + ",1,0," + n + ".5,14.1,100,300,10,0.5,0.51\n");
             }
             Input(input.ToString());
-            form = new SelfCheckForm();
+            form = Open();
             form.Call("dataGridViewBD2_CellContentClick", new DataGridViewCellEventArgs(6, row));
             Assert.Equal("完 成", form.Control<Button>("btStartSelfCheck").Text);
             string[] expect = codes.Split(',');
@@ -217,8 +188,8 @@ namespace exhaustDetect.Tests
             Settings("[联网信息]\n是否联网=Y\n联网模式=九江联网\n[九江联网]\nurl=" + platform.Url + "\njk_ip=127.0.0.1\nusername=jjjk\npwd=jjjk123\n");
             Input("[设备自检]\n气象站.actualTemperature=25.3\n气象站.temperature=25.1\n气象站.actualHumidity=55\n气象站.humidity=54\n气象站.actualAirPressure=101.2\n气象站.airPressure=101.3\n气象站.zjjg=1\n"
                 + "气象站.checkTimeStart=" + Today + " 08:36:00\n气象站.checkTimeEnd=" + Today + " 08:37:00\n");
-            form = new SelfCheckForm();
-            form.Tick("dataGridViewBD", 11);
+            form = Open();
+            form.Tick(form.Grid("dataGridViewBD"), 11);
             form.Call("buttonZJ_Click");
             Assert.Equal("完 成", form.Control<Button>("btStartSelfCheck").Text);
             Assert.True(form.WaitFor(() => form.Field<object>("qxz_data") != null));
@@ -238,7 +209,7 @@ namespace exhaustDetect.Tests
         {
             platform = new JjPlatform("jjjk", "jjjk123");
             Settings("[联网信息]\n是否联网=Y\n联网模式=九江联网\n[九江联网]\nurl=" + platform.Url + "\njk_ip=127.0.0.1\nusername=jjjk\npwd=wrong\n");
-            form = new SelfCheckForm();
+            form = Open();
             form.Call("dataGridViewBD2_CellContentClick", new DataGridViewCellEventArgs(6, 0));
             Assert.Contains("九江联网自检项目开始并录像发送失败", form.Boxes.Single());
             Assert.Contains(platform.Calls.Single().Message, form.Boxes.Single());
@@ -253,24 +224,23 @@ namespace exhaustDetect.Tests
         {
             string net = "[联网信息]\n是否联网=Y\n联网模式=" + netMode + "\n" + (netMode == "东软联网" ? "[东软联网]\n地区=V5.0\n" : "");
             Settings(net);
-            string log = Path.Combine("log", DateTime.Now.ToString("yyyy-MM-dd") + ".txt");
-            long before = File.Exists(log) ? new FileInfo(log).Length : 0;
+            long before = LogLength();
             if (netMode == "河南联网")
             {
                 Input("[废气仪单点检查]\n低点.Bdjg=1\n低点.Starttime=" + Today + " 09:01:00\n低点.Endtime=" + Today + " 09:01:30\n低点.Cobz=0.5\n");
-                form = new SelfCheckForm();
+                form = Open();
                 form.Call("dataGridViewBD2_CellContentClick", new DataGridViewCellEventArgs(6, 0));
                 Assert.True(form.WaitFor(() => form.Field<object>("fqy_ddlow_data") != null));
             }
             else
             {
                 Input("[预热]\nzjjg=1\n");
-                form = new SelfCheckForm();
+                form = Open();
                 form.Call("buttonYR_Click");
                 Assert.True(form.WaitFor(() => form.Field<string>("YuReResult") == "1"));
             }
             form.Call("btStartSelfCheck_Click");
-            string added = ReadFrom(log, before);
+            string added = LogFrom(before);
             Assert.Contains(call, added);
             if (netMode == "河南联网")
             {
@@ -282,20 +252,11 @@ namespace exhaustDetect.Tests
                 Assert.Contains(station, added);
         }
 
-        private static string ReadFrom(string path, long offset)
-        {
-            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            {
-                fs.Seek(offset, SeekOrigin.Begin);
-                return new StreamReader(fs, Encoding.UTF8).ReadToEnd();
-            }
-        }
-
         [Fact]
         public void FinishingWithNoResultFileLeftSaysSoAndSavesNothing()
         {
             Input("[预热]\n");
-            form = new SelfCheckForm();
+            form = Open();
             form.Call("buttonYR_Click");
             Thread.Sleep(1500);
             form.Call("btStartSelfCheck_Click");
@@ -309,7 +270,7 @@ namespace exhaustDetect.Tests
         [Fact]
         public void ReadersTakeTheKeysNamedAsTheModelsMembersAndDefaultMissingNumbersToZero()
         {
-            form = new SelfCheckForm();
+            form = Open();
             string file = "C:\\jcdatatxt\\reader-test.ini";
             File.Delete(file);
             ini.INIIO.WritePrivateProfileString("自检数据", "Bdjg", "1", file);
@@ -343,7 +304,7 @@ namespace exhaustDetect.Tests
         [Fact]
         public void TheListShowsEachItemsLastCheckAndWhetherItIsStillValid()
         {
-            form = new SelfCheckForm();
+            form = Open();
             DataGridView grid = form.Grid("dataGridViewBD");
             Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(true, r.Cells[6].Value));
             Assert.Contains("锁止", form.Control<Label>("labelJCZMC").Text);
@@ -352,7 +313,7 @@ namespace exhaustDetect.Tests
             // 转速计合格一次、流量计不合格一次之后
             Input("[设备自检]\n转速计.Dszs=800\n转速计.sjzs=805\n转速计.Zjjg=1\n流量计.Lljsjll=1\n流量计.Lljmyll=1\n流量计.Lljsjllwc=0\n流量计.lljo2wc=0\n流量计.checkResult=0\n"
                 + "流量计.checkTimeStart=" + Today + " 08:34:00\n流量计.checkTimeEnd=" + Today + " 08:35:00\n");
-            form = new SelfCheckForm();
+            form = Open();
             form.Call("buttonZJ_Click");
             Assert.True(form.WaitFor(() => form.Field<object>("zsj_data") != null && form.Field<object>("llj_data") != null));
             form.Call("btStartSelfCheck_Click");
@@ -371,7 +332,7 @@ namespace exhaustDetect.Tests
         {
             platform = new JjPlatform("jjjk", "jjjk123");
             Settings("[联网信息]\n是否联网=Y\n联网模式=九江联网\n[九江联网]\nurl=" + platform.Url + "\njk_ip=127.0.0.1\nusername=jjjk\npwd=jjjk123\n");
-            form = new SelfCheckForm();
+            form = Open();
             // 新检测站：全部项目需检查，勾选了多个上传项目 → 拒绝开始
             form.Call("buttonZJ_Click");
             Assert.Contains("只能选中一个联网上传自检项目", form.Boxes.Single());
@@ -379,7 +340,7 @@ namespace exhaustDetect.Tests
             Assert.Empty(platform.Calls);
 
             // 一个也没勾选 → 提示后仍开始，但不发开始命令
-            form.Tick("dataGridViewBD", -1);
+            form.Tick(form.Grid("dataGridViewBD"));
             form.Call("buttonZJ_Click");
             Assert.Contains("必须选中一个联网上传自检项目", form.Boxes.Last());
             Assert.Equal("完 成", form.Control<Button>("btStartSelfCheck").Text);
@@ -397,7 +358,7 @@ namespace exhaustDetect.Tests
         {
             platform = new JjPlatform("jjjk", "jjjk123");
             Settings("[联网信息]\n是否联网=Y\n联网模式=九江联网\n[九江联网]\nurl=" + platform.Url + "\njk_ip=127.0.0.1\nusername=jjjk\npwd=jjjk123\n");
-            form = new SelfCheckForm();
+            form = Open();
             form.Call("dataGridViewBD2_CellContentClick", new DataGridViewCellEventArgs(6, row - 3));
             Assert.Equal(code, (string)JArray.Parse(platform.Calls.Single().JsonParam)[0]["TestType"]);
             Assert.Equal("完 成", form.Control<Button>("btStartSelfCheck").Text);
@@ -406,7 +367,7 @@ namespace exhaustDetect.Tests
         [Fact]
         public void AnUnknownCheckKindStartsNothing()
         {
-            form = new SelfCheckForm();
+            form = Open();
             form.SetField("ZjKind", 0);
             form.Call("btStartSelfCheck_Click");
             Assert.Equal("无效的检查类型", form.Control<Label>("lbSelfCheckStatus").Text);
@@ -416,112 +377,13 @@ namespace exhaustDetect.Tests
         [Fact]
         public void DailyCheckHandsTheTickedItemsToTheSubProgram()
         {
-            form = new SelfCheckForm();
-            form.Tick("dataGridViewBD", 5);
+            form = Open();
+            form.Tick(form.Grid("dataGridViewBD"), 5);
             string parameter = form.Invoke<string>("get_RCJC_Parameter");
             string[] flags = parameter.Split(',');
             Assert.Equal(14, flags.Length);
             Assert.Equal("1", flags[5]);
             Assert.Equal(1, flags.Count(f => f == "1"));
-        }
-    }
-
-    /// <summary>
-    /// 自检窗体，如主窗口的按钮那样创建并显示；调用它的处理方法，读取字段；窗体弹出的 MessageBox 由定时器记下内容后关闭
-    /// </summary>
-    internal sealed class SelfCheckForm : IDisposable
-    {
-        public readonly FrmSelfCheck Form = new FrmSelfCheck();
-        public readonly List<string> Boxes = new List<string>();
-        private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        public SelfCheckForm()
-        {
-            closer.Tick += (s, e) => CloseBoxes();
-            closer.Start();
-            Form.Show();
-            Application.DoEvents();
-        }
-
-        private void CloseBoxes()
-        {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-            {
-                FieldInfo text = box.GetType().GetField("msgbox_text", Any);
-                Boxes.Add(text == null ? box.Text : (string)text.GetValue(box));
-                box.Close();
-            }
-        }
-
-        public void Call(string handler, EventArgs e = null)
-        {
-            typeof(FrmSelfCheck).GetMethod(handler, Any).Invoke(Form, new object[] { Form, e ?? EventArgs.Empty });
-            Application.DoEvents();
-        }
-
-        public T Invoke<T>(string method)
-        {
-            return (T)typeof(FrmSelfCheck).GetMethod(method, Any).Invoke(Form, new object[0]);
-        }
-
-        /// <summary>调用一个读取方法 bool X(string, out T)；读取失败时为 default</summary>
-        public T Read<T>(string reader, string file)
-        {
-            object[] args = { file, null };
-            bool ok = (bool)typeof(FrmSelfCheck).GetMethod(reader, Any).Invoke(Form, args);
-            return ok ? (T)args[1] : default(T);
-        }
-
-        public T Field<T>(string name)
-        {
-            return (T)typeof(FrmSelfCheck).GetField(name, Any).GetValue(Form);
-        }
-
-        public void SetField(string name, object value)
-        {
-            typeof(FrmSelfCheck).GetField(name, Any).SetValue(Form, value);
-        }
-
-        public T Control<T>(string name) where T : Control
-        {
-            return Field<T>(name);
-        }
-
-        public DataGridView Grid(string name)
-        {
-            return Field<DataGridView>(name);
-        }
-
-        /// <summary>日常自检表“需检查”列只勾选 row 一行（-1 全不勾选）</summary>
-        public void Tick(string grid, int row)
-        {
-            foreach (DataGridViewRow r in Grid(grid).Rows)
-                r.Cells[6].Value = r.Index == row;
-        }
-
-        /// <summary>处理窗体消息直到条件成立或超时</summary>
-        public bool WaitFor(Func<bool> condition, int seconds = 30)
-        {
-            DateTime until = DateTime.Now.AddSeconds(seconds);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                if (condition()) return true;
-                Thread.Sleep(50);
-            }
-            return condition();
-        }
-
-        public void Dispose()
-        {
-            // 等待线程 waitTestFinished 结束本轮（每轮0.5秒，每个结果文件另加1秒），之后才关闭窗体
-            SetField("_continue", false);
-            WaitFor(() => false, 3);
-            closer.Stop();
-            Form.Close();
-            Form.Dispose();
-            Application.DoEvents();
         }
     }
 }

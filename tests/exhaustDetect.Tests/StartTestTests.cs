@@ -1,18 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using exhaustDetect;
 using MySqlConnector;
 using Stubs.Platforms;
 using SYS_DAL;
 using Xunit;
+using static exhaustDetect.Tests.FormHarness;
 
 namespace exhaustDetect.Tests
 {
@@ -23,8 +22,6 @@ namespace exhaustDetect.Tests
     [Collection("workdir")]
     public class StartTestTests : IDisposable
     {
-        private static readonly string SubDir = Path.Combine(TestDir.Root, "D:/环保检测子程序2018");
-        private static bool installed;
         private readonly string clid = "G" + (DateTime.Now.Ticks % 1000000000).ToString("000000000");
         private StartTestForm form;
         private NhPlatform nh;
@@ -32,18 +29,7 @@ namespace exhaustDetect.Tests
 
         public StartTestTests()
         {
-            TestDir.Enter();
-            if (!installed)
-            {
-                Process p = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SubProgram.exe") + "\" --install \"" + SubDir + "\"") { UseShellExecute = false });
-                p.WaitForExit();
-                Assert.Equal(0, p.ExitCode);
-                installed = true;
-            }
-            // 上次留下的结果、车辆文件与照片（Mono下为工作目录中名为 C:\jcdatatxt\…、.\capPic\… 的文件）
-            foreach (string file in Directory.GetFiles(TestDir.Root).Where(f => Path.GetFileName(f).StartsWith("C:\\jcdatatxt\\") || Path.GetFileName(f).StartsWith(".\\capPic\\")))
-                File.Delete(file);
-            File.Delete(Path.Combine(SubDir, "input.ini"));
+            Prepare();
             Settings("");
         }
 
@@ -58,18 +44,14 @@ namespace exhaustDetect.Tests
         /// <summary>写测试的配置文件，并像程序启动时那样载入 mainPanel 的静态状态（限值表取自数据库）</summary>
         private void Settings(string net, bool camera = false)
         {
-            File.WriteAllText(mainPanel.configPath, "[检测站信息]\n检测站编号=3601000001\n检测线编号=01\n"
-                + "[程序设置]\nuseAppShell=Y\n子程序目录=D:/环保检测子程序2018\n使用摄像头=" + (camera ? "Y" : "N") + "\n"
-                + (net == "" ? "[联网信息]\n是否联网=N\n" : net));
-            mainPanel.loadSettings();
-            mainPanel.createNetClient();
+            FormHarness.Settings("3601000001", net, "使用摄像头=" + (camera ? "Y" : "N") + "\n");
             mainPanel.loadLimitTable();
         }
 
         /// <summary>写检测程序替身的读数 input.ini</summary>
         private static void Input(string exe, string text)
         {
-            File.WriteAllText(Path.Combine(SubDir, "input.ini"), "[" + exe + "]\n" + text, new UTF8Encoding(false));
+            FormHarness.Input("[" + exe + "]\n" + text);
         }
 
         /// <summary>在数据库中登记一辆待检车辆（本测试自己的CLID）并像“开始检测”那样登录它</summary>
@@ -119,28 +101,16 @@ namespace exhaustDetect.Tests
             string label = null, carId = null, rlzl = null, xz1 = null, xz4 = null;
             bool enabled = false;
             // 主窗口“开始检测”：登录数据库中的待检车辆并以模态窗体打开检测窗体；窗体显示后记下限值，再按“开始检测”
-            using (mainPanel window = new mainPanel())
-            using (System.Windows.Forms.Timer driver = new System.Windows.Forms.Timer { Interval = 300 })
+            FromMainWindow<startTest>("buttonStartTest", open =>
             {
-                DateTime until = DateTime.Now.AddSeconds(40);
-                driver.Tick += (o, e) =>
-                {
-                    startTest open = Application.OpenForms.OfType<startTest>().FirstOrDefault();
-                    if (open == null) return;
-                    if (DateTime.Now > until) { open.Close(); return; }
-                    if (label != null) return;
-                    label = Field<Label>(open, "labelXZ").Text;
-                    enabled = Field<Button>(open, "buttonOK").Enabled;
-                    carId = CarIni("车辆信息", "CarID");
-                    rlzl = CarIni("车辆信息", "CarRlzl");
-                    xz1 = CarIni("限值", "Xz1");
-                    xz4 = CarIni("限值", "Xz4");
-                    Field<Button>(open, "buttonOK").PerformClick();
-                };
-                window.Show();
-                driver.Start();
-                Field<Button>(window, "buttonStartTest").PerformClick();
-            }
+                label = Field<Label>(open, "labelXZ").Text;
+                enabled = Field<Button>(open, "buttonOK").Enabled;
+                carId = CarIni("车辆信息", "CarID");
+                rlzl = CarIni("车辆信息", "CarRlzl");
+                xz1 = CarIni("限值", "Xz1");
+                xz4 = CarIni("限值", "Xz4");
+                Field<Button>(open, "buttonOK").PerformClick();
+            });
             Assert.Equal(clid, carLogin.carbj.CLID);
             int row = mainPanel.limit_is_a ? 0 : 1;
             Assert.Contains("|怠速HC:" + Limit(row, "DATA2"), label);
@@ -526,11 +496,6 @@ namespace exhaustDetect.Tests
             Assert.Equal("2", CarIni("车辆信息", "CarRlzl"));
             Assert.Equal("Y", CarIni("车辆信息", "OBD"));
         }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
     }
 
     /// <summary>
@@ -542,7 +507,7 @@ namespace exhaustDetect.Tests
         public readonly List<string> Boxes = new List<string>();
         public string Typed;
         private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        private const BindingFlags Any = FormHarness.Any;
 
         public StartTestForm(bool show = true, string typed = "1.0")
         {
@@ -564,16 +529,14 @@ namespace exhaustDetect.Tests
         {
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
             {
-                FieldInfo text = box.GetType().GetField("msgbox_text", Any);
-                Boxes.Add(text == null ? box.Text : (string)text.GetValue(box));
+                Boxes.Add(BoxText(box));
                 box.Close();
             }
             foreach (InputLimit input in Application.OpenForms.OfType<InputLimit>().ToList())
             {
-                TextBox box = (TextBox)typeof(InputLimit).GetField("textBoxLimit", Any).GetValue(input);
-                box.Text = typed;
+                FormHarness.Field<TextBox>(input, "textBoxLimit").Text = typed;
                 Typed = typed;
-                ((Button)typeof(InputLimit).GetField("buttonOK", Any).GetValue(input)).PerformClick();
+                FormHarness.Field<Button>(input, "buttonOK").PerformClick();
             }
         }
 
@@ -592,12 +555,7 @@ namespace exhaustDetect.Tests
 
         public T Field<T>(string name)
         {
-            return (T)typeof(startTest).GetField(name, Any).GetValue(Form);
-        }
-
-        public void SetField(string name, object value)
-        {
-            typeof(startTest).GetField(name, Any).SetValue(Form, value);
+            return FormHarness.Field<T>(Form, name);
         }
 
         public T Control<T>(string name) where T : Control
@@ -608,15 +566,7 @@ namespace exhaustDetect.Tests
         /// <summary>处理窗体消息直到条件成立或超时</summary>
         public bool WaitFor(Func<bool> condition, double seconds = 30)
         {
-            DateTime until = DateTime.Now.AddSeconds(seconds);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                if (condition()) return true;
-                Thread.Sleep(50);
-            }
-            Application.DoEvents();
-            return condition();
+            return FormHarness.WaitFor(condition, seconds);
         }
 
         public void Dispose()

@@ -1,3 +1,4 @@
+// Part of the sub-program stand-in (see Program.cs): the calibration sub-programs that FrmDemarcate starts.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,4 @@
+// Part of the sub-program stand-in (see Program.cs): the self-check sub-programs that FrmSelfCheck starts.
 using System;
 using System.Collections.Generic;
 using System.IO;

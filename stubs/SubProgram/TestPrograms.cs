@@ -1,3 +1,4 @@
+// Part of the sub-program stand-in (see Program.cs): the test programs that startTest starts.
 using System;
 
 namespace SubProgram

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -12,16 +11,6 @@ namespace exhaustDetect
         public delegate void cllp(Label L_son, Panel P_father, int Set_width, int Set_height);
         public delegate void ccea(Control control, bool enable, string textStr);
         public delegate void cltc(Label label, string text, Color color);
-
-        /// <summary>
-        /// 标定项目名称与标定记录查询编号（与demarcateItems的标定项目一致）
-        /// </summary>
-        private static readonly Dictionary<string, string> dicCaliCode = new Dictionary<string, string>
-        {
-            { "扭力标定", "23" }, { "速度标定", "22" }, { "惯量标定", "28" }, { "寄生功率标定", "21" },
-            { "加载滑行标定", "20" }, { "变载荷滑行标定", "29" }, { "响应时间标定", "30" }, { "吸收功率测试", "32" },
-            { "废气仪标定", "24" }, { "烟度计标定", "25" }, { "流量计标定", "31" }, { "气象站标定", "27" }, { "氮氧分析仪标定", "33" }
-        };
 
         /// <summary>
         /// 将标定结果及过程数据文件复制到本地按日期归档的目录
@@ -59,6 +48,15 @@ namespace exhaustDetect
             return value == null ? "" : value.ToString();
         }
 
+        /// <summary>
+        /// 标定项目名称对应的标定记录代码（mainPanel 的标定项目表），没有时为空
+        /// </summary>
+        private static string CaliCode(string mc)
+        {
+            int i = Array.IndexOf(mainPanel.bdlxmc, mc);
+            return i < 0 ? "" : mainPanel.bdlx[i];
+        }
+
         private void dataGridViewBD_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0)
@@ -66,7 +64,7 @@ namespace exhaustDetect
             if (e.ColumnIndex == dataGridViewBD.Columns[7].Index)//查询
             {
                 string mc = CaliItemName(dataGridViewBD, e.RowIndex);
-                bdzjRecord recordForm = new bdzjRecord(1, ini.INIIO.TryGetDictValue(dicCaliCode, mc, ""), mc);
+                bdzjRecord recordForm = new bdzjRecord(1, CaliCode(mc), mc);
                 recordForm.ShowDialog();
             }
         }
@@ -76,7 +74,7 @@ namespace exhaustDetect
             if (e.RowIndex < 0)
                 return;
             string mc = CaliItemName(dataGridViewBD2, e.RowIndex);
-            string lx = ini.INIIO.TryGetDictValue(dicCaliCode, mc, "");
+            string lx = CaliCode(mc);
             if (e.ColumnIndex == dataGridViewBD2.Columns[6].Index)//进入校准
             {
                 // 未授权检测方法的设备其校准单元格为只读

@@ -151,113 +151,14 @@ namespace exhaustDetect
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "检测方法授权";
             // 
-            // label15
+            // 检测方法授权：名称标签与授权标签成对排列
             // 
-            this.label15.AutoSize = true;
-            this.label15.Location = new System.Drawing.Point(10, 26);
-            this.label15.Name = "label15";
-            this.label15.Size = new System.Drawing.Size(47, 12);
-            this.label15.TabIndex = 0;
-            this.label15.Text = "VMAS：";
-            // 
-            // labelVMAS
-            // 
-            this.labelVMAS.AutoSize = true;
-            this.labelVMAS.Location = new System.Drawing.Point(60, 26);
-            this.labelVMAS.Name = "labelVMAS";
-            this.labelVMAS.Size = new System.Drawing.Size(41, 12);
-            this.labelVMAS.TabIndex = 1;
-            this.labelVMAS.Text = "未授权";
-            // 
-            // label17
-            // 
-            this.label17.AutoSize = true;
-            this.label17.Location = new System.Drawing.Point(180, 26);
-            this.label17.Name = "label17";
-            this.label17.Size = new System.Drawing.Size(41, 12);
-            this.label17.TabIndex = 2;
-            this.label17.Text = "ASM：";
-            // 
-            // labelASM
-            // 
-            this.labelASM.AutoSize = true;
-            this.labelASM.Location = new System.Drawing.Point(224, 26);
-            this.labelASM.Name = "labelASM";
-            this.labelASM.Size = new System.Drawing.Size(41, 12);
-            this.labelASM.TabIndex = 3;
-            this.labelASM.Text = "未授权";
-            // 
-            // label19
-            // 
-            this.label19.AutoSize = true;
-            this.label19.Location = new System.Drawing.Point(340, 26);
-            this.label19.Name = "label19";
-            this.label19.Size = new System.Drawing.Size(53, 12);
-            this.label19.TabIndex = 4;
-            this.label19.Text = "双怠速：";
-            // 
-            // labelSDS
-            // 
-            this.labelSDS.AutoSize = true;
-            this.labelSDS.Location = new System.Drawing.Point(396, 26);
-            this.labelSDS.Name = "labelSDS";
-            this.labelSDS.Size = new System.Drawing.Size(41, 12);
-            this.labelSDS.TabIndex = 5;
-            this.labelSDS.Text = "未授权";
-            // 
-            // label22
-            // 
-            this.label22.AutoSize = true;
-            this.label22.Location = new System.Drawing.Point(510, 26);
-            this.label22.Name = "label22";
-            this.label22.Size = new System.Drawing.Size(101, 12);
-            this.label22.TabIndex = 6;
-            this.label22.Text = "重型加载减速：";
-            // 
-            // labelZXJZJS
-            // 
-            this.labelZXJZJS.AutoSize = true;
-            this.labelZXJZJS.Location = new System.Drawing.Point(612, 26);
-            this.labelZXJZJS.Name = "labelZXJZJS";
-            this.labelZXJZJS.Size = new System.Drawing.Size(41, 12);
-            this.labelZXJZJS.TabIndex = 7;
-            this.labelZXJZJS.Text = "未授权";
-            // 
-            // label23
-            // 
-            this.label23.AutoSize = true;
-            this.label23.Location = new System.Drawing.Point(700, 26);
-            this.label23.Name = "label23";
-            this.label23.Size = new System.Drawing.Size(101, 12);
-            this.label23.TabIndex = 8;
-            this.label23.Text = "轻型加载减速：";
-            // 
-            // labelQXJZJS
-            // 
-            this.labelQXJZJS.AutoSize = true;
-            this.labelQXJZJS.Location = new System.Drawing.Point(802, 26);
-            this.labelQXJZJS.Name = "labelQXJZJS";
-            this.labelQXJZJS.Size = new System.Drawing.Size(41, 12);
-            this.labelQXJZJS.TabIndex = 9;
-            this.labelQXJZJS.Text = "未授权";
-            // 
-            // label2
-            // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(890, 26);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(77, 12);
-            this.label2.TabIndex = 10;
-            this.label2.Text = "不透光烟度：";
-            // 
-            // labelBTG
-            // 
-            this.labelBTG.AutoSize = true;
-            this.labelBTG.Location = new System.Drawing.Point(980, 26);
-            this.labelBTG.Name = "labelBTG";
-            this.labelBTG.Size = new System.Drawing.Size(41, 12);
-            this.labelBTG.TabIndex = 11;
-            this.labelBTG.Text = "未授权";
+            FrmSelfCheck.SetMethodLabels(this.label15, "VMAS：", this.labelVMAS, 10, 26, 50);
+            FrmSelfCheck.SetMethodLabels(this.label17, "ASM：", this.labelASM, 180, 26, 44);
+            FrmSelfCheck.SetMethodLabels(this.label19, "双怠速：", this.labelSDS, 340, 26, 56);
+            FrmSelfCheck.SetMethodLabels(this.label22, "重型加载减速：", this.labelZXJZJS, 510, 26, 102);
+            FrmSelfCheck.SetMethodLabels(this.label23, "轻型加载减速：", this.labelQXJZJS, 700, 26, 102);
+            FrmSelfCheck.SetMethodLabels(this.label2, "不透光烟度：", this.labelBTG, 890, 26, 90);
             // 
             // 日常自检
             // 
@@ -296,59 +197,15 @@ namespace exhaustDetect
             this.dataGridViewBD.Size = new System.Drawing.Size(1048, 230);
             this.dataGridViewBD.TabIndex = 0;
             this.dataGridViewBD.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewBD_CellContentClick);
-            // 
-            // Column1
-            // 
-            this.Column1.HeaderText = "标定项目";
-            this.Column1.Name = "Column1";
-            this.Column1.ReadOnly = true;
-            this.Column1.Width = 150;
-            // 
-            // Column2
-            // 
-            this.Column2.HeaderText = "上次标定时间";
-            this.Column2.Name = "Column2";
-            this.Column2.ReadOnly = true;
-            this.Column2.Width = 150;
-            // 
-            // Column3
-            // 
-            this.Column3.HeaderText = "上次标定结果";
-            this.Column3.Name = "Column3";
-            this.Column3.ReadOnly = true;
-            // 
-            // Column8
-            // 
-            this.Column8.HeaderText = "标定时限";
-            this.Column8.Name = "Column8";
-            this.Column8.ReadOnly = true;
-            // 
-            // Column4
-            // 
-            this.Column4.HeaderText = "剩余时间";
-            this.Column4.Name = "Column4";
-            this.Column4.ReadOnly = true;
-            // 
-            // Column6
-            // 
-            this.Column6.HeaderText = "状态信息";
-            this.Column6.Name = "Column6";
-            this.Column6.ReadOnly = true;
-            this.Column6.Width = 248;
-            // 
-            // Column5
-            // 
-            this.Column5.HeaderText = "选择";
-            this.Column5.Name = "Column5";
-            this.Column5.ReadOnly = true;
-            this.Column5.Width = 50;
-            // 
-            // Column10
-            // 
-            this.Column10.HeaderText = "查询";
-            this.Column10.Name = "Column10";
+            FrmSelfCheck.SetColumn(this.Column1, "Column1", "标定项目", 150, true);
+            FrmSelfCheck.SetColumn(this.Column2, "Column2", "上次标定时间", 150, true);
+            FrmSelfCheck.SetColumn(this.Column3, "Column3", "上次标定结果", 100, true);
+            FrmSelfCheck.SetColumn(this.Column8, "Column8", "标定时限", 100, true);
+            FrmSelfCheck.SetColumn(this.Column4, "Column4", "剩余时间", 100, true);
+            FrmSelfCheck.SetColumn(this.Column6, "Column6", "状态信息", 248, true);
+            FrmSelfCheck.SetColumn(this.Column5, "Column5", "选择", 50, true);
+            FrmSelfCheck.SetColumn(this.Column10, "Column10", "查询", 80, false);
             this.Column10.Text = "查询";
-            this.Column10.Width = 80;
             // 
             // label5
             // 
@@ -405,59 +262,16 @@ namespace exhaustDetect
             this.dataGridViewBD2.Size = new System.Drawing.Size(1048, 190);
             this.dataGridViewBD2.TabIndex = 0;
             this.dataGridViewBD2.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewBD2_CellContentClick);
-            // 
-            // dataGridViewTextBoxColumn1
-            // 
-            this.dataGridViewTextBoxColumn1.HeaderText = "标定项目";
-            this.dataGridViewTextBoxColumn1.Name = "dataGridViewTextBoxColumn1";
-            this.dataGridViewTextBoxColumn1.ReadOnly = true;
-            this.dataGridViewTextBoxColumn1.Width = 150;
-            // 
-            // dataGridViewTextBoxColumn2
-            // 
-            this.dataGridViewTextBoxColumn2.HeaderText = "上次标定时间";
-            this.dataGridViewTextBoxColumn2.Name = "dataGridViewTextBoxColumn2";
-            this.dataGridViewTextBoxColumn2.ReadOnly = true;
-            this.dataGridViewTextBoxColumn2.Width = 150;
-            // 
-            // dataGridViewTextBoxColumn3
-            // 
-            this.dataGridViewTextBoxColumn3.HeaderText = "上次标定结果";
-            this.dataGridViewTextBoxColumn3.Name = "dataGridViewTextBoxColumn3";
-            this.dataGridViewTextBoxColumn3.ReadOnly = true;
-            // 
-            // Column9
-            // 
-            this.Column9.HeaderText = "标定时限";
-            this.Column9.Name = "Column9";
-            this.Column9.ReadOnly = true;
-            // 
-            // dataGridViewTextBoxColumn4
-            // 
-            this.dataGridViewTextBoxColumn4.HeaderText = "剩余时间";
-            this.dataGridViewTextBoxColumn4.Name = "dataGridViewTextBoxColumn4";
-            this.dataGridViewTextBoxColumn4.ReadOnly = true;
-            // 
-            // Column7
-            // 
-            this.Column7.HeaderText = "状态信息";
-            this.Column7.Name = "Column7";
-            this.Column7.ReadOnly = true;
-            this.Column7.Width = 218;
-            // 
-            // dataGridViewCheckBoxColumn1
-            // 
-            this.dataGridViewCheckBoxColumn1.HeaderText = "进入校准";
-            this.dataGridViewCheckBoxColumn1.Name = "dataGridViewCheckBoxColumn1";
+            FrmSelfCheck.SetColumn(this.dataGridViewTextBoxColumn1, "dataGridViewTextBoxColumn1", "标定项目", 150, true);
+            FrmSelfCheck.SetColumn(this.dataGridViewTextBoxColumn2, "dataGridViewTextBoxColumn2", "上次标定时间", 150, true);
+            FrmSelfCheck.SetColumn(this.dataGridViewTextBoxColumn3, "dataGridViewTextBoxColumn3", "上次标定结果", 100, true);
+            FrmSelfCheck.SetColumn(this.Column9, "Column9", "标定时限", 100, true);
+            FrmSelfCheck.SetColumn(this.dataGridViewTextBoxColumn4, "dataGridViewTextBoxColumn4", "剩余时间", 100, true);
+            FrmSelfCheck.SetColumn(this.Column7, "Column7", "状态信息", 218, true);
+            FrmSelfCheck.SetColumn(this.dataGridViewCheckBoxColumn1, "dataGridViewCheckBoxColumn1", "进入校准", 80, false);
             this.dataGridViewCheckBoxColumn1.Text = "进入校准";
-            this.dataGridViewCheckBoxColumn1.Width = 80;
-            // 
-            // 查询记录
-            // 
-            this.查询记录.HeaderText = "查询记录";
-            this.查询记录.Name = "查询记录";
+            FrmSelfCheck.SetColumn(this.查询记录, "查询记录", "查询记录", 80, false);
             this.查询记录.Text = "查询";
-            this.查询记录.Width = 80;
             // 
             // label8
             // 

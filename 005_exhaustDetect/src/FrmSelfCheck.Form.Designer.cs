@@ -12,7 +12,6 @@ namespace exhaustDetect
         /// </summary>
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
             this.groupBox1 = new GroupBox();
             this.labelJCZMC = new Label();
             this.label2 = new Label();
@@ -98,12 +97,12 @@ namespace exhaustDetect
             // 
             // 检测方法授权：名称标签与授权标签成对排列
             // 
-            this.SetMethodLabels(this.label2, "VMAS：", this.labelVMAS, 10);
-            this.SetMethodLabels(this.label15, "ASM：", this.labelASM, 170);
-            this.SetMethodLabels(this.label17, "双怠速：", this.labelSDS, 330);
-            this.SetMethodLabels(this.label19, "重型加载减速：", this.labelZXJZJS, 490);
-            this.SetMethodLabels(this.label22, "轻型加载减速：", this.labelQXJZJS, 650);
-            this.SetMethodLabels(this.label23, "不透光：", this.labelBTG, 810);
+            SetMethodLabels(this.label2, "VMAS：", this.labelVMAS, 10);
+            SetMethodLabels(this.label15, "ASM：", this.labelASM, 170);
+            SetMethodLabels(this.label17, "双怠速：", this.labelSDS, 330);
+            SetMethodLabels(this.label19, "重型加载减速：", this.labelZXJZJS, 490);
+            SetMethodLabels(this.label22, "轻型加载减速：", this.labelQXJZJS, 650);
+            SetMethodLabels(this.label23, "不透光：", this.labelBTG, 810);
             // 
             // 日常自检
             // 
@@ -144,60 +143,14 @@ namespace exhaustDetect
             this.dataGridViewBD.Size = new Size(820, 366);
             this.dataGridViewBD.TabIndex = 0;
             this.dataGridViewBD.CellContentClick += new DataGridViewCellEventHandler(this.dataGridViewBD_CellContentClick);
-            // 
-            // Column1
-            // 
-            this.Column1.HeaderText = "自检项目";
-            this.Column1.Name = "Column1";
-            this.Column1.ReadOnly = true;
-            this.Column1.Width = 170;
-            // 
-            // Column2
-            // 
-            this.Column2.HeaderText = "上次检查时间";
-            this.Column2.Name = "Column2";
-            this.Column2.ReadOnly = true;
-            this.Column2.Width = 140;
-            // 
-            // Column3
-            // 
-            this.Column3.HeaderText = "上次结果";
-            this.Column3.Name = "Column3";
-            this.Column3.ReadOnly = true;
-            this.Column3.Width = 70;
-            // 
-            // Column8
-            // 
-            this.Column8.HeaderText = "时限";
-            this.Column8.Name = "Column8";
-            this.Column8.ReadOnly = true;
-            this.Column8.Width = 60;
-            // 
-            // Column4
-            // 
-            this.Column4.HeaderText = "剩余时间";
-            this.Column4.Name = "Column4";
-            this.Column4.ReadOnly = true;
-            this.Column4.Width = 90;
-            // 
-            // Column6
-            // 
-            this.Column6.HeaderText = "说明";
-            this.Column6.Name = "Column6";
-            this.Column6.ReadOnly = true;
-            this.Column6.Width = 150;
-            // 
-            // Column5
-            // 
-            this.Column5.HeaderText = "需检查";
-            this.Column5.Name = "Column5";
-            this.Column5.Width = 60;
-            // 
-            // Column10
-            // 
-            this.Column10.HeaderText = "记录";
-            this.Column10.Name = "Column10";
-            this.Column10.Width = 60;
+            SetColumn(this.Column1, "Column1", "自检项目", 170, true);
+            SetColumn(this.Column2, "Column2", "上次检查时间", 140, true);
+            SetColumn(this.Column3, "Column3", "上次结果", 70, true);
+            SetColumn(this.Column8, "Column8", "时限", 60, true);
+            SetColumn(this.Column4, "Column4", "剩余时间", 90, true);
+            SetColumn(this.Column6, "Column6", "说明", 150, true);
+            SetColumn(this.Column5, "Column5", "需检查", 60, false);
+            SetColumn(this.Column10, "Column10", "记录", 60, false);
             // 
             // label4
             // 
@@ -273,54 +226,14 @@ namespace exhaustDetect
             this.dataGridViewBD2.Size = new Size(970, 166);
             this.dataGridViewBD2.TabIndex = 0;
             this.dataGridViewBD2.CellContentClick += new DataGridViewCellEventHandler(this.dataGridViewBD2_CellContentClick);
-            // 
-            // dataGridViewTextBoxColumn1
-            // 
-            this.dataGridViewTextBoxColumn1.HeaderText = "检查项目";
-            this.dataGridViewTextBoxColumn1.Name = "dataGridViewTextBoxColumn1";
-            this.dataGridViewTextBoxColumn1.Width = 220;
-            // 
-            // dataGridViewTextBoxColumn2
-            // 
-            this.dataGridViewTextBoxColumn2.HeaderText = "上次检查时间";
-            this.dataGridViewTextBoxColumn2.Name = "dataGridViewTextBoxColumn2";
-            this.dataGridViewTextBoxColumn2.Width = 140;
-            // 
-            // dataGridViewTextBoxColumn3
-            // 
-            this.dataGridViewTextBoxColumn3.HeaderText = "上次结果";
-            this.dataGridViewTextBoxColumn3.Name = "dataGridViewTextBoxColumn3";
-            this.dataGridViewTextBoxColumn3.Width = 70;
-            // 
-            // Column9
-            // 
-            this.Column9.HeaderText = "时限";
-            this.Column9.Name = "Column9";
-            this.Column9.Width = 60;
-            // 
-            // dataGridViewTextBoxColumn4
-            // 
-            this.dataGridViewTextBoxColumn4.HeaderText = "剩余时间";
-            this.dataGridViewTextBoxColumn4.Name = "dataGridViewTextBoxColumn4";
-            this.dataGridViewTextBoxColumn4.Width = 90;
-            // 
-            // Column7
-            // 
-            this.Column7.HeaderText = "说明";
-            this.Column7.Name = "Column7";
-            this.Column7.Width = 170;
-            // 
-            // dataGridViewCheckBoxColumn1
-            // 
-            this.dataGridViewCheckBoxColumn1.HeaderText = "操作";
-            this.dataGridViewCheckBoxColumn1.Name = "dataGridViewCheckBoxColumn1";
-            this.dataGridViewCheckBoxColumn1.Width = 100;
-            // 
-            // Column11
-            // 
-            this.Column11.HeaderText = "记录";
-            this.Column11.Name = "Column11";
-            this.Column11.Width = 60;
+            SetColumn(this.dataGridViewTextBoxColumn1, "dataGridViewTextBoxColumn1", "检查项目", 220, false);
+            SetColumn(this.dataGridViewTextBoxColumn2, "dataGridViewTextBoxColumn2", "上次检查时间", 140, false);
+            SetColumn(this.dataGridViewTextBoxColumn3, "dataGridViewTextBoxColumn3", "上次结果", 70, false);
+            SetColumn(this.Column9, "Column9", "时限", 60, false);
+            SetColumn(this.dataGridViewTextBoxColumn4, "dataGridViewTextBoxColumn4", "剩余时间", 90, false);
+            SetColumn(this.Column7, "Column7", "说明", 170, false);
+            SetColumn(this.dataGridViewCheckBoxColumn1, "dataGridViewCheckBoxColumn1", "操作", 100, false);
+            SetColumn(this.Column11, "Column11", "记录", 60, false);
             // 
             // pStatusShow
             // 
@@ -405,15 +318,27 @@ namespace exhaustDetect
         /// <summary>
         /// 设置一对检测方法标签：名称标签在前，授权标签（授权/未授权）紧随其后
         /// </summary>
-        private void SetMethodLabels(Label name, string text, Label value, int x)
+        internal static void SetMethodLabels(Label name, string text, Label value, int x, int y = 46, int gap = 90)
         {
             name.AutoSize = true;
-            name.Location = new Point(x, 46);
+            name.Location = new Point(x, y);
             name.Name = text;
             name.Text = text;
             value.AutoSize = true;
-            value.Location = new Point(x + 90, 46);
+            value.Location = new Point(x + gap, y);
             value.Text = "未授权";
+        }
+
+        /// <summary>
+        /// 设置表格列的名称、标题、宽度，readOnly 时设为只读
+        /// </summary>
+        internal static void SetColumn(DataGridViewColumn column, string name, string header, int width, bool readOnly)
+        {
+            column.HeaderText = header;
+            column.Name = name;
+            if (readOnly)
+                column.ReadOnly = true;
+            column.Width = width;
         }
 
         #endregion

@@ -78,22 +78,8 @@ namespace exhaustDetect
                 int save_id = save_selfcheck_data.SaveSelfCheckData(addStr, mainPanel.isNetUsed);
                 if (save_id > 0)
                 {
-                    try
-                    {
-                        //保存自检过程数据
-                        if (dataseconds_noxfxydlc != null && dataseconds_noxfxydlc.Rows.Count > 0)
-                        {
-                            dataseconds_noxfxydlc.Columns["Time"].SetOrdinal(0);
-                            dataseconds_noxfxydlc.Columns["TimeCount"].SetOrdinal(1);
-                            dataseconds_noxfxydlc.Columns["Status"].SetOrdinal(2);
-                            dataseconds_noxfxydlc.Columns["NO"].SetOrdinal(3);
-                            dataseconds_noxfxydlc.Columns["NO2"].SetOrdinal(4);
-                            dataseconds_noxfxydlc.Columns["CO2"].SetOrdinal(5);
-                            save_selfcheck_data.SaveSelfCheckProcessData(save_id, dataseconds_noxfxydlc);
-                        }
-                    }
-                    catch
-                    { }
+                    //保存自检过程数据
+                    SaveNOxProcessData(save_id, dataseconds_noxfxydlc);
                     //修改自检时间
                     if (addStr.ZJJG == "1" || addStr.ZJJG == "合格")
                     {
@@ -287,7 +273,7 @@ namespace exhaustDetect
         }
 
         /// <summary>
-        /// 保存NOx分析仪单点检查某一点的过程数据（列顺序同五点检查）
+        /// 保存NOx分析仪低量程、单点检查某一点的过程数据（列顺序同五点检查）
         /// </summary>
         private void SaveNOxProcessData(int id, DataTable dataseconds)
         {
@@ -306,7 +292,7 @@ namespace exhaustDetect
             }
             catch (Exception ex)
             {
-                ini.INIIO.saveLogInf("保存NOx分析仪单点检查过程数据异常:" + ex.Message);
+                ini.INIIO.saveLogInf("保存NOx分析仪检查过程数据异常:" + ex.Message);
             }
         }
         #endregion

@@ -1,5 +1,3 @@
-using System;
-using System.Data;
 using SYS.Model;
 
 namespace exhaustDetect
@@ -24,7 +22,7 @@ namespace exhaustDetect
         /// <summary>
         /// 东软联网下发的限值
         /// </summary>
-        public static LimitData limitdatainf = new LimitData();
+        public static jsCheckLimitModel limitdatainf = new jsCheckLimitModel();
         /// <summary>
         /// 喜邦联网下发的滤纸烟度限值，未下发时为null
         /// </summary>
@@ -44,26 +42,6 @@ namespace exhaustDetect
         public class JhCarInfo
         {
             public string EPVTYPE = "";
-        }
-
-        /// <summary>
-        /// 联网下发的环境、背景及双怠速限值
-        /// </summary>
-        public class LimitData
-        {
-            public string AmbientCO2Up = "";
-            public string AmbientCOUp = "";
-            public string AmbientHCUp = "";
-            public string AmbientNOUp = "";
-            public string BackgroundCO2Up = "";
-            public string BackgroundCOUp = "";
-            public string BackgroundHCUp = "";
-            public string BackgroundNOUp = "";
-            public string ResidualHCUp = "";
-            public string HighIdleHC = "";
-            public string HighIdleCO = "";
-            public string LowIdleHC = "";
-            public string LowIdleCO = "";
         }
 
         /// <summary>
@@ -97,7 +75,7 @@ namespace exhaustDetect
             carbj = wait;
             modelbj = car;
             carbjJh = new JhCarInfo();
-            limitdatainf = new LimitData();
+            limitdatainf = new jsCheckLimitModel();
             xblzxz = null;
             xbsdsxz = null;
             xbsdsmxz = null;

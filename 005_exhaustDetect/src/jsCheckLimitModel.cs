@@ -1,7 +1,7 @@
 namespace exhaustDetect
 {
     /// <summary>
-    /// 江苏联网检测限值（环境、背景、残留HC，CO+CO2，双怠速）
+    /// 检测限值（环境、背景、残留HC，CO+CO2，双怠速）：江苏联网的配置限值，东软联网下发的限值（carLogin.limitdatainf）
     /// </summary>
     public class jsCheckLimitModel
     {

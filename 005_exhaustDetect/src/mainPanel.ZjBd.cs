@@ -52,9 +52,9 @@ namespace exhaustDetect
         /// 标定项目名称、记录代码（DEMARCATEDATA2019.BDLX）及合格日期代码（UpdateDemarcateDate 的项目代码）；
         /// 0～7 为测功机（标定窗体第一个表格），8 起为其它设备
         /// </summary>
-        private static readonly string[] bdlxmc = { "扭力标定", "速度标定", "惯量标定", "寄生功率标定", "加载滑行标定", "变载荷滑行标定", "响应时间标定", "吸收功率测试",
+        internal static readonly string[] bdlxmc = { "扭力标定", "速度标定", "惯量标定", "寄生功率标定", "加载滑行标定", "变载荷滑行标定", "响应时间标定", "吸收功率测试",
             "废气仪标定", "烟度计标定", "流量计标定", "气象站标定", "氮氧分析仪标定" };
-        private static readonly string[] bdlx = { "23", "22", "28", "21", "20", "29", "30", "32", "24", "25", "31", "27", "33" };
+        internal static readonly string[] bdlx = { "23", "22", "28", "21", "20", "29", "30", "32", "24", "25", "31", "27", "33" };
         private static readonly string[] bdrqdm = { "1", "2", "3", "4", "5", "6", "7", "13", "8", "9", "10", "11", "12" };
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ini;
@@ -212,9 +211,7 @@ namespace exhaustDetect
         /// </summary>
         private string readResultKey(string key)
         {
-            StringBuilder ss = new StringBuilder(2048);
-            INIIO.GetPrivateProfileString("检测结果", key, "", ss, 2048, resultPath);
-            return ss.ToString().Trim();
+            return new iniSection(resultPath, "检测结果").text(key).Trim();
         }
 
         /// <summary>

@@ -11,17 +11,13 @@ namespace Microsoft.Office.Interop.Excel
 {
     public class Application
     {
-        private bool visible;
-
         public Workbooks Workbooks { get; } = new Workbooks();
 
         /// <summary>Showing Excel leaves every sheet of every workbook in a file of the working folder.</summary>
         public bool Visible
         {
-            get { return visible; }
             set
             {
-                visible = value;
                 if (value)
                     foreach (Workbook book in Workbooks.Items)
                         foreach (Worksheet sheet in book.Worksheets.Items)
@@ -62,7 +58,7 @@ namespace Microsoft.Office.Interop.Excel
     public class Worksheet
     {
         /// <summary>The cells written, by (row, column), both from 1.</summary>
-        public readonly Dictionary<Tuple<int, int>, object> CellValues = new Dictionary<Tuple<int, int>, object>();
+        private readonly Dictionary<Tuple<int, int>, object> CellValues = new Dictionary<Tuple<int, int>, object>();
 
         public string Name { get; set; }
 
@@ -77,7 +73,7 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>The value of one cell, null where none was written.</summary>
-        public object Get(int row, int column)
+        private object Get(int row, int column)
         {
             object v;
             return CellValues.TryGetValue(Tuple.Create(row, column), out v) ? v : null;
@@ -112,7 +108,6 @@ namespace Microsoft.Office.Interop.Excel
 
         public object this[int row, int column]
         {
-            get { return sheet.Get(row, column); }
             set { sheet.Set(row, column, value); }
         }
     }
@@ -130,7 +125,6 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>Writing an array fills the range from the array's top-left; a single value fills every cell of the range.</summary>
         public object Value2
         {
-            get { return sheet.Get(row1, col1); }
             set
             {
                 object[,] values = value as object[,];

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using static SubProgram.Readings;
 
 namespace SubProgram
 {
@@ -21,11 +22,7 @@ namespace SubProgram
         /// <summary>The sub-program names answered here.</summary>
         public static readonly string[] Names = { "设备标定.exe", "废气仪标定.exe", "烟度计标定.exe", "流量计标定.exe", "气象站校准.exe", "氮氧分析仪标定.exe" };
 
-        const string Dir = "C:\\jcdatatxt\\";
         const string Section = "标定数据";
-
-        static readonly string[] Dyn = { "Time", "TimeCount", "Status", "Force", "Velocity", "Power", "IHP", "PLHP" };
-        static readonly string[] Nox = { "Time", "TimeCount", "Status", "NO", "NO2", "CO2" };
 
         /// <summary>One result of a calibration: the key ticking it in cali.ini, its ini file, its per-second csv with the columns.</summary>
         class Item
@@ -61,8 +58,6 @@ namespace SubProgram
         /// <summary>Writes the result files of the sub-program exe from the readings; false when exe is not answered here.</summary>
         public static bool Run(string exe, Readings r)
         {
-            if (exe == "设备标定.exe" || Devices.ContainsKey(exe))
-                ini.INIIO.saveLogInf("子程序替身 " + exe + " 写标定结果（进程 " + System.Diagnostics.Process.GetCurrentProcess().Id + "）");
             if (exe == "设备标定.exe")
             {
                 foreach (KeyValuePair<string, Item> item in Dynamometer)
@@ -94,12 +89,7 @@ namespace SubProgram
         {
             string process;
             if (item.Csv != null && values.TryGetValue("过程", out process))
-            {
-                StringBuilder csv = new StringBuilder(string.Join(",", item.Columns) + "\r\n");
-                foreach (string row in process.Split(';'))
-                    if (row.Trim() != "") csv.Append(row.Trim() + "\r\n");
-                File.WriteAllText(Dir + item.Csv, csv.ToString(), new UTF8Encoding(false));
-            }
+                Readings.WriteCsv(item.Csv, item.Columns, process);
             string path = Dir + item.Ini;
             string temp = path + ".tmp";
             if (File.Exists(temp)) File.Delete(temp);

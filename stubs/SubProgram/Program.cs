@@ -51,10 +51,22 @@ namespace SubProgram
             }
         }
 
-        /// <summary>The reading named key, or def where the tester gave none.</summary>
-        public string Get(string key, string def = "") => TryGetValue(key, out string v) ? v : def;
-
         /// <summary>Writes one key of a result ini file.</summary>
         public static void Write(string file, string section, string key, string value) => ini.INIIO.WritePrivateProfileString(section, key, value, file);
+
+        /// <summary>The folder of the result files.</summary>
+        public const string Dir = "C:\\jcdatatxt\\";
+
+        /// <summary>The csv columns of the dynamometer and of the NOx analyser.</summary>
+        public static readonly string[] Dyn = { "Time", "TimeCount", "Status", "Force", "Velocity", "Power", "IHP", "PLHP" },
+            Nox = { "Time", "TimeCount", "Status", "NO", "NO2", "CO2" };
+
+        /// <summary>Writes a per-second csv into Dir: the columns, then the rows of "v1,v2,…;v1,v2,…" (rows separated by ';').</summary>
+        public static void WriteCsv(string file, string[] columns, string rows)
+        {
+            var lines = new List<string> { string.Join(",", columns) };
+            lines.AddRange(rows.Split(';').Select(row => row.Trim()).Where(row => row != ""));
+            File.WriteAllLines(Dir + file, lines.ToArray(), new UTF8Encoding(false));
+        }
     }
 }

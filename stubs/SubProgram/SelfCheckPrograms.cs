@@ -1,9 +1,8 @@
 // Part of the sub-program stand-in (see Program.cs): the self-check sub-programs that FrmSelfCheck starts.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text;
+using static SubProgram.Readings;
 
 namespace SubProgram
 {
@@ -22,12 +21,9 @@ namespace SubProgram
         /// <summary>The sub-program names answered here.</summary>
         public static readonly string[] Names = { "预热.exe", "设备自检.exe", "废气仪单点检查.exe", "废气仪五点检查.exe", "氮氧分析仪单点检查.exe", "氮氧分析仪五点检查.exe" };
 
-        const string Dir = "C:\\jcdatatxt\\";
         const string SelfCheckIni = Dir + "selfcheck.ini";
 
-        static readonly string[] Dyn = { "Time", "TimeCount", "Status", "Force", "Velocity", "Power", "IHP", "PLHP" };
         static readonly string[] Gas = { "Time", "TimeCount", "Status", "CO", "CO2", "HC", "NO", "NO2", "O2", "PEF" };
-        static readonly string[] Nox = { "Time", "TimeCount", "Status", "NO", "NO2", "CO2" };
         static readonly string[] Smoke = { "Time", "TimeCount", "Status", "K", "N", "Ns" };
 
         /// <summary>One result of a sub-program: its ini file and section, and its per-second csv with the columns.</summary>
@@ -135,9 +131,7 @@ namespace SubProgram
             {
                 string rows = given[it.Key].Where(kv => kv.Key == "过程").Select(kv => kv.Value).FirstOrDefault();
                 if (rows == null || it.Value.Csv == null) continue;
-                var lines = new List<string> { string.Join(",", it.Value.Columns) };
-                lines.AddRange(rows.Split(';').Select(row => row.Trim()).Where(row => row != ""));
-                File.WriteAllLines(Dir + it.Value.Csv, lines.ToArray(), new UTF8Encoding(false));
+                Readings.WriteCsv(it.Value.Csv, it.Value.Columns, rows);
             }
             foreach (var it in written)
                 foreach (var kv in given[it.Key].Where(kv => kv.Key != "过程"))

@@ -54,7 +54,7 @@ namespace exhaustDetect.Tests
         {
             string msg = "";
             Assert.True(mainPanel.jjinterface.SelfCheckProjectStart(mainPanel.stationid + mainPanel.lineid, "81", ref msg));
-            SelfCheckDataModel2019 model = new SelfCheckDataModel2019 { KSSJ = "2026-12-15 08:00:00", JSSJ = "2026-12-15 08:01:30", Data1 = "1500", ZJJG = "合格", CZY = "张三" };
+            SelfCheckDataModel2019 model = new SelfCheckDataModel2019("", "", "", "10", DateTime.Parse("2026-12-15 08:00:00"), DateTime.Parse("2026-12-15 08:01:30"), "1500", "", "张三", "合格");
             JjSelfCheckResultData result = new JjSelfCheckResultData("ZSJ", model);
             JjSelfCheckProcessData process = new JjSelfCheckProcessData("ZSJ", null);
             Assert.True(mainPanel.jjinterface.SelfCheckProjectStop(mainPanel.stationid + mainPanel.lineid, result.zjlx_code, result.zjjg, result.result_data, process.process_data, ref msg));
@@ -166,11 +166,11 @@ namespace exhaustDetect.Tests
         [Fact]
         public void SelfCheckXmlSplitsBandsAndJudgesTheWeatherStation()
         {
-            DemarcateDataModel2019 jzhx = new DemarcateDataModel2019
+            DemarcateDataModel2019 jzhx = new DemarcateDataModel2019("", "", "", "5", "张三", new BDJzhxData
             {
-                KSSJ = "2026-12-15 14:05:09", JSSJ = "2026-12-15 14:10:00", Data4 = "1.2,0.8", Data5 = "5.1,4.2", Data6 = "10.5,11.2",
-                Data7 = "10.0,11.0", Data8 = "5,2", Data9 = "合格,不合格", Data10 = "907", BDJG = "合格", CZY = "张三"
-            };
+                StartTime = "2026-12-15 14:05:09", EndTime = "2026-12-15 14:10:00", PLHP = "1.2,0.8", IHP = "5.1,4.2", ACDT = "10.5,11.2",
+                CCDT = "10.0,11.0", WC = "5,2", PD = "合格,不合格", DIW = 907, BDJG = "合格"
+            });
             JjSelfCheckResultData q = new JjSelfCheckResultData("Q_JZHX", jzhx);
             Assert.Equal("31", q.zjlx_code);
             Assert.Equal("1", q.zjjg);

@@ -127,7 +127,10 @@ namespace exhaustDetect.Tests
         [Fact]
         public void S4_HistoryOfOneItemListsItsSavedSelfChecksAndItsSavedCalibrations()
         {
-            SelfCheckDataModel2019 check = new SelfCheckDataModel2019 { JCZBH = station, JCGWH = "01", SBBH = "QXZ1", ZJLX = "9", KSSJ = Day("08:00:00"), JSSJ = Day("08:01:00"), ZJJG = "1", CZY = "检验员" };
+            // 前几次运行在相邻日期留下的记录会落在查询范围内：先删去
+            DBHelperSQL.ExecuteNonQuery("delete from SELFCHECKDATA2019 where ZJLX='9' and ZJSJ >= @d and ZJSJ < @e", new MySqlConnector.MySqlParameter("@d", day.AddDays(-1)), new MySqlConnector.MySqlParameter("@e", day.AddDays(2)));
+            DBHelperSQL.ExecuteNonQuery("delete from DEMARCATEDATA2019 where BDLX='21' and BDSJ >= @d and BDSJ < @e", new MySqlConnector.MySqlParameter("@d", day.AddDays(-1)), new MySqlConnector.MySqlParameter("@e", day.AddDays(2)));
+            SelfCheckDataModel2019 check = new SelfCheckDataModel2019(station, "01", "QXZ1", "9", DateTime.Parse(Day("08:00:00")), DateTime.Parse(Day("08:01:00")), "", "", "检验员", "1");
             Assert.True(new SelfCheckDal2019().SaveSelfCheckData(check, false) > 0);
             CalibrateParasiticLoss();
 
@@ -154,7 +157,7 @@ namespace exhaustDetect.Tests
         {
             string today = DateTime.Now.ToString("yyyy-MM-dd");
             int index = Array.IndexOf(mainPanel.zjlxmc, "气象站检查");
-            SelfCheckDataModel2019 check = new SelfCheckDataModel2019 { JCZBH = station, JCGWH = "01", SBBH = "QXZ1", ZJLX = mainPanel.zjlx[index], KSSJ = today + " 00:00:01", JSSJ = today + " 00:00:02", ZJJG = "1", CZY = "检验员" + station };
+            SelfCheckDataModel2019 check = new SelfCheckDataModel2019(station, "01", "QXZ1", mainPanel.zjlx[index], DateTime.Parse(today + " 00:00:01"), DateTime.Parse(today + " 00:00:02"), "", "", "检验员" + station, "1");
             Assert.True(new SelfCheckDal2019().SaveSelfCheckData(check, false) > 0);
 
             FormDriver<FrmSelfCheck> selfcheck = Open(new FrmSelfCheck());

@@ -101,7 +101,7 @@ namespace exhaustDetect.Tests
             string label = null, carId = null, rlzl = null, xz1 = null, xz4 = null;
             bool enabled = false;
             // 主窗口“开始检测”：登录数据库中的待检车辆并以模态窗体打开检测窗体；窗体显示后记下限值，再按“开始检测”
-            FromMainWindow<startTest>("buttonStartTest", open =>
+            FromMainWindow<startTest>("开始检测", open =>
             {
                 label = Field<Label>(open, "labelXZ").Text;
                 enabled = Field<Button>(open, "buttonOK").Enabled;
@@ -207,7 +207,7 @@ namespace exhaustDetect.Tests
                 };
                 window.Show();
                 driver.Start();
-                Field<Button>(window, button).PerformClick();
+                Field<FlowLayoutPanel>(window, "panelButtons").Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
             }
             Assert.True(done, "the form did not open");
         }
@@ -219,7 +219,7 @@ namespace exhaustDetect.Tests
                 + "OBD检测仪={\"info\":[{\"mc\":\"OBD-A\",\"zj\":\"E1\"},{\"mc\":\"OBD-B\",\"zj\":\"E2\"}]}\n"
                 + "OBD检测员={\"info\":[{\"mc\":\"李四\",\"zj\":\"P1\"},{\"mc\":\"王五\",\"zj\":\"P2\"}]}\n");
             object[] devices = null, staff = null;
-            FromMainWindow<whOBDselect>("buttonWfOBD", select =>
+            FromMainWindow<whOBDselect>("OBD选择", select =>
             {
                 ComboBox xh = Field<ComboBox>(select, "comboBoxOBDXH"), jcr = Field<ComboBox>(select, "comboBoxOBDJCR");
                 devices = xh.Items.Cast<object>().ToArray();
@@ -239,7 +239,7 @@ namespace exhaustDetect.Tests
         public void T2_NeusoftLoginMakesTheChosenOperatorAndDriverTheUser()
         {
             Settings("[联网信息]\n是否联网=Y\n联网模式=东软联网\n[东软联网]\n操作员=张三,李四\n驾驶员=王五\n人员密码=李四:ls123\n");
-            FromMainWindow<neusoftUserLogin>("buttonNeusoftLogin", login =>
+            FromMainWindow<neusoftUserLogin>("东软登录", login =>
             {
                 Field<ComboBox>(login, "comboBoxCZY").SelectedIndex = 1;
                 Field<Button>(login, "button1").PerformClick();

@@ -8,10 +8,7 @@ namespace SYS.Model
     public class CARINF
     {
         public string RLZL;//燃料种类
-        public string CLID;//车辆ID
         public string CLHP;//车辆号牌
-        public string CPYS;//车牌颜色
-        public string VIN;
         public string CLLX;//车辆类型
         public string CLZL;//车辆种类
         public string JCLB;//检测类别

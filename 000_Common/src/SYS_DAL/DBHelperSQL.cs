@@ -42,15 +42,7 @@ namespace SYS_DAL
         /// </summary>
         public static DataTable GetDataTable(string sql, CommandType cmdType)
         {
-            using (MySqlConnection conn = new MySqlConnection(connectionString))
-            using (MySqlCommand cmd = new MySqlCommand(sql, conn))
-            {
-                cmd.CommandType = cmdType;
-                DataTable dt = new DataTable();
-                using (MySqlDataAdapter adapter = new MySqlDataAdapter(cmd))
-                    adapter.Fill(dt);
-                return dt;
-            }
+            return fill(sql, cmdType, null);
         }
 
         /// <summary>
@@ -58,12 +50,7 @@ namespace SYS_DAL
         /// </summary>
         public static bool ExecuteNonQuery(string sql)
         {
-            using (MySqlConnection conn = new MySqlConnection(connectionString))
-            using (MySqlCommand cmd = new MySqlCommand(sql, conn))
-            {
-                conn.Open();
-                return cmd.ExecuteNonQuery() > 0;
-            }
+            return ExecuteNonQuery(sql, null);
         }
 
         /// <summary>
@@ -71,9 +58,15 @@ namespace SYS_DAL
         /// </summary>
         public static DataTable GetDataTable(string sql, params MySqlParameter[] parameters)
         {
+            return fill(sql, CommandType.Text, parameters);
+        }
+
+        private static DataTable fill(string sql, CommandType cmdType, MySqlParameter[] parameters)
+        {
             using (MySqlConnection conn = new MySqlConnection(connectionString))
             using (MySqlCommand cmd = new MySqlCommand(sql, conn))
             {
+                cmd.CommandType = cmdType;
                 if (parameters != null) cmd.Parameters.AddRange(parameters);
                 DataTable dt = new DataTable();
                 using (MySqlDataAdapter adapter = new MySqlDataAdapter(cmd))

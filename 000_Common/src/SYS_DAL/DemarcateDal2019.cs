@@ -18,27 +18,9 @@ namespace SYS_DAL
         {
             try
             {
-                StringBuilder names = new StringBuilder("JCZBH,JCGWH,SBBH,BDLX,KSSJ,JSSJ,BDSJ,CZY,BDJG,SFLW");
-                StringBuilder values = new StringBuilder("@JCZBH,@JCGWH,@SBBH,@BDLX,@KSSJ,@JSSJ,@BDSJ,@CZY,@BDJG,@SFLW");
-                MySqlParameter[] parameters = new MySqlParameter[70];
-                parameters[0] = new MySqlParameter("@JCZBH", model.JCZBH);
-                parameters[1] = new MySqlParameter("@JCGWH", model.JCGWH);
-                parameters[2] = new MySqlParameter("@SBBH", model.SBBH);
-                parameters[3] = new MySqlParameter("@BDLX", model.BDLX);
-                parameters[4] = new MySqlParameter("@KSSJ", toDbTime(model.KSSJ));
-                parameters[5] = new MySqlParameter("@JSSJ", toDbTime(model.JSSJ));
-                parameters[6] = new MySqlParameter("@BDSJ", model.CheckTimeEnd);
-                parameters[7] = new MySqlParameter("@CZY", model.CZY);
-                parameters[8] = new MySqlParameter("@BDJG", model.BDJG);
-                parameters[9] = new MySqlParameter("@SFLW", isNetUsed ? "Y" : "N");
-                for (int i = 1; i <= 60; i++)
-                {
-                    names.Append(",DATA" + i);
-                    values.Append(",@DATA" + i);
-                    parameters[9 + i] = new MySqlParameter("@DATA" + i, model.GetData(i));
-                }
-                string sql = "insert into DEMARCATEDATA2019 (" + names + ") values (" + values + ")";
-                return (int)DBHelperSQL.ExecuteInsert(sql, parameters);
+                return ModelRow.InsertRecord("DEMARCATEDATA2019", model, 35, "JCZBH", model.JCZBH, "JCGWH", model.JCGWH, "SBBH", model.SBBH,
+                    "BDLX", model.BDLX, "KSSJ", toDbTime(model.KSSJ), "JSSJ", toDbTime(model.JSSJ), "BDSJ", model.CheckTimeEnd,
+                    "CZY", model.CZY, "BDJG", model.BDJG, "SFLW", isNetUsed ? "Y" : "N");
             }
             catch (Exception er)
             {

@@ -12,9 +12,7 @@ namespace SYS_DAL
         /// </summary>
         public static string GetValue(this Dictionary<string, string> dic, string key, string defaultValue)
         {
-            string value;
-            if (dic != null && key != null && dic.TryGetValue(key, out value)) return value;
-            return defaultValue;
+            return ini.INIIO.TryGetDictValue(dic, key, defaultValue);
         }
     }
 }

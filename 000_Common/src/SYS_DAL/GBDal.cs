@@ -30,7 +30,7 @@ namespace SYS_DAL
         /// </summary>
         public DataTable Get_Limit_2018()
         {
-            return DBHelperSQL.GetDataTable("select ID, JCFF, XZLX, DATA1, DATA2, DATA3, DATA4, DATA5, DATA6, DATA7 from LIMIT_2018 order by ID", CommandType.Text);
+            return DBHelperSQL.GetDataTable("select ID, DATA1, DATA2, DATA3, DATA4, DATA5, DATA6, DATA7 from LIMIT_2018 order by ID", CommandType.Text);
         }
     }
 }

@@ -27,16 +27,62 @@ namespace SYS_DAL
             foreach (PropertyInfo property in model.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
                 if (!columns.Contains(property.Name) && property.CanRead && isColumnType(property.PropertyType))
                     add(columns, parameters, property.Name, property.GetValue(model, null));
-            StringBuilder sql = new StringBuilder("insert into " + table + " (");
-            StringBuilder values = new StringBuilder(") values (");
-            for (int i = 0; i < columns.Count; i++)
+            return DBHelperSQL.ExecuteNonQuery(insertSql(table, columns), parameters.ToArray());
+        }
+
+        /// <summary>
+        /// 保存车辆clid、检测报告编号jcbgbh的一次检测结果（每次检测一行），成功返回true；what为日志中的检测方法名称
+        /// </summary>
+        public static bool Save(string table, string what, string clid, string jcbgbh, object data)
+        {
+            try
             {
-                if (i > 0) { sql.Append(","); values.Append(","); }
-                sql.Append(columns[i]);
-                values.Append("@p" + i);
+                Dictionary<string, object> extra = new Dictionary<string, object>();
+                extra.Add("CLID", clid);
+                extra.Add("JCBGBH", jcbgbh);
+                return Insert(table, data, extra);
             }
-            sql.Append(values).Append(")");
-            return DBHelperSQL.ExecuteNonQuery(sql.ToString(), parameters.ToArray());
+            catch (Exception er)
+            {
+                ini.INIIO.saveLogInf("保存" + what + "检测结果出错:" + er.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 插入一条自检/标定记录：先写columnsAndValues（列名、值交替），再写模型的Data1～DataN到DATA1～DATAN，返回新记录ID
+        /// </summary>
+        public static int InsertRecord(string table, object model, int count, params object[] columnsAndValues)
+        {
+            List<string> columns = new List<string>();
+            List<MySqlParameter> parameters = new List<MySqlParameter>();
+            for (int i = 0; i < columnsAndValues.Length; i += 2)
+                add(columns, parameters, (string)columnsAndValues[i], columnsAndValues[i + 1]);
+            for (int i = 1; i <= count; i++)
+                add(columns, parameters, "DATA" + i, GetData(model, i));
+            return (int)DBHelperSQL.ExecuteInsert(insertSql(table, columns), parameters.ToArray());
+        }
+
+        /// <summary>
+        /// 取模型的第index个数据（字段Data1、Data2…）
+        /// </summary>
+        public static string GetData(object model, int index)
+        {
+            FieldInfo field = model.GetType().GetField("Data" + index);
+            return field == null ? null : (string)field.GetValue(model);
+        }
+
+        /// <summary>
+        /// 从模型的第start个数据起依次写入values（null写为空串）
+        /// </summary>
+        public static void SetData(object model, int start, object[] values)
+        {
+            for (int i = 0; i < values.Length; i++)
+            {
+                FieldInfo field = model.GetType().GetField("Data" + (start + i));
+                if (field != null)
+                    field.SetValue(model, values[i] == null ? "" : values[i].ToString());
+            }
         }
 
         /// <summary>
@@ -58,6 +104,19 @@ namespace SYS_DAL
         private static bool isColumnType(Type t)
         {
             return t == typeof(string) || t == typeof(DateTime) || t == typeof(double) || t == typeof(float) || t == typeof(int) || t == typeof(bool);
+        }
+
+        internal static string insertSql(string table, List<string> columns)
+        {
+            StringBuilder sql = new StringBuilder("insert into " + table + " (");
+            StringBuilder values = new StringBuilder(") values (");
+            for (int i = 0; i < columns.Count; i++)
+            {
+                if (i > 0) { sql.Append(","); values.Append(","); }
+                sql.Append(columns[i]);
+                values.Append("@p" + i);
+            }
+            return sql.Append(values).Append(")").ToString();
         }
 
         private static void add(List<string> columns, List<MySqlParameter> parameters, string name, object value)

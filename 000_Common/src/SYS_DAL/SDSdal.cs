@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using SYS.Model;
 
 namespace SYS_DAL
@@ -14,18 +12,7 @@ namespace SYS_DAL
         /// </summary>
         public bool Save(string clid, string jcbgbh, SDS data)
         {
-            try
-            {
-                Dictionary<string, object> extra = new Dictionary<string, object>();
-                extra.Add("CLID", clid);
-                extra.Add("JCBGBH", jcbgbh);
-                return ModelRow.Insert("SDS", data, extra);
-            }
-            catch (Exception er)
-            {
-                ini.INIIO.saveLogInf("保存双怠速法检测结果出错:" + er.Message);
-                return false;
-            }
+            return ModelRow.Save("SDS", "双怠速法", clid, jcbgbh, data);
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Text;
 using MySqlConnector;
 using SYS_MODEL;
 
@@ -18,27 +17,9 @@ namespace SYS_DAL
         {
             try
             {
-                StringBuilder names = new StringBuilder("JCZBH,JCGWH,SBBH,ZJLX,KSSJ,JSSJ,ZJSJ,CZY,ZJJG,SFLW");
-                StringBuilder values = new StringBuilder("@JCZBH,@JCGWH,@SBBH,@ZJLX,@KSSJ,@JSSJ,@ZJSJ,@CZY,@ZJJG,@SFLW");
-                MySqlParameter[] parameters = new MySqlParameter[70];
-                parameters[0] = new MySqlParameter("@JCZBH", model.JCZBH);
-                parameters[1] = new MySqlParameter("@JCGWH", model.JCGWH);
-                parameters[2] = new MySqlParameter("@SBBH", model.SBBH);
-                parameters[3] = new MySqlParameter("@ZJLX", model.ZJLX);
-                parameters[4] = new MySqlParameter("@KSSJ", DemarcateDal2019.toDbTime(model.KSSJ));
-                parameters[5] = new MySqlParameter("@JSSJ", DemarcateDal2019.toDbTime(model.JSSJ));
-                parameters[6] = new MySqlParameter("@ZJSJ", model.CheckTimeEnd);
-                parameters[7] = new MySqlParameter("@CZY", model.CZY);
-                parameters[8] = new MySqlParameter("@ZJJG", model.ZJJG);
-                parameters[9] = new MySqlParameter("@SFLW", isNetUsed ? "Y" : "N");
-                for (int i = 1; i <= 60; i++)
-                {
-                    names.Append(",DATA" + i);
-                    values.Append(",@DATA" + i);
-                    parameters[9 + i] = new MySqlParameter("@DATA" + i, model.GetData(i));
-                }
-                string sql = "insert into SELFCHECKDATA2019 (" + names + ") values (" + values + ")";
-                return (int)DBHelperSQL.ExecuteInsert(sql, parameters);
+                return ModelRow.InsertRecord("SELFCHECKDATA2019", model, 55, "JCZBH", model.JCZBH, "JCGWH", model.JCGWH, "SBBH", model.SBBH,
+                    "ZJLX", model.ZJLX, "KSSJ", DemarcateDal2019.toDbTime(model.KSSJ), "JSSJ", DemarcateDal2019.toDbTime(model.JSSJ),
+                    "ZJSJ", model.CheckTimeEnd, "CZY", model.CZY, "ZJJG", model.ZJJG, "SFLW", isNetUsed ? "Y" : "N");
             }
             catch (Exception er)
             {

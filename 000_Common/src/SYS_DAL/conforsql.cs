@@ -13,7 +13,7 @@ namespace SYS_DAL
     public class conforsql
     {
         /// <summary>
-        /// 表table中满足条件where的行存在时用ht（列名-值）更新，否则插入一行；返回受影响的行数
+        /// 表table中满足条件where的行存在时用ht（列名-值）更新，否则插入一行；有行受影响时返回1，否则返回0
         /// </summary>
         public int InsertOrUpdate(string table, string where, Hashtable ht)
         {
@@ -36,19 +36,8 @@ namespace SYS_DAL
                     sql.Append(" where " + where);
                 }
                 else
-                {
-                    sql.Append("insert into " + table + " (" + string.Join(",", columns.ToArray()) + ") values (");
-                    for (int i = 0; i < columns.Count; i++)
-                        sql.Append((i > 0 ? "," : "") + "@p" + i);
-                    sql.Append(")");
-                }
-                using (MySqlConnection conn = new MySqlConnection(DBHelperSQL.connectionString))
-                using (MySqlCommand cmd = new MySqlCommand(sql.ToString(), conn))
-                {
-                    cmd.Parameters.AddRange(parameters.ToArray());
-                    conn.Open();
-                    return cmd.ExecuteNonQuery();
-                }
+                    sql.Append(ModelRow.insertSql(table, columns));
+                return DBHelperSQL.ExecuteNonQuery(sql.ToString(), parameters.ToArray()) ? 1 : 0;
             }
             catch (Exception er)
             {

@@ -8,7 +8,7 @@ create table if not exists NAVECOVEHICLE (
 -- 自检记录（SelfCheckDal2019.SaveSelfCheckData 写入，demarcateControl.getSelfCheckData 读取）：一次自检一行。
 -- JCZBH 检测站编号，JCGWH 检测线号，SBBH 设备编号，ZJLX 自检项目代码（2、2cy、3cy、4、9、10、11_l、11_z、11_h、11_cr、12_z…），
 -- KSSJ/JSSJ 开始/结束时间，ZJSJ 自检时间（=结束时间），CZY 操作员，ZJJG 结果（1 合格 / 0 不合格），SFLW 是否联网(Y/N)，
--- DATA1..DATA60 项目数据，顺序与 demarcateItems/bdzjRecord 中该代码的列标题一致。
+-- DATA1..DATA55 项目数据，顺序与 demarcateItems/bdzjRecord 中该代码的列标题一致。
 create table if not exists SELFCHECKDATA2019 (
   ID int not null auto_increment primary key,
   JCZBH varchar(50) null,
@@ -76,11 +76,6 @@ create table if not exists SELFCHECKDATA2019 (
   DATA53 text null,
   DATA54 text null,
   DATA55 text null,
-  DATA56 text null,
-  DATA57 text null,
-  DATA58 text null,
-  DATA59 text null,
-  DATA60 text null,
   key IX_SELFCHECKDATA2019_ZJLX (ZJLX, ZJSJ)
 );
 -- 自检过程数据（SaveSelfCheckProcessData 写入，getSelfCheckProcessData 读取）：一次自检一行，ZJID 为自检记录ID；
@@ -102,7 +97,7 @@ create table if not exists SELFCHECKPROCESSDATA2019 (
 );
 -- 标定记录（DemarcateDal2019.SaveDemarcateData 写入，demarcateControl.getCaliData 读取）：一次标定一行。
 -- BDLX 标定项目代码（1 扭力、4 寄生功率、6 变载荷滑行、7 响应时间、8 废气仪…），BDSJ 标定时间（=结束时间），BDJG 结果（1 合格 / 0 不合格），
--- 其余同自检记录。
+-- 其余同自检记录（DATA1..DATA47）。
 create table if not exists DEMARCATEDATA2019 (
   ID int not null auto_increment primary key,
   JCZBH varchar(50) null,
@@ -162,19 +157,6 @@ create table if not exists DEMARCATEDATA2019 (
   DATA45 text null,
   DATA46 text null,
   DATA47 text null,
-  DATA48 text null,
-  DATA49 text null,
-  DATA50 text null,
-  DATA51 text null,
-  DATA52 text null,
-  DATA53 text null,
-  DATA54 text null,
-  DATA55 text null,
-  DATA56 text null,
-  DATA57 text null,
-  DATA58 text null,
-  DATA59 text null,
-  DATA60 text null,
   key IX_DEMARCATEDATA2019_BDLX (BDLX, BDSJ)
 );
 -- 标定过程数据（SaveDemarcateProcessData 写入，getCaliProcessData 读取）：BDID 为标定记录ID，格式同自检过程数据。
@@ -208,7 +190,7 @@ create table if not exists POSTINF (
   POSTID varchar(20) not null primary key,
   POSTNAME varchar(50) not null
 );
-insert ignore into POSTINF (POSTID, POSTNAME) values ('1', '管理员'), ('2', '操作员'), ('3', '引车员');
+insert ignore into POSTINF (POSTID, POSTNAME) values ('2', '操作员'), ('3', '引车员');
 -- 环境参数（mainPanel.saveEnv 写入气象站读数，logininfcontrol.getTHP 读取最近一条）：CLSJ 测量时间，WD 温度(℃)，SD 湿度(%)，DQY 大气压(kPa)。
 create table if not exists ENVDATA (
   ID int not null auto_increment primary key,
@@ -229,14 +211,12 @@ create table if not exists LINEDYNRUN (
 );
 
 -- ===== slice C: 检测数据（开始检测、限值、基础信息） =====
--- GB18285-2018/GB3847-2018排放限值（mainPanel.dt_limit_2018，GBDal.Get_Limit_2018按ID读出，行号即ID）：XZLX a=限值a，b=限值b。
+-- GB18285-2018/GB3847-2018排放限值（mainPanel.dt_limit_2018，GBDal.Get_Limit_2018按ID读出，行号即ID）：行0-9依次为双怠速、稳态工况、简易瞬态、自由加速、加载减速的限值a、限值b。
 -- 双怠速 DATA1 低怠速CO(%) DATA2 低怠速HC(10-6) DATA3 高怠速CO DATA4 高怠速HC DATA6 天然气车不判λ(Y/N) DATA7 天然气车不判HC(Y/N)；
 -- 稳态工况 DATA1-3 5025工况CO(%)/HC(10-6)/NO(10-6) DATA4-6 2540工况CO/HC/NO DATA7 同上；简易瞬态 DATA1 CO(g/km) DATA2 HC DATA3 NOx（2018标准只给HC+NOx，两列都写HC+NOx限值）DATA7 同上；
 -- 自由加速 DATA1 光吸收系数(m-1) DATA2 转速限值（0为不限）；加载减速 DATA1 光吸收系数(m-1) DATA2 林格曼黑度 DATA3 NOx(10-6) DATA4 海拔(m，空为不修正)。
 create table if not exists LIMIT_2018 (
   ID int not null primary key,
-  JCFF varchar(20) not null,
-  XZLX varchar(10) not null,
   DATA1 varchar(20) null,
   DATA2 varchar(20) null,
   DATA3 varchar(20) null,
@@ -245,17 +225,17 @@ create table if not exists LIMIT_2018 (
   DATA6 varchar(20) null,
   DATA7 varchar(20) null
 );
-insert ignore into LIMIT_2018 (ID, JCFF, XZLX, DATA1, DATA2, DATA3, DATA4, DATA5, DATA6, DATA7) values
-  (0, 'SDS', 'a', '0.6', '80', '0.3', '50', '', 'N', 'N'),
-  (1, 'SDS', 'b', '0.4', '40', '0.3', '30', '', 'N', 'N'),
-  (2, 'ASM', 'a', '0.50', '90', '700', '0.40', '80', '650', 'N'),
-  (3, 'ASM', 'b', '0.35', '47', '420', '0.30', '44', '390', 'N'),
-  (4, 'VMAS', 'a', '3.5', '1.5', '1.5', '', '', '', 'N'),
-  (5, 'VMAS', 'b', '2.0', '0.7', '0.7', '', '', '', 'N'),
-  (6, 'ZYJS', 'a', '1.2', '0', '', '', '', '', ''),
-  (7, 'ZYJS', 'b', '0.7', '0', '', '', '', '', ''),
-  (8, 'JZJS', 'a', '1.2', '1', '1500', '', '', '', ''),
-  (9, 'JZJS', 'b', '0.7', '1', '900', '', '', '', '');
+insert ignore into LIMIT_2018 (ID, DATA1, DATA2, DATA3, DATA4, DATA5, DATA6, DATA7) values
+  (0, '0.6', '80', '0.3', '50', '', 'N', 'N'),
+  (1, '0.4', '40', '0.3', '30', '', 'N', 'N'),
+  (2, '0.50', '90', '700', '0.40', '80', '650', 'N'),
+  (3, '0.35', '47', '420', '0.30', '44', '390', 'N'),
+  (4, '3.5', '1.5', '1.5', '', '', '', 'N'),
+  (5, '2.0', '0.7', '0.7', '', '', '', 'N'),
+  (6, '1.2', '0', '', '', '', '', ''),
+  (7, '0.7', '0', '', '', '', '', ''),
+  (8, '1.2', '1', '1500', '', '', '', ''),
+  (9, '0.7', '1', '900', '', '', '', '');
 -- GB18285-2005双怠速法限值（GBDal.Get_SDS_XZGB）：XZMC 为 SYS.Model.SDS_XZGB 的字段名，XZZ 限值（CO %，HC 10-6）。
 create table if not exists SDS_XZGB (
   XZMC varchar(50) not null primary key,
@@ -331,10 +311,7 @@ create table if not exists OUTLOOKCHECK (
   JYR varchar(50) null,
   CheckTime datetime null,
   CheckResult varchar(10) null,
-  Data1 varchar(50) null, Data2 varchar(50) null, Data4 varchar(50) null, Data6 varchar(50) null, Data7 varchar(50) null,
-  Data9 varchar(50) null, Data10 varchar(50) null, Data11 varchar(50) null, Data12 varchar(50) null, Data13 varchar(50) null,
-  Data14 varchar(50) null, Data15 varchar(50) null, Data16 varchar(50) null, Data17 varchar(50) null, Data18 varchar(50) null,
-  Data19 varchar(50) null
+  Data4 varchar(50) null
 );
 -- 待检车辆（登录后等待检测，开始检测取JCRQ最早的一辆；CarWaitDal.GetFirstWaitingCar）：JCRQ 登录时间，bool列为Y/N，lambdaup/lambdadown 下发的过量空气系数上下限。
 create table if not exists CARATWAIT (
@@ -378,8 +355,6 @@ create table if not exists CARINF (
   CLID varchar(100) not null primary key,
   RLZL varchar(100) null,
   CLHP varchar(100) null,
-  CPYS varchar(100) null,
-  VIN varchar(100) null,
   CLLX varchar(100) null,
   CLZL varchar(100) null,
   JCLB varchar(100) null,

@@ -5,9 +5,6 @@ namespace SYS_MODEL
     /// </summary>
     public class BDXsglData
     {
-        public string BDJG;//标定结果
-        public string StartTime;//开始时间
-        public string EndTime;//结束时间
         public string testtime1;//第1次时间
         public string testtime2;//第2次时间
         public string testtime3;//第3次时间

@@ -1,17 +1,15 @@
 using System;
-using System.Reflection;
 
 namespace SYS_MODEL
 {
     /// <summary>
-    /// 标定数据（2019版）：一次标定一条记录，各项数据按记录界面的列顺序存放在Data1～Data60中（多点数据以逗号分隔）
+    /// 标定数据（2019版）：一次标定一条记录，各项数据按记录界面的列顺序存放在Data1～Data35中（多点数据以逗号分隔）
     /// </summary>
     public class DemarcateDataModel2019
     {
         public string JCZBH;//检测站编号
         public string JCGWH;//检测线号
         public string SBBH;//设备编号
-        public string BDXM;//标定项目代码（更新标定日期所用代码）
         public string BDLX;//标定记录类型代码（记录查询所用代码）
         public string KSSJ;//开始时间
         public string JSSJ;//结束时间
@@ -50,31 +48,6 @@ namespace SYS_MODEL
         public string Data33;
         public string Data34;
         public string Data35;
-        public string Data36;
-        public string Data37;
-        public string Data38;
-        public string Data39;
-        public string Data40;
-        public string Data41;
-        public string Data42;
-        public string Data43;
-        public string Data44;
-        public string Data45;
-        public string Data46;
-        public string Data47;
-        public string Data48;
-        public string Data49;
-        public string Data50;
-        public string Data51;
-        public string Data52;
-        public string Data53;
-        public string Data54;
-        public string Data55;
-        public string Data56;
-        public string Data57;
-        public string Data58;
-        public string Data59;
-        public string Data60;
         public string BDJG;//标定结果
         public string CZY;//操作员
 
@@ -90,16 +63,11 @@ namespace SYS_MODEL
             }
         }
 
-        public DemarcateDataModel2019()
-        {
-        }
-
-        private DemarcateDataModel2019(string jczbh, string jcgwh, string sbbh, string bdxm, string bdlx, string czy)
+        private DemarcateDataModel2019(string jczbh, string jcgwh, string sbbh, string bdlx, string czy)
         {
             JCZBH = jczbh;
             JCGWH = jcgwh;
             SBBH = sbbh;
-            BDXM = bdxm;
             BDLX = bdlx;
             CZY = czy;
         }
@@ -108,7 +76,7 @@ namespace SYS_MODEL
         /// 扭力标定
         /// </summary>
         public DemarcateDataModel2019(string jczbh, string jcgwh, string sbbh, string bdxm, string czy, BDNlData data)
-            : this(jczbh, jcgwh, sbbh, bdxm, "23", czy)
+            : this(jczbh, jcgwh, sbbh, "23", czy)
         {
             KSSJ = data.StartTime;
             JSSJ = data.EndTime;
@@ -125,7 +93,7 @@ namespace SYS_MODEL
         /// 速度标定
         /// </summary>
         public DemarcateDataModel2019(string jczbh, string jcgwh, string sbbh, string bdxm, string czy, BDSdData data)
-            : this(jczbh, jcgwh, sbbh, bdxm, "22", czy)
+            : this(jczbh, jcgwh, sbbh, "22", czy)
         {
             KSSJ = data.StartTime;
             JSSJ = data.StartTime;
@@ -142,7 +110,7 @@ namespace SYS_MODEL
         /// 惯量测试
         /// </summary>
         public DemarcateDataModel2019(string jczbh, string jcgwh, string sbbh, string bdxm, string czy, BDGlData data)
-            : this(jczbh, jcgwh, sbbh, bdxm, "28", czy)
+            : this(jczbh, jcgwh, sbbh, "28", czy)
         {
             KSSJ = data.StartTime;
             JSSJ = data.EndTime;
@@ -157,7 +125,7 @@ namespace SYS_MODEL
         /// 寄生功率（附加损耗）测试
         /// </summary>
         public DemarcateDataModel2019(string jczbh, string jcgwh, string sbbh, string bdxm, string czy, BDJsglData data)
-            : this(jczbh, jcgwh, sbbh, bdxm, "21", czy)
+            : this(jczbh, jcgwh, sbbh, "21", czy)
         {
             KSSJ = data.StartTime;
             JSSJ = data.EndTime;
@@ -170,7 +138,7 @@ namespace SYS_MODEL
         /// 加载滑行测试
         /// </summary>
         public DemarcateDataModel2019(string jczbh, string jcgwh, string sbbh, string bdxm, string czy, BDJzhxData data)
-            : this(jczbh, jcgwh, sbbh, bdxm, "20", czy)
+            : this(jczbh, jcgwh, sbbh, "20", czy)
         {
             KSSJ = data.StartTime;
             JSSJ = data.EndTime;
@@ -182,7 +150,7 @@ namespace SYS_MODEL
         /// 变载荷滑行测试
         /// </summary>
         public DemarcateDataModel2019(string jczbh, string jcgwh, string sbbh, string bdxm, string czy, BDBzhData data)
-            : this(jczbh, jcgwh, sbbh, bdxm, "29", czy)
+            : this(jczbh, jcgwh, sbbh, "29", czy)
         {
             KSSJ = data.StartTime;
             JSSJ = data.EndTime;
@@ -194,7 +162,7 @@ namespace SYS_MODEL
         /// 响应时间测试
         /// </summary>
         public DemarcateDataModel2019(string jczbh, string jcgwh, string sbbh, string bdxm, string czy, BDXysjData data)
-            : this(jczbh, jcgwh, sbbh, bdxm, "30", czy)
+            : this(jczbh, jcgwh, sbbh, "30", czy)
         {
             KSSJ = data.StartTime;
             JSSJ = data.EndTime;
@@ -207,11 +175,8 @@ namespace SYS_MODEL
         /// 吸收功率测试
         /// </summary>
         public DemarcateDataModel2019(string jczbh, string jcgwh, string sbbh, string bdxm, string czy, BDXsglData data)
-            : this(jczbh, jcgwh, sbbh, bdxm, "32", czy)
+            : this(jczbh, jcgwh, sbbh, "32", czy)
         {
-            KSSJ = data.StartTime;
-            JSSJ = data.EndTime;
-            BDJG = data.BDJG;
             setData(1, data.testtime1, data.testdata1, data.testpd1, data.testtime2, data.testdata2, data.testpd2,
                 data.testtime3, data.testdata3, data.testpd3, data.testtime4, data.testdata4, data.testpd4,
                 data.testtime5, data.testdata5, data.testpd5, data.testtime6, data.testdata6, data.testpd6,
@@ -223,7 +188,7 @@ namespace SYS_MODEL
         /// 废气仪标定
         /// </summary>
         public DemarcateDataModel2019(string jczbh, string jcgwh, string sbbh, string bdxm, string czy, BDFqyData data)
-            : this(jczbh, jcgwh, sbbh, bdxm, "24", czy)
+            : this(jczbh, jcgwh, sbbh, "24", czy)
         {
             KSSJ = data.Starttime;
             JSSJ = data.Endtime;
@@ -240,7 +205,7 @@ namespace SYS_MODEL
         /// 烟度计标定
         /// </summary>
         public DemarcateDataModel2019(string jczbh, string jcgwh, string sbbh, string bdxm, string czy, BDYdjData data)
-            : this(jczbh, jcgwh, sbbh, bdxm, "25", czy)
+            : this(jczbh, jcgwh, sbbh, "25", czy)
         {
             KSSJ = data.StartTime;
             JSSJ = data.EndTime;
@@ -252,7 +217,7 @@ namespace SYS_MODEL
         /// 流量计标定
         /// </summary>
         public DemarcateDataModel2019(string jczbh, string jcgwh, string sbbh, string bdxm, string czy, BDLljData data)
-            : this(jczbh, jcgwh, sbbh, bdxm, "31", czy)
+            : this(jczbh, jcgwh, sbbh, "31", czy)
         {
             KSSJ = data.StartTime;
             JSSJ = data.StartTime;
@@ -264,7 +229,7 @@ namespace SYS_MODEL
         /// 气象站标定
         /// </summary>
         public DemarcateDataModel2019(string jczbh, string jcgwh, string sbbh, string bdxm, string czy, BDQxzData data)
-            : this(jczbh, jcgwh, sbbh, bdxm, "27", czy)
+            : this(jczbh, jcgwh, sbbh, "27", czy)
         {
             KSSJ = data.StartTime;
             JSSJ = data.EndTime;
@@ -276,7 +241,7 @@ namespace SYS_MODEL
         /// 氮氧分析仪标定
         /// </summary>
         public DemarcateDataModel2019(string jczbh, string jcgwh, string sbbh, string bdxm, string czy, ZjNOxDlcData data)
-            : this(jczbh, jcgwh, sbbh, bdxm, "33", czy)
+            : this(jczbh, jcgwh, sbbh, "33", czy)
         {
             KSSJ = data.StartTime;
             JSSJ = data.EndTime;
@@ -287,25 +252,11 @@ namespace SYS_MODEL
         }
 
         /// <summary>
-        /// 取第index个数据（1～60）
-        /// </summary>
-        public string GetData(int index)
-        {
-            FieldInfo field = typeof(DemarcateDataModel2019).GetField("Data" + index);
-            return field == null ? null : (string)field.GetValue(this);
-        }
-
-        /// <summary>
         /// 从第start个数据起依次写入
         /// </summary>
         private void setData(int start, params object[] values)
         {
-            for (int i = 0; i < values.Length; i++)
-            {
-                FieldInfo field = typeof(DemarcateDataModel2019).GetField("Data" + (start + i));
-                if (field != null)
-                    field.SetValue(this, values[i] == null ? "" : values[i].ToString());
-            }
+            SYS_DAL.ModelRow.SetData(this, start, values);
         }
     }
 }

@@ -1,10 +1,9 @@
 using System;
-using System.Reflection;
 
 namespace SYS_MODEL
 {
     /// <summary>
-    /// 自检数据（2019版）：一次自检一条记录，各项数据按记录界面的列顺序存放在Data1～Data60中（多点数据以逗号分隔）
+    /// 自检数据（2019版）：一次自检一条记录，各项数据按记录界面的列顺序存放在Data1～Data55中（多点数据以逗号分隔）
     /// </summary>
     public class SelfCheckDataModel2019
     {
@@ -16,8 +15,6 @@ namespace SYS_MODEL
         public string JSSJ;//结束时间
         public string ZJJG;//自检结果
         public string CZY;//操作员
-        public string ZJXMBH;//自检项目编号
-        public string NOCR;//NO2转化率
         public string Data1;
         public string Data2;
         public string Data3;
@@ -73,11 +70,6 @@ namespace SYS_MODEL
         public string Data53;
         public string Data54;
         public string Data55;
-        public string Data56;
-        public string Data57;
-        public string Data58;
-        public string Data59;
-        public string Data60;
 
         /// <summary>
         /// 自检结束时间
@@ -89,10 +81,6 @@ namespace SYS_MODEL
                 DateTime time;
                 return DateTime.TryParse(JSSJ, out time) ? time : DateTime.Now;
             }
-        }
-
-        public SelfCheckDataModel2019()
-        {
         }
 
         private SelfCheckDataModel2019(string jczbh, string jcgwh, string sbbh, string zjlx, string czy)
@@ -113,7 +101,6 @@ namespace SYS_MODEL
             KSSJ = kssj.ToString("yyyy-MM-dd HH:mm:ss");
             JSSJ = jssj.ToString("yyyy-MM-dd HH:mm:ss");
             Data1 = data1;
-            ZJXMBH = zjxmbh;
             ZJJG = zjjg;
         }
 
@@ -192,7 +179,6 @@ namespace SYS_MODEL
         public SelfCheckDataModel2019(string jczbh, string jcgwh, string sbbh, string zjlx, string czy, ZjFqyDlcData data, string nocr)
             : this(jczbh, jcgwh, sbbh, zjlx, czy)
         {
-            NOCR = nocr;
             KSSJ = data.Starttime;
             JSSJ = data.Endtime;
             ZJJG = data.Bdjg;
@@ -228,7 +214,6 @@ namespace SYS_MODEL
             KSSJ = data.StartTime;
             JSSJ = data.EndTime;
             ZJJG = data.Zjjg;
-            NOCR = data.NOCR.ToString();
             setData(1, data.NOBZ, data.NOCLZ, data.NO2BZ, data.NOCRCLZ, data.NOCR);
         }
 
@@ -252,7 +237,6 @@ namespace SYS_MODEL
         public SelfCheckDataModel2019(string jczbh, string jcgwh, string sbbh, string zjlx, string czy, ZjNOxDlcData data, string nocr)
             : this(jczbh, jcgwh, sbbh, zjlx, czy, data)
         {
-            NOCR = nocr;
         }
 
         /// <summary>
@@ -297,25 +281,11 @@ namespace SYS_MODEL
         }
 
         /// <summary>
-        /// 取第index个数据（1～60）
-        /// </summary>
-        public string GetData(int index)
-        {
-            FieldInfo field = typeof(SelfCheckDataModel2019).GetField("Data" + index);
-            return field == null ? null : (string)field.GetValue(this);
-        }
-
-        /// <summary>
         /// 从第start个数据起依次写入
         /// </summary>
         private void setData(int start, params object[] values)
         {
-            for (int i = 0; i < values.Length; i++)
-            {
-                FieldInfo field = typeof(SelfCheckDataModel2019).GetField("Data" + (start + i));
-                if (field != null)
-                    field.SetValue(this, values[i] == null ? "" : values[i].ToString());
-            }
+            SYS_DAL.ModelRow.SetData(this, start, values);
         }
     }
 }

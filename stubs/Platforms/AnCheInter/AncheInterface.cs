@@ -9,27 +9,12 @@ namespace AnCheInter
     public class AncheInterface
     {
         public bool SendSelfCheck(string p1, object jzhxCY_data, DataTable dataseconds_jzhx_cy, string userName, ref string code, ref string msg)
-        {
-            StandInLog.Call("AncheInterface.SendSelfCheck", p1, jzhxCY_data, dataseconds_jzhx_cy, userName);
-            code = "1";
-            msg = "成功";
-            return true;
-        }
+            => StandInLog.Answer("AncheInterface.SendSelfCheck", out code, "1", out msg, "成功", p1, jzhxCY_data, dataseconds_jzhx_cy, userName);
 
         public bool SendZqSelfCheck(string p1, string starttime, string endtime, string p4, ref string anRet, ref string anMsg)
-        {
-            StandInLog.Call("AncheInterface.SendZqSelfCheck", p1, starttime, endtime, p4);
-            anRet = "1";
-            anMsg = "成功";
-            return true;
-        }
+            => StandInLog.Answer("AncheInterface.SendZqSelfCheck", out anRet, "1", out anMsg, "成功", p1, starttime, endtime, p4);
 
         public bool SendDemarcateData(string p1, object jsgl_data, string CGJBH, string userName, ref string anchecode, ref string anchemsg)
-        {
-            StandInLog.Call("AncheInterface.SendDemarcateData", p1, jsgl_data, CGJBH, userName);
-            anchecode = "1";
-            anchemsg = "成功";
-            return true;
-        }
+            => StandInLog.Answer("AncheInterface.SendDemarcateData", out anchecode, "1", out anchemsg, "成功", p1, jsgl_data, CGJBH, userName);
     }
 }

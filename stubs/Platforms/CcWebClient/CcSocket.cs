@@ -10,9 +10,7 @@ namespace CcWebClient
     {
         public bool GetLimit(string CLHP, string CLLX, string CLID, string JCCS, out string returncode, out string returnmsg, out carinfor.limitSds dslimit)
         {
-            StandInLog.Call("CcSocket.GetLimit", CLHP, CLLX, CLID, JCCS);
-            returncode = "1";
-            returnmsg = "成功";
+            StandInLog.Answer("CcSocket.GetLimit", out returncode, "1", out returnmsg, "成功", CLHP, CLLX, CLID, JCCS);
             dslimit = new limitSds();
             return true;
         }

@@ -1,28 +1,24 @@
 // Stand-ins for the records of EzWebClient, the 鄂州联网 platform client, which is not part of this program.
-// The forms build them from positional values only; the stand-in keeps the values in their order.
+// The forms build them from positional values only, which the stand-in does not keep.
 namespace EzWebClient
 {
     public class LoadSlideCheckData
     {
-        public readonly string[] Values;
-        public LoadSlideCheckData(params string[] values) { Values = values; }
+        public LoadSlideCheckData(params string[] values) { }
     }
 
     public class AnalyzerOxygenRangeData
     {
-        public readonly string[] Values;
-        public AnalyzerOxygenRangeData(params string[] values) { Values = values; }
+        public AnalyzerOxygenRangeData(params string[] values) { }
     }
 
     public class eqLightTightRecord
     {
-        public readonly string[] Values;
-        public eqLightTightRecord(params string[] values) { Values = values; }
+        public eqLightTightRecord(params string[] values) { }
     }
 
     public class DetProcessPic
     {
-        public readonly string[] Values;
-        public DetProcessPic(params string[] values) { Values = values; }
+        public DetProcessPic(params string[] values) { }
     }
 }

@@ -8,35 +8,15 @@ namespace EzWebClient
     public class EzInterface
     {
         public bool uploadAnalyzerOxygenRangeData(EzWebClient.AnalyzerOxygenRangeData data, out string rtCode, out string rtMessage)
-        {
-            StandInLog.Call("EzInterface.uploadAnalyzerOxygenRangeData", data);
-            rtCode = "1";
-            rtMessage = "成功";
-            return true;
-        }
+            => StandInLog.Answer("EzInterface.uploadAnalyzerOxygenRangeData", out rtCode, "1", out rtMessage, "成功", data);
 
         public bool uploadDetPicture(EzWebClient.DetProcessPic request, out string resultCode, out string resultMsg)
-        {
-            StandInLog.Call("EzInterface.uploadDetPicture", request);
-            resultCode = "1";
-            resultMsg = "成功";
-            return true;
-        }
+            => StandInLog.Answer("EzInterface.uploadDetPicture", out resultCode, "1", out resultMsg, "成功", request);
 
         public bool uploadLoadSlideCheckData(EzWebClient.LoadSlideCheckData ezData, out string result2, out string errinfo2)
-        {
-            StandInLog.Call("EzInterface.uploadLoadSlideCheckData", ezData);
-            result2 = "1";
-            errinfo2 = "";
-            return true;
-        }
+            => StandInLog.Answer("EzInterface.uploadLoadSlideCheckData", out result2, "1", out errinfo2, "", ezData);
 
         public bool uploadeqLightTightRecord(EzWebClient.eqLightTightRecord eqlight, ref string errcode, ref string errmsg)
-        {
-            StandInLog.Call("EzInterface.uploadeqLightTightRecord", eqlight);
-            errcode = "0";
-            errmsg = "";
-            return true;
-        }
+            => StandInLog.Answer("EzInterface.uploadeqLightTightRecord", out errcode, "0", out errmsg, "", eqlight);
     }
 }

@@ -13,39 +13,15 @@ namespace GongxiangWebClient
         /// <summary>The platform's code for each test method; the stand-in knows none.</summary>
         public Dictionary<string, string> GLR_inspectionmethod = new Dictionary<string, string>();
 
-        private static DataTable LimitTable(params string[] columns)
-        {
-            DataTable table = new DataTable();
-            foreach (string column in columns)
-                table.Columns.Add(column);
-            DataRow row = table.NewRow();
-            foreach (string column in columns)
-                row[column] = "0";
-            table.Rows.Add(row);
-            return table;
-        }
-
         public bool uploadDemarcateData(int p1, Hashtable map, ref string back_code, ref string error)
-        {
-            StandInLog.Call("GxInterface.uploadDemarcateData", p1, map);
-            back_code = "1";
-            error = "";
-            return true;
-        }
+            => StandInLog.Answer("GxInterface.uploadDemarcateData", out back_code, "1", out error, "", p1, map);
 
         public bool uploadSelfCheckData(int p1, Hashtable ht, ref string errcode, ref string errmsg)
-        {
-            StandInLog.Call("GxInterface.uploadSelfCheckData", p1, ht);
-            errcode = "0";
-            errmsg = "";
-            return true;
-        }
+            => StandInLog.Answer("GxInterface.uploadSelfCheckData", out errcode, "0", out errmsg, "", p1, ht);
 
         public bool GetVehicleXz(Hashtable xZParamlist, ref DataTable xZDatatable, out string returnCode, out string xZReturnNum)
         {
-            StandInLog.Call("GxInterface.GetVehicleXz", xZParamlist);
-            xZDatatable = LimitTable("hihcl", "hicol", "lihcl", "licol");
-            returnCode = "1";
+            StandInLog.Answer("GxInterface.GetVehicleXz", out xZDatatable, StandInLog.ZeroRow("hihcl", "hicol", "lihcl", "licol"), out returnCode, "1", xZParamlist);
             xZReturnNum = "1";
             return true;
         }

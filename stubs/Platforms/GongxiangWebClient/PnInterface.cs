@@ -13,18 +13,6 @@ namespace GongxiangWebClient
         /// <summary>The platform's code for each test method; the stand-in knows none.</summary>
         public Dictionary<string, string> PNR_inspectionmethod = new Dictionary<string, string>();
 
-        private static DataTable LimitTable(params string[] columns)
-        {
-            DataTable table = new DataTable();
-            foreach (string column in columns)
-                table.Columns.Add(column);
-            DataRow row = table.NewRow();
-            foreach (string column in columns)
-                row[column] = "0";
-            table.Rows.Add(row);
-            return table;
-        }
-
         public bool UploadBdZjData(int p1, Hashtable pnmap, ref string errorInf)
         {
             StandInLog.Call("PnInterface.UploadBdZjData", p1, pnmap);
@@ -33,11 +21,6 @@ namespace GongxiangWebClient
         }
 
         public bool getTestXZ(string method, string JYLSH, ref DataTable xZDatatable, out string xZReturnNum)
-        {
-            StandInLog.Call("PnInterface.getTestXZ", method, JYLSH);
-            xZDatatable = LimitTable("HIHCL", "HICOL", "LIHCL", "LICOL");
-            xZReturnNum = "1";
-            return true;
-        }
+            => StandInLog.Answer("PnInterface.getTestXZ", out xZDatatable, StandInLog.ZeroRow("HIHCL", "HICOL", "LIHCL", "LICOL"), out xZReturnNum, "1", method, JYLSH);
     }
 }

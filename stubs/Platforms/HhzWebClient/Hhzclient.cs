@@ -14,11 +14,6 @@ namespace HhzWebClient
         }
 
         public bool uploadJsonObject(Hashtable htbl, HhzWebClient.Hhzclient.DATALX datalx, out string resultCode, out string resultMsg)
-        {
-            StandInLog.Call("Hhzclient.uploadJsonObject", htbl, datalx);
-            resultCode = "1";
-            resultMsg = "成功";
-            return true;
-        }
+            => StandInLog.Answer("Hhzclient.uploadJsonObject", out resultCode, "1", out resultMsg, "成功", htbl, datalx);
     }
 }

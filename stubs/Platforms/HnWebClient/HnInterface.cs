@@ -16,51 +16,21 @@ namespace HnWebClient
         }
 
         public bool startSelfCheck(Hashtable si, out string retcode, out string retmsg)
-        {
-            StandInLog.Call("HnInterface.startSelfCheck", si);
-            retcode = "1";
-            retmsg = "成功";
-            return true;
-        }
+            => StandInLog.Answer("HnInterface.startSelfCheck", out retcode, "1", out retmsg, "成功", si);
 
         public bool finishSelfCheck(Hashtable si, out string retcode, out string retmsg)
-        {
-            StandInLog.Call("HnInterface.finishSelfCheck", si);
-            retcode = "1";
-            retmsg = "成功";
-            return true;
-        }
+            => StandInLog.Answer("HnInterface.finishSelfCheck", out retcode, "1", out retmsg, "成功", si);
 
         public bool writeSelfCheck(Hashtable si, Hashtable jzz, out string retcode, out string retmsg)
-        {
-            StandInLog.Call("HnInterface.writeSelfCheck", si, jzz);
-            retcode = "1";
-            retmsg = "成功";
-            return true;
-        }
+            => StandInLog.Answer("HnInterface.writeSelfCheck", out retcode, "1", out retmsg, "成功", si, jzz);
 
         public bool startDemarcate(Hashtable head, out string _retCode, out string _retInfo)
-        {
-            StandInLog.Call("HnInterface.startDemarcate", head);
-            _retCode = "1";
-            _retInfo = "";
-            return true;
-        }
+            => StandInLog.Answer("HnInterface.startDemarcate", out _retCode, "1", out _retInfo, "", head);
 
         public bool finishDemarcate(Hashtable head, out string _retCode, out string _retInfo)
-        {
-            StandInLog.Call("HnInterface.finishDemarcate", head);
-            _retCode = "1";
-            _retInfo = "";
-            return true;
-        }
+            => StandInLog.Answer("HnInterface.finishDemarcate", out _retCode, "1", out _retInfo, "", head);
 
         public bool writeDemarcate(Hashtable head, Hashtable body, out string _retCode, out string _retInfo)
-        {
-            StandInLog.Call("HnInterface.writeDemarcate", head, body);
-            _retCode = "1";
-            _retInfo = "";
-            return true;
-        }
+            => StandInLog.Answer("HnInterface.writeDemarcate", out _retCode, "1", out _retInfo, "", head, body);
     }
 }

@@ -8,10 +8,6 @@ namespace JsWebClient
     public class JsInterface
     {
         public void loginServer(string userName, string userPassword, ref bool loginSuccess, ref string jsMsg)
-        {
-            StandInLog.Call("JsInterface.loginServer", userName, userPassword);
-            loginSuccess = true;
-            jsMsg = "成功";
-        }
+            => StandInLog.Answer("JsInterface.loginServer", out loginSuccess, true, out jsMsg, "成功", userName, userPassword);
     }
 }

@@ -9,11 +9,6 @@ namespace JxWebClient
     public class JxInterface
     {
         public bool sendSelfCheckData(int p1, object data, ref string backcode, ref string backmessage)
-        {
-            StandInLog.Call("JxInterface.sendSelfCheckData", p1, data);
-            backcode = "1";
-            backmessage = "成功";
-            return true;
-        }
+            => StandInLog.Answer("JxInterface.sendSelfCheckData", out backcode, "1", out backmessage, "成功", p1, data);
     }
 }

@@ -9,7 +9,14 @@ namespace ZKYT.Core
     public class xmlanalysis
     {
         /// <summary>The reply every 中科宇图 stand-in gives: code 1, the platform's success.</summary>
-        public const string Ack = "<root><code>1</code><message>成功</message></root>";
+        private const string Ack = "<root><code>1</code><message>成功</message></root>";
+
+        /// <summary>Logs a call of a 中科宇图 stand-in and gives its reply.</summary>
+        internal static string Answer(string what, params object[] args)
+        {
+            StandInLog.Call(what, args);
+            return Ack;
+        }
 
         public void ReadACKString(string ack, ref string result, ref string msg)
         {

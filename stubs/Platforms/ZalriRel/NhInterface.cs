@@ -11,27 +11,21 @@ namespace ZalriRel
     {
         public void SendUploadEquipmentStatus(string p1, out int code, out string message, out int count, out string resid)
         {
-            StandInLog.Call("NhInterface.SendUploadEquipmentStatus", p1);
-            code = 0;
-            message = "成功";
+            StandInLog.Answer("NhInterface.SendUploadEquipmentStatus", out code, 0, out message, "成功", p1);
             count = 0;
             resid = "1";
         }
 
         public void SendSelfCheckData(string p1, Hashtable si, out int backcode, out string errorinf, out int returncode, out string error)
         {
-            StandInLog.Call("NhInterface.SendSelfCheckData", p1, si);
-            backcode = 0;
-            errorinf = "";
+            StandInLog.Answer("NhInterface.SendSelfCheckData", out backcode, 0, out errorinf, "", p1, si);
             returncode = 0;
             error = "";
         }
 
         public void SendUploadEquipmentStatus(string p1, out int ret, out string err, out string errcode, out string errmsg)
         {
-            StandInLog.Call("NhInterface.SendUploadEquipmentStatus", p1);
-            ret = 0;
-            err = "";
+            StandInLog.Answer("NhInterface.SendUploadEquipmentStatus", out ret, 0, out err, "", p1);
             errcode = "0";
             errmsg = "";
         }

@@ -203,7 +203,10 @@ namespace exhaustDetect
             FrmSelfCheck.SetColumn(this.Column8, "Column8", "标定时限", 100, true);
             FrmSelfCheck.SetColumn(this.Column4, "Column4", "剩余时间", 100, true);
             FrmSelfCheck.SetColumn(this.Column6, "Column6", "状态信息", 248, true);
-            FrmSelfCheck.SetColumn(this.Column5, "Column5", "选择", 50, true);
+            // 列不设只读（Mono 下只读列的单元格即使设为可写，点击也不改变其值）；各单元格由模板设为只读，
+            // 有测功机检测方法授权时 refreshDemarcateData 再放开第0~6行
+            FrmSelfCheck.SetColumn(this.Column5, "Column5", "选择", 50, false);
+            this.Column5.CellTemplate.ReadOnly = true;
             FrmSelfCheck.SetColumn(this.Column10, "Column10", "查询", 80, false);
             this.Column10.Text = "查询";
             // 

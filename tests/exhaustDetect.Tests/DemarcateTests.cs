@@ -337,6 +337,26 @@ namespace exhaustDetect.Tests
         // ---------------------------------------------------------------- 规则
 
         [Fact]
+        public void AClickOnASelectionBoxChangesItOnlyInRows0To6OfALineWithADynamometerMethod()
+        {
+            form = new FormDriver<FrmDemarcate>(new FrmDemarcate());
+            DataGridView grid = form.Grid("dataGridViewBD");
+            bool[] before = grid.Rows.Cast<DataGridViewRow>().Select(r => (bool)r.Cells[6].Value).ToArray();
+            for (int i = 0; i < grid.Rows.Count; i++)
+                form.Click(grid, i, 6);
+            Assert.Equal(before.Select((ticked, i) => i < 7 ? !ticked : ticked), grid.Rows.Cast<DataGridViewRow>().Select(r => (bool)r.Cells[6].Value));
+            form.Dispose();
+
+            // 没有测功机检测方法的线：各行锁定
+            Settings(station, "[检测线信息]\nVMAS=N\nASM=N\nJZJS_HEAVY=N\nJZJS_LIGHT=N\n[联网信息]\n是否联网=N\n");
+            form = new FormDriver<FrmDemarcate>(new FrmDemarcate());
+            grid = form.Grid("dataGridViewBD");
+            for (int i = 0; i < grid.Rows.Count; i++)
+                form.Click(grid, i, 6);
+            Assert.Equal(before, grid.Rows.Cast<DataGridViewRow>().Select(r => (bool)r.Cells[6].Value));
+        }
+
+        [Fact]
         public void WriteCgjItemWritesTheDateOfEachTickedRowAndEmptyForTheOthers()
         {
             form = new FormDriver<FrmDemarcate>(new FrmDemarcate());

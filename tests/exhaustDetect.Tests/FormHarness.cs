@@ -208,11 +208,26 @@ namespace exhaustDetect.Tests
             return row.Index;
         }
 
-        /// <summary>“选择”（自检表为“需检查”）列只勾选给出的行，不给出则全不勾选</summary>
+        /// <summary>像鼠标那样点击“选择”（自检表为“需检查”）列，只勾选给出的行，不给出则全不勾选</summary>
         public void Tick(DataGridView grid, params int[] rows)
         {
             foreach (DataGridViewRow r in grid.Rows)
-                r.Cells[6].Value = rows.Contains(r.Index);
+                if (Convert.ToBoolean(r.Cells[6].Value) != rows.Contains(r.Index))
+                    Click(grid, r.Index, 6);
+            // 焦点离开表格（如点击按钮）时提交正在编辑的单元格
+            grid.EndEdit();
+        }
+
+        /// <summary>鼠标在单元格中间按下、抬起（经表格自己的鼠标处理），必要时先滚动到该行</summary>
+        public void Click(DataGridView grid, int row, int column)
+        {
+            if (grid.GetCellDisplayRectangle(column, row, false).Height == 0)
+                grid.FirstDisplayedScrollingRowIndex = row;
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(DataGridView).GetMethod(handler, Any).Invoke(grid, new object[] { e });
+            Application.DoEvents();
         }
 
         /// <summary>处理窗体消息直到条件成立或超时</summary>

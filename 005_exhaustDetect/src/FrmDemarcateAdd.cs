@@ -503,8 +503,8 @@ namespace exhaustDetect
                         if (mainPanel.NetMode == "江西上饶联网")
                         {
                             Hashtable ht_data = new Hashtable();
-                            ht_data.Add("testLineNo", mainPanel.stationid);
-                            ht_data.Add("adjustDate", mainPanel.stationid+mainPanel.lineid);
+                            ht_data.Add("testLineNo", mainPanel.stationid + mainPanel.lineid);
+                            ht_data.Add("adjustDate", DateTime.Now.ToString("yyyy-MM-dd"));
                             ht_data.Add("hCTag", fqy_data.C3H8);
                             ht_data.Add("cOTag", fqy_data.Cobz);
                             ht_data.Add("cO2Tag", fqy_data.Co2bz);

@@ -67,9 +67,9 @@ namespace exhaustDetect
             dicZjItem.Add("柴油寄生功率", "3cy");
             dicZjItem.Add("废气仪常规检查", "4");
             dicZjItem.Add("废气仪氧量程检查", "16");
-            dicZjItem.Add("废气仪低量程检查", "5");
+            dicZjItem.Add("废气仪低量程检查", "11_l");
             dicZjItem.Add("烟度计检查", "6");
-            dicZjItem.Add("NOx分析仪低量程检查", "7");
+            dicZjItem.Add("NOx分析仪低量程检查", "13_l");
             dicZjItem.Add("流量计检查", "8");
             dicZjItem.Add("气象站检查", "9");
             dicZjItem.Add("转速计检查", "10");

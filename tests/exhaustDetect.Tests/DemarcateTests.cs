@@ -238,6 +238,24 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
+        public void D1_ShangraoTakesTheAnalyserCalibrationWithTheLineAndTodaysDate()
+        {
+            JxPlatform jx = new JxPlatform(station, station + "01", "JX2018AUTH");
+            platform = jx;
+            Settings(station, "[联网信息]\n是否联网=Y\n联网模式=江西上饶联网\n[江西上饶联网]\n接口地址=" + jx.Url + "\n授权码=JX2018AUTH\n");
+            Input("[废气仪标定]\n" + string.Format("Bdjg=1\nStarttime={0} 10:00:00\nEndtime={0} 10:05:00\nPef=0.505\nC3H8=3600\nCobz=3.5\nCoclz=3.52\n", Today));
+            form = new FormDriver<FrmDemarcate>(new FrmDemarcate());
+            form.Call("dataGridViewBD2_CellContentClick", new DataGridViewCellEventArgs(6, form.Row(form.Grid("dataGridViewBD2"), "废气仪标定")));
+            Assert.True(form.WaitFor(() => form.Field<object>("fqy_data") != null));
+            form.Call("btStartBD_Click");
+
+            Assert.Equal("废气仪标定数据保存成功", form.Boxes.Single());
+            Dictionary<string, string> row = jx.Calls.Single(c => c.Operation == "UploadAnalyserAdjust").Rows.Single();
+            Assert.Equal(station + "01", row["testLineNo"]);
+            Assert.Equal(Today, row["adjustDate"]);
+        }
+
+        [Fact]
         public void D1_NanhuaV301GetsTheLineStatusAndTheTorqueCalibrationAndCheck()
         {
             NhPlatform nh = new NhPlatform();

@@ -172,6 +172,22 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
+        public void D2_LowRangeChecksAreListedUnderTheirItemsWithTheirValues()
+        {
+            // 如自检窗体保存低量程检查那样（FrmSelfCheck.11、FrmSelfCheck.Save）
+            SelfCheckDal2019 dal = new SelfCheckDal2019();
+            ZjFqyDlcData fqy = new ZjFqyDlcData { Bdjg = "1", Starttime = Day("08:22:00"), Endtime = Day("08:23:00"), Cobz = "0.5", Coclz = "0.513" };
+            Assert.True(dal.SaveSelfCheckData(new SelfCheckDataModel2019(station, "01", "FXY1", "11_l", "检验员", fqy, ""), false) > 0);
+            ZjNOxDlcData nox = new ZjNOxDlcData { Bdjg = "1", StartTime = Day("08:32:00"), EndTime = Day("08:33:00"), NoBz = 300, NoClz = 302.7 };
+            Assert.True(dal.SaveSelfCheckData(new SelfCheckDataModel2019(station, "01", "NOX1", "13_l", "检验员", nox), false) > 0);
+
+            DataGridView grid = Items("废气仪低量程检查", day, day.AddDays(1)).Grid("dataGridView1");
+            Assert.Equal("0.513", Visible(grid, 0, "CO测量值"));
+            grid = Items("NOx分析仪低量程检查", day, day.AddDays(1)).Grid("dataGridView1");
+            Assert.Equal("302.7", Visible(grid, 0, "NO测量值"));
+        }
+
+        [Fact]
         public void D2_ARangeWithoutRecordsListsNothingAndSaysSo()
         {
             FormDriver<demarcateItems> items = Items("烟度计标定", day.AddYears(-30), day.AddYears(-30).AddDays(1));

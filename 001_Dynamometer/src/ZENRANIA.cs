@@ -153,6 +153,9 @@ namespace Dynamometer
             bool Result = false;
             try
             {
+                _continue = false;
+                if (readThread != null && readThread.IsAlive)
+                    readThread.Join();
                 ComPort_2.Close();
                 Result = true;
             }

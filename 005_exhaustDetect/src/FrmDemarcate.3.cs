@@ -231,10 +231,10 @@ namespace exhaustDetect
                             else if (mainPanel.NetMode == "南华联网")
                             {
                                 Hashtable nh_htb = new Hashtable();
-                                // Only an exact "不合格" counts as a fail here. An empty or
+                                // Only "不合格" or "0" counts as a fail here. An empty or
                                 // unexpected BDJG is reported as a pass, which differs from the
                                 // "1"/"合格" test used for the date update.
-                                nh_htb.Add("Judge", nl_data.BDJG == "不合格" ? "0" : "1");
+                                nh_htb.Add("Judge", (nl_data.BDJG == "不合格" || nl_data.BDJG == "0") ? "0" : "1");
                                 // The reported time is the upload moment, not the test's StartTime
                                 // or EndTime.
                                 nh_htb.Add("DemarcationTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
@@ -352,7 +352,7 @@ namespace exhaustDetect
                             else if (mainPanel.NetMode == "南华联网V301")
                             {
                                 Hashtable nh_htb = new Hashtable();
-                                nh_htb.Add("Judge", nl_data.BDJG == "不合格" ? "0" : "1");
+                                nh_htb.Add("Judge", (nl_data.BDJG == "不合格" || nl_data.BDJG == "0") ? "0" : "1");
                                 nh_htb.Add("DemarcationTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                 nh_htb.Add("Operator", mainPanel.nowUser.userName);
                                 nh_htb.Add("LineNumber", mainPanel.nhwebinf.lineid);

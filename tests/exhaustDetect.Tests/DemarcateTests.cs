@@ -255,13 +255,15 @@ namespace exhaustDetect.Tests
             Assert.Equal(Today, row["adjustDate"]);
         }
 
-        [Fact]
-        public void D1_NanhuaV301GetsTheLineStatusAndTheTorqueCalibrationAndCheck()
+        [Theory]
+        [InlineData("1")]
+        [InlineData("0")]
+        public void D1_NanhuaV301GetsTheLineStatusAndTheTorqueCalibrationAndCheck(string bdjg)
         {
             NhPlatform nh = new NhPlatform();
             platform = nh;
             Settings(station, "[联网信息]\n是否联网=Y\n联网模式=南华联网V301\n[南华联网V301]\n服务地址=" + nh.Url + "\n");
-            Input("[设备标定]\n" + string.Format(Torque, Today));
+            Input("[设备标定]\n" + string.Format(Torque, Today).Replace("扭力.BDJG=1", "扭力.BDJG=" + bdjg));
             form = new FormDriver<FrmDemarcate>(new FrmDemarcate());
             Assert.Equal("4", nh.LineStatus);
             Assert.Contains("全部标定完成", form.Boxes.Single());
@@ -275,7 +277,7 @@ namespace exhaustDetect.Tests
             Assert.Contains("UploadDynForceCalData", names);
             Assert.Contains("UploadDynForceChkData", names);
             System.Xml.XmlDocument cal = nh.Messages.First(m => m.SelectSingleNode("//Request/@Name").Value == "UploadDynForceCalData");
-            Assert.Equal("1", cal.SelectSingleNode("//DemarcationData/Judge").InnerText);
+            Assert.Equal(bdjg, cal.SelectSingleNode("//DemarcationData/Judge").InnerText);
             Assert.Equal(mainPanel.nowUser.userName, cal.SelectSingleNode("//DemarcationData/Operator").InnerText);
             Assert.Single(Records(station, "23").Rows);
         }

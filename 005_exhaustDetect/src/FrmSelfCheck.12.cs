@@ -14,10 +14,12 @@ namespace exhaustDetect
         /// per-second rows, they are saved under the new record's index. A pass updates the last
         /// check date, and the result is then uploaded to whichever network mode is configured.
         /// Returns true whenever the main record was saved, whatever the uploads did. Returns false
-        /// when the save returned zero or less, or when an exception reached the outer catch.
+        /// when the save returned zero or less, or when an exception reached the outer catch before
+        /// the main record was saved.
         /// </summary>
         private bool SaveYdjData(ref string Msg)
         {
+            bool saved = false;
             try
             {
                 // The literal "6" is the self-check type here, and the date update below uses the
@@ -34,6 +36,7 @@ namespace exhaustDetect
                 int save_selfcheck_index = save_selfcheck_data.SaveSelfCheckData(selfcheck_data, mainPanel.isNetUsed);
                 if (save_selfcheck_index > 0)
                 {
+                    saved = true;
                     try
                     {
                         // An empty or null table skips both the process save and the process
@@ -469,9 +472,8 @@ namespace exhaustDetect
                             // midnight.
                             ydjcheck.checkDate = System.DateTime.Now.ToString("yyyy-MM-dd");//自检日期
                             ydjcheck.statusFlag = "1";//自检状态 
-                            // Only the exact value "通过" gives "1". Every other value, including
-                            // "1" and "合格", gives "0".
-                            ydjcheck.resultFlag = (ydj_data.Zjjg=="通过")?"1":"0";//1:通过 0:未通过
+                            // "通过", "1" and "合格" give "1". Every other value gives "0".
+                            ydjcheck.resultFlag = (ydj_data.Zjjg=="通过" || ydj_data.Zjjg=="1" || ydj_data.Zjjg=="合格")?"1":"0";//1:通过 0:未通过
                             ydjcheck.failureReason = "";//未通过原因
                             ydjcheck.flagConnect = "";//连接检查 1有，0无
                             ydjcheck.flagPreheat = "";//	预热	1有，0无
@@ -508,9 +510,8 @@ namespace exhaustDetect
                             htSelfCheck.Add("ComChk", "1");//"通 讯 检 查 结 果"
                             htSelfCheck.Add("WarmUp", "1");// "预 热 结 果" 
                             htSelfCheck.Add("Zero", "1");// "零 点 检 查 结 果" 
-                            // Only "不合格" gives "0". A Zjjg of "0" still reports the range check as
-                            // "1", unlike the branches further down that also treat "0" as a fail.
-                            htSelfCheck.Add("RangeChk", ydj_data.Zjjg == "不合格" ? "0" : "1");// "量 程 检 查 结 果" 
+                            // "不合格" or "0" gives "0", as in the branches further down.
+                            htSelfCheck.Add("RangeChk", ydj_data.Zjjg == "不合格" || ydj_data.Zjjg == "0" ? "0" : "1");// "量 程 检 查 结 果" 
                             htSelfCheck.Add("CountChk", "2");// "检 测 次 数 " 
                             htSelfCheck.Add("OpaSetValue1", ydj_data.LabelValueN50.ToString());//"不 透 光 度 标 称 值 1" 
                             htSelfCheck.Add("OpaActValue1", ydj_data.N501.ToString());//"不 透 光 度 实 际 值 1"
@@ -580,9 +581,9 @@ namespace exhaustDetect
                             Hashtable data = new Hashtable();
                             // Substring(0, 6) throws when stationid is shorter than six
                             // characters. This block has no try, so the exception reaches the
-                            // outer catch and the method returns false even though the record was
-                            // already saved. An unparseable check time in the DateTime.Parse calls
-                            // below has the same effect.
+                            // outer catch, which still reports the record as saved, and the later
+                            // uploads are skipped. An unparseable check time in the DateTime.Parse
+                            // calls below has the same effect.
                             data.Add("citycode", mainPanel.stationid.Substring(0, 6));
                             data.Add("stationcode", mainPanel.stationid);
                             data.Add("scenecode", mainPanel.lineid);
@@ -709,7 +710,7 @@ namespace exhaustDetect
                             htSelfCheck.Add("ComChk", "1");//"通 讯 检 查 结 果"
                             htSelfCheck.Add("WarmUp", "1");// "预 热 结 果" 
                             htSelfCheck.Add("Zero", "1");// "零 点 检 查 结 果" 
-                            htSelfCheck.Add("RangeChk", ydj_data.Zjjg == "不合格" ? "0" : "1");// "量 程 检 查 结 果" 
+                            htSelfCheck.Add("RangeChk", ydj_data.Zjjg == "不合格" || ydj_data.Zjjg == "0" ? "0" : "1");// "量 程 检 查 结 果" 
                             htSelfCheck.Add("CountChk", "2");// "检 测 次 数 " 
                             htSelfCheck.Add("OpaSetValue1", ydj_data.LabelValueN50.ToString());//"不 透 光 度 标 称 值 1" 
                             htSelfCheck.Add("OpaActValue1", ydj_data.N501.ToString());//"不 透 光 度 实 际 值 1"
@@ -999,9 +1000,14 @@ namespace exhaustDetect
             }
             catch
             {
-                // Msg is left untouched on this path, so the caller sees whatever it held before
-                // the call. This also catches exceptions thrown after the record was saved, from
-                // upload blocks that have no try of their own.
+                // Exceptions thrown after the record was saved, from upload blocks that have no
+                // try of their own, still report the save as successful.
+                if (saved)
+                {
+                    Msg = "烟度计自检数据保存成功";
+                    return true;
+                }
+                Msg = "烟度计自检数据保存失败";
                 return false;
             }
         }

@@ -61,9 +61,9 @@ namespace exhaustDetect
                             // start_time or end_time.
                             sinData.checkDate = System.DateTime.Now.ToString("yyyy-MM-dd");
                             sinData.statusFlag = "1";
-                            // Only "通过" maps to "1". Any other Zjjg, including "合格" or "1", is
+                            // "通过", "合格" or "1" maps to "1". Any other Zjjg is
                             // sent as "0".
-                            sinData.resultFlag = zsj_data.Zjjg == "通过" ? "1" : "0";
+                            sinData.resultFlag = (zsj_data.Zjjg == "通过" || zsj_data.Zjjg == "合格" || zsj_data.Zjjg == "1") ? "1" : "0";
                             sinData.failureReason = "";
                             sinData.flagConnect = "";
                             sinData.lowSpeed = zsj_data.Dszs;

@@ -786,13 +786,13 @@ namespace exhaustDetect
                         {
                             // For V5.0, all five points go in one call, and only when none is
                             // null. If any point is null, nothing is sent and nothing is logged.
-                            // The per-second table passed is dataseconds_fqydd_l.
+                            // The per-second table passed is dataseconds_fqywd_l.
                             if (mainPanel.neusoftsocketinf.AREA == "V5.0")
                             {
                                 if (fqy_wdzero_data != null && fqy_wdlow_data != null && fqy_wdmidlow_data != null
                                   && fqy_wdmidhigh_data != null && fqy_wdhigh_data != null)
                                 {
-                                    mainPanel.neusoftv50.UploadAnalyzerFullCal(fqy_wdzero_data, fqy_wdlow_data, fqy_wdmidlow_data, fqy_wdmidhigh_data, fqy_wdhigh_data, dataseconds_fqydd_l, ref neuCode, ref neuMsg);
+                                    mainPanel.neusoftv50.UploadAnalyzerFullCal(fqy_wdzero_data, fqy_wdlow_data, fqy_wdmidlow_data, fqy_wdmidhigh_data, fqy_wdhigh_data, dataseconds_fqywd_l, ref neuCode, ref neuMsg);
                                 }
                             }
                             else
@@ -1812,8 +1812,8 @@ namespace exhaustDetect
                             quanlidata0.Add("operatorid", mainPanel.outlookdal.getUserID(mainPanel.nowUser.userName));
                             // optime is the time of building the table.
                             quanlidata0.Add("optime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-                            quanlidata0.Add("opstime", fqy_wdzero_data.Endtime);
-                            quanlidata0.Add("opetime", fqy_wdzero_data.Starttime);
+                            quanlidata0.Add("opstime", fqy_wdzero_data.Starttime);
+                            quanlidata0.Add("opetime", fqy_wdzero_data.Endtime);
                             // Only "不合格" and "0" count as a fail here. Any other value, including
                             // empty or null, is sent as a pass. Other branches use the opposite
                             // rule.
@@ -1845,8 +1845,8 @@ namespace exhaustDetect
                             quanlidata1.Add("operator", mainPanel.nowUser.userName);
                             quanlidata1.Add("operatorid", mainPanel.outlookdal.getUserID(mainPanel.nowUser.userName));
                             quanlidata1.Add("optime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-                            quanlidata1.Add("opstime", fqy_wdlow_data.Endtime);
-                            quanlidata1.Add("opetime", fqy_wdlow_data.Starttime);
+                            quanlidata1.Add("opstime", fqy_wdlow_data.Starttime);
+                            quanlidata1.Add("opetime", fqy_wdlow_data.Endtime);
                             // Same fail rule: only "不合格" and "0" fail.
                             quanlidata1.Add("result", fqy_wdlow_data.Bdjg == "不合格" || fqy_wdlow_data.Bdjg == "0" ? "0" : "1");
                             quanlidata1.Add("memo", "");
@@ -1873,8 +1873,8 @@ namespace exhaustDetect
                             quanlidata2.Add("operator", mainPanel.nowUser.userName);
                             quanlidata2.Add("operatorid", mainPanel.outlookdal.getUserID(mainPanel.nowUser.userName));
                             quanlidata2.Add("optime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-                            quanlidata2.Add("opstime", fqy_wdmidlow_data.Endtime);
-                            quanlidata2.Add("opetime", fqy_wdmidlow_data.Starttime);
+                            quanlidata2.Add("opstime", fqy_wdmidlow_data.Starttime);
+                            quanlidata2.Add("opetime", fqy_wdmidlow_data.Endtime);
                             quanlidata2.Add("result", fqy_wdmidlow_data.Bdjg == "不合格" || fqy_wdmidlow_data.Bdjg == "0" ? "0" : "1");
                             quanlidata2.Add("memo", "");
                             quanlidata2.Add("extnum", "3");
@@ -1900,8 +1900,8 @@ namespace exhaustDetect
                             quanlidata3.Add("operator", mainPanel.nowUser.userName);
                             quanlidata3.Add("operatorid", mainPanel.outlookdal.getUserID(mainPanel.nowUser.userName));
                             quanlidata3.Add("optime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-                            quanlidata3.Add("opstime", fqy_wdmidhigh_data.Endtime);
-                            quanlidata3.Add("opetime", fqy_wdmidhigh_data.Starttime);
+                            quanlidata3.Add("opstime", fqy_wdmidhigh_data.Starttime);
+                            quanlidata3.Add("opetime", fqy_wdmidhigh_data.Endtime);
                             quanlidata3.Add("result", fqy_wdmidhigh_data.Bdjg == "不合格" || fqy_wdmidhigh_data.Bdjg == "0" ? "0" : "1");
                             quanlidata3.Add("memo", "");
                             quanlidata3.Add("extnum", "4");
@@ -1927,8 +1927,8 @@ namespace exhaustDetect
                             quanlidata4.Add("operator", mainPanel.nowUser.userName);
                             quanlidata4.Add("operatorid", mainPanel.outlookdal.getUserID(mainPanel.nowUser.userName));
                             quanlidata4.Add("optime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-                            quanlidata4.Add("opstime", fqy_wdhigh_data.Endtime);
-                            quanlidata4.Add("opetime", fqy_wdhigh_data.Starttime);
+                            quanlidata4.Add("opstime", fqy_wdhigh_data.Starttime);
+                            quanlidata4.Add("opetime", fqy_wdhigh_data.Endtime);
                             quanlidata4.Add("result", fqy_wdhigh_data.Bdjg == "不合格" || fqy_wdhigh_data.Bdjg == "0" ? "0" : "1");
                             quanlidata4.Add("memo", "");
                             quanlidata4.Add("extnum", "5");

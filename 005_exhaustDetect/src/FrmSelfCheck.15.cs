@@ -1540,13 +1540,13 @@ namespace exhaustDetect
                                 model.DQY = mainPanel.preEnvData.pre_dqy.ToString("0.0");//测量环境大气压
                                 model.Operator = mainPanel.xbLoginUserName;
                                 model.CylinderNumber = (nox_wdlow_data.BqNo);
-                                // All five point slots receive the low point's object, and only
+                                // Each point slot receives its own point's object, and only
                                 // the low point's per-second table is sent. The nulls fill slots
                                 // for other check items, and their number and position must match
                                 // the parameter list of Send_Daily_Check_Result.
                                 if (!mainPanel.xbsocket.Send_Daily_Check_Result(model, null, null, null, null, null, null, null, null, null, null,
                                     null, null, null, null, null, null, null, null, null, null, null,
-                                    nox_wdlow_data, nox_wdlow_data, nox_wdlow_data, nox_wdlow_data, nox_wdlow_data, dataseconds_noxwd_l, ref code, ref msg))
+                                    nox_wdzero_data, nox_wdlow_data, nox_wdmidlow_data, nox_wdmidhigh_data, nox_wdhigh_data, dataseconds_noxwd_l, ref code, ref msg))
                                 {
                                     INIIO.saveLogInf("发送氮氧分析仪五点检查命令失败,code" + code + ",msg:" + msg);
                                 }

@@ -80,10 +80,15 @@ namespace exhaustDetect
                         mainPanel.neusoftsocket.init_equipment(mainPanel.neusoftsocketinf.IP, mainPanel.neusoftsocketinf.PORT);
                         string result_id = "", result_message = "";
 
-                        // This branch never checks result_id or result_message. The table is read
-                        // at once, so it must hold at least one row containing every column named
-                        // below, or the load throws before the later fields are filled.
+                        // A null or empty table shows result_id and result_message and returns.
+                        // Otherwise the first row must contain every column named below, or the
+                        // load throws before the later fields are filled.
                         DataTable dt_result = mainPanel.neusoftsocket.loginUserCalibrationFj(mainPanel.nowUser.userName, mainPanel.nowUser.userPassword, "1", ref result_id, ref result_message);
+                        if (dt_result == null || dt_result.Rows.Count == 0)
+                        {
+                            MessageBox.Show("代码:" + result_id + "|信息:" + result_message, "登录失败");
+                            return;
+                        }
 
                         // Every value is kept as a string through ToString(). A DBNull cell
                         // becomes an empty string, not an error, so code that reads these fields
@@ -144,6 +149,11 @@ namespace exhaustDetect
                         // The Rizhao and v301 branches pass the ycy credentials as the second pair
                         // instead.
                         DataTable dt_result = mainPanel.neusoftsocket.loginUserCalibrationV202(mainPanel.nowUser.userName, mainPanel.nowUser.userPassword, "1", mainPanel.nowUser.userName, mainPanel.nowUser.userPassword, ref result_id, ref result_message);
+                        if (dt_result == null || dt_result.Rows.Count == 0)
+                        {
+                            MessageBox.Show("代码:" + result_id + "|信息:" + result_message, "登录失败");
+                            return;
+                        }
 
                         calstandarddata.COChkAbs = dt_result.Rows[0]["COChkAbs"].ToString();
                         calstandarddata.HCChkAbs = dt_result.Rows[0]["HCChkAbs"].ToString();
@@ -200,6 +210,11 @@ namespace exhaustDetect
                         // The second credential pair here is the ycy account, not the operator's
                         // login.
                         DataTable dt_result = mainPanel.neusoftsocket.loginUserCalibration(mainPanel.nowUser.userName, mainPanel.nowUser.userPassword, "1", mainPanel.nowUser.ycyuserName, mainPanel.nowUser.ycyuserPassword, ref result_id, ref result_message);
+                        if (dt_result == null || dt_result.Rows.Count == 0)
+                        {
+                            MessageBox.Show("代码:" + result_id + "|信息:" + result_message, "登录失败");
+                            return;
+                        }
 
                         calstandarddata.COChkAbs = dt_result.Rows[0]["COChkAbs"].ToString();
                         calstandarddata.HCChkAbs = dt_result.Rows[0]["HCChkAbs"].ToString();

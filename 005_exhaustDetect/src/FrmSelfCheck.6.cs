@@ -591,9 +591,9 @@ namespace exhaustDetect
                             jxdata.basicInertia = jzhx_data.Gxdl;
                             jxdata.coastedResult48to32 = double.Parse(jzhx_data.Pc1) <= 7 ? "1" : "0";
                             jxdata.coastedResult32to16 = double.Parse(jzhx_data.Pc2) <= 7 ? "1" : "0";
-                            // Only Zjjg "通过" counts as a pass here. The values "1" and "合格", which
-                            // pass the date update above, send "0".
-                            jxdata.resultFlag = jzhx_data.Zjjg == "通过" ? "1" : "0";
+                            // Zjjg "通过", "1" or "合格" counts as a pass here, and any other value
+                            // sends "0".
+                            jxdata.resultFlag = jzhx_data.Zjjg == "通过" || jzhx_data.Zjjg == "1" || jzhx_data.Zjjg == "合格" ? "1" : "0";
                         }
                         else
                         {
@@ -608,7 +608,7 @@ namespace exhaustDetect
                             jxdata.basicInertia = jzhx_data.Gxdl;
                             jxdata.coastedResult48to32 = "";
                             jxdata.coastedResult32to16 = double.Parse(jzhx_data.Pc2) <= 7 ? "1" : "0";
-                            jxdata.resultFlag = jzhx_data.Zjjg == "通过" ? "1" : "0";
+                            jxdata.resultFlag = jzhx_data.Zjjg == "通过" || jzhx_data.Zjjg == "1" || jzhx_data.Zjjg == "合格" ? "1" : "0";
                         }
                         string code = "";
                         string errinfo2 = "";
@@ -808,13 +808,13 @@ namespace exhaustDetect
                             if (jzhx_data.Jzhxds == "2")
                             {
                                 string result2, errinfo2;
-                                // Arguments are positional. The overall result is "0" only for
-                                // Zjjg "不合格", and each segment passes at Pc <= 7.
+                                // Arguments are positional. The overall result is "0" for Zjjg
+                                // "不合格" or "0", and each segment passes at Pc <= 7.
                                 EzWebClient.LoadSlideCheckData ezData = new EzWebClient.LoadSlideCheckData(
                                     jzhx_data.Lrealtime.ToString("0.00"),
                                     jzhx_data.Hrealtime.ToString("0.00"),
                                     jzhx_data.Lvitualtime.ToString("0.00"),
-                                    jzhx_data.Hrealtime.ToString("0.00"),
+                                    jzhx_data.Hvitualtime.ToString("0.00"),
                                     jzhx_data.Gxdl,
                                     "",
                                     jzhx_data.Lpower.ToString("0.0"),
@@ -825,7 +825,7 @@ namespace exhaustDetect
                                     jzhx_data.Jsgl2,
                                     jzhx_data.Jsgl1,
                                     "",
-                                    jzhx_data.Zjjg == "不合格" ? "0" : "1",
+                                    jzhx_data.Zjjg == "不合格" || jzhx_data.Zjjg == "0" ? "0" : "1",
                                     double.Parse(jzhx_data.Pc2) <= 7 ? "1" : "0",
                                     jzhx_data.Jzhxds == "2" ? (double.Parse(jzhx_data.Pc1) <= 7 ? "1" : "0") : "",
                                     System.DateTime.Parse(jzhx_data.CheckTimeStart).ToString("yyyyMMddHHmmss"),
@@ -1109,8 +1109,8 @@ namespace exhaustDetect
                             else
                                 ht.Add("extn17", "1");
 
-                            ht.Add("extn10", jzhx_data.Cs1.Split('-')[0]);
-                            ht.Add("extn11", jzhx_data.Cs1.Split('-')[1]);
+                            ht.Add("extn10", jzhx_data.Cs2.Split('-')[0]);
+                            ht.Add("extn11", jzhx_data.Cs2.Split('-')[1]);
                             ht.Add("extn12", jzhx_data.Lpower);
                             ht.Add("extn13", jzhx_data.Jsgl2);
                             ht.Add("extn14", jzhx_data.Lvitualtime);

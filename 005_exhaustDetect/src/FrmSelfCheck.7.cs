@@ -203,14 +203,13 @@ namespace exhaustDetect
                               double.Parse(jzhxCY_data.ACDT.Split(',')[1]), double.Parse(jzhxCY_data.CCDT.Split(',')[1]),
                               jzhxCY_data.PD.Split(',')[0] == "1" ? "1" : "0", jzhxCY_data.PD.Split(',')[1] == "1" ? "1" : "0",
                               DateTime.Parse(jzhxCY_data.EndTime).ToString("yyyyMMddHHmmss"),
-                              jzhxCY_data.BDJG == "0" ? "0" : "1", mainPanel.nowUser.userName);
+                              jzhxCY_data.BDJG == "不合格" || jzhxCY_data.BDJG == "0" ? "0" : "1", mainPanel.nowUser.userName);
                         }
                         else if (jzhxCY_data.LX == "LUGDOWN80")
                         {
                            // Each ACDT/CCDT value is multiplied by 1000 before sending, so 12.345
-                           // becomes 12345. In these lugdown branches only BDJG == "1" sends "1",
-                           // so a BDJG of "合格" goes out as "0". The GAS branch above instead sends
-                           // "1" for anything except "0".
+                           // becomes 12345. In these lugdown branches BDJG "1" or "合格" sends "1".
+                           // The GAS branch above sends "0" for "0" or "不合格".
                            jzhx_cy = mainPanel.zkytKm2022.cyccgjzj(mainPanel.zkytwebinf.regcode, DateTime.Parse(jzhxCY_data.StartTime).ToString("yyyyMMdd")
                               , DateTime.Parse(jzhxCY_data.StartTime).ToString("yyyyMMddHHmmss"), jzhxCY_data.DIW, double.Parse(jzhxCY_data.IHP.Split(',')[0]),
                               0, 0, //IHP90 PLHP90
@@ -222,9 +221,9 @@ namespace exhaustDetect
                               0, 0, //CCDT80 CCDT90
                               double.Parse(jzhxCY_data.PLHP.Split(',')[0]), double.Parse(jzhxCY_data.PLHP.Split(',')[1]), double.Parse(jzhxCY_data.PLHP.Split(',')[2]),
                               double.Parse(jzhxCY_data.PLHP.Split(',')[3]), double.Parse(jzhxCY_data.PLHP.Split(',')[4]), double.Parse(jzhxCY_data.PLHP.Split(',')[5]),
-                              jzhxCY_data.BDJG == "1" ? "1" : "0", jzhxCY_data.BDJG == "1" ? "1" : "0",
+                              jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0", jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0",
                               DateTime.Parse(jzhxCY_data.EndTime).ToString("yyyyMMddHHmmss"),
-                              jzhxCY_data.BDJG == "1" ? "1" : "0", mainPanel.nowUser.userName);
+                              jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0", mainPanel.nowUser.userName);
                         }
                         else if (jzhxCY_data.LX == "LUGDOWN100")
                         {
@@ -241,9 +240,9 @@ namespace exhaustDetect
                               double.Parse(jzhxCY_data.PLHP.Split(',')[0]), double.Parse(jzhxCY_data.PLHP.Split(',')[1]), double.Parse(jzhxCY_data.PLHP.Split(',')[2]),
                               double.Parse(jzhxCY_data.PLHP.Split(',')[3]), double.Parse(jzhxCY_data.PLHP.Split(',')[4]), double.Parse(jzhxCY_data.PLHP.Split(',')[5]),
                               double.Parse(jzhxCY_data.PLHP.Split(',')[6]), double.Parse(jzhxCY_data.PLHP.Split(',')[7]),
-                              jzhxCY_data.BDJG == "1" ? "1" : "0", jzhxCY_data.BDJG == "1" ? "1" : "0",
+                              jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0", jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0",
                               DateTime.Parse(jzhxCY_data.EndTime).ToString("yyyyMMddHHmmss"),
-                              jzhxCY_data.BDJG == "1" ? "1" : "0", mainPanel.nowUser.userName);
+                              jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0", mainPanel.nowUser.userName);
                         }
                         mainPanel.xmlanalysis.ReadACKString(jzhx_cy, ref result, ref msg);
                      }
@@ -259,7 +258,7 @@ namespace exhaustDetect
                               double.Parse(jzhxCY_data.ACDT.Split(',')[1]), double.Parse(jzhxCY_data.CCDT.Split(',')[1]),
                               jzhxCY_data.PD.Split(',')[0] == "1" ? "1" : "0", jzhxCY_data.PD.Split(',')[1] == "1" ? "1" : "0",
                               DateTime.Parse(jzhxCY_data.EndTime).ToString("yyyyMMddHHmmss"),
-                              jzhxCY_data.BDJG == "0" ? "0" : "1", mainPanel.nowUser.userName);
+                              jzhxCY_data.BDJG == "不合格" || jzhxCY_data.BDJG == "0" ? "0" : "1", mainPanel.nowUser.userName);
                         }
                         else if (jzhxCY_data.LX == "LUGDOWN80")
                         {
@@ -274,9 +273,9 @@ namespace exhaustDetect
                               0, 0, //CCDT80 CCDT90
                               double.Parse(jzhxCY_data.PLHP.Split(',')[0]), double.Parse(jzhxCY_data.PLHP.Split(',')[1]), double.Parse(jzhxCY_data.PLHP.Split(',')[2]),
                               double.Parse(jzhxCY_data.PLHP.Split(',')[3]), double.Parse(jzhxCY_data.PLHP.Split(',')[4]), double.Parse(jzhxCY_data.PLHP.Split(',')[5]),
-                              jzhxCY_data.BDJG == "1" ? "1" : "0", jzhxCY_data.BDJG == "1" ? "1" : "0",
+                              jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0", jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0",
                               DateTime.Parse(jzhxCY_data.EndTime).ToString("yyyyMMddHHmmss"),
-                              jzhxCY_data.BDJG == "1" ? "1" : "0", mainPanel.nowUser.userName);
+                              jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0", mainPanel.nowUser.userName);
                         }
                         else if (jzhxCY_data.LX == "LUGDOWN100")
                         {
@@ -293,9 +292,9 @@ namespace exhaustDetect
                               double.Parse(jzhxCY_data.PLHP.Split(',')[0]), double.Parse(jzhxCY_data.PLHP.Split(',')[1]), double.Parse(jzhxCY_data.PLHP.Split(',')[2]),
                               double.Parse(jzhxCY_data.PLHP.Split(',')[3]), double.Parse(jzhxCY_data.PLHP.Split(',')[4]), double.Parse(jzhxCY_data.PLHP.Split(',')[5]),
                               double.Parse(jzhxCY_data.PLHP.Split(',')[6]), double.Parse(jzhxCY_data.PLHP.Split(',')[7]),
-                              jzhxCY_data.BDJG == "1" ? "1" : "0", jzhxCY_data.BDJG == "1" ? "1" : "0",
+                              jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0", jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0",
                               DateTime.Parse(jzhxCY_data.EndTime).ToString("yyyyMMddHHmmss"),
-                              jzhxCY_data.BDJG == "1" ? "1" : "0", mainPanel.nowUser.userName);
+                              jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0", mainPanel.nowUser.userName);
                         }
                         mainPanel.xmlanalysis.ReadACKString(jzhx_cy, ref result, ref msg);
                      }
@@ -445,9 +444,9 @@ namespace exhaustDetect
                   if (jzhxCY_data.LX == "GAS")
                   {
                      lxid = 1;
-                     // Only "不合格" yields "0". Any other BDJG, including "0", is reported as a
+                     // "不合格" or "0" yields "0". Any other BDJG is reported as a
                      // pass.
-                     table.Add("Judge", jzhxCY_data.BDJG == "不合格" ? "0" : "1");
+                     table.Add("Judge", jzhxCY_data.BDJG == "不合格" || jzhxCY_data.BDJG == "0" ? "0" : "1");
                      // The time sent is the upload time, not StartTime or EndTime.
                      table.Add("DemarcationTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                      table.Add("Operator", mainPanel.nowUser.userName);
@@ -476,7 +475,7 @@ namespace exhaustDetect
                      // With 6 readings, the entries map to the 70 down to 20 slots, and the 90 and
                      // 80 slots are sent as "0". LUGDOWN100 below maps 8 entries to 90 down to 20.
                      lxid = 2;
-                     table.Add("Judge", jzhxCY_data.BDJG == "不合格" ? "0" : "1");
+                     table.Add("Judge", jzhxCY_data.BDJG == "不合格" || jzhxCY_data.BDJG == "0" ? "0" : "1");
                      table.Add("DemarcationTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                      table.Add("Operator", mainPanel.nowUser.userName);
                      table.Add("LineNumber", mainPanel.nhwebinf.lineid);
@@ -514,7 +513,7 @@ namespace exhaustDetect
                   else if (jzhxCY_data.LX == "LUGDOWN100")
                   {
                      lxid = 2;
-                     table.Add("Judge", jzhxCY_data.BDJG == "不合格" ? "0" : "1");
+                     table.Add("Judge", jzhxCY_data.BDJG == "不合格" || jzhxCY_data.BDJG == "0" ? "0" : "1");
                      table.Add("DemarcationTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                      table.Add("Operator", mainPanel.nowUser.userName);
                      table.Add("LineNumber", mainPanel.nhwebinf.lineid);
@@ -580,7 +579,7 @@ namespace exhaustDetect
                      context.Add("iHP25", jzhxCY_data.IHP.Split(',')[1]);
                      context.Add("result40", (jzhxCY_data.PD.Split(',')[0] == "合格" ? "1" : "0"));
                      context.Add("result25", (jzhxCY_data.PD.Split(',')[1] == "合格" ? "1" : "0"));
-                     context.Add("adjustResult", jzhxCY_data.BDJG == "不合格" ? "0" : "1");
+                     context.Add("adjustResult", jzhxCY_data.BDJG == "不合格" || jzhxCY_data.BDJG == "0" ? "0" : "1");
                      context.Add("adjustTimeStart", DateTime.Parse(jzhxCY_data.StartTime).ToString("yyyy-MM-dd HH:mm:ss"));
                      context.Add("adjustTimeEnd", DateTime.Parse(jzhxCY_data.EndTime).ToString("yyyy-MM-dd HH:mm:ss"));
                      context.Add("remark", "");
@@ -619,12 +618,11 @@ namespace exhaustDetect
                      context.Add("pLHP40", double.Parse(jzhxCY_data.PLHP.Split(',')[3]).ToString("0.00"));
                      context.Add("pLHP30", double.Parse(jzhxCY_data.PLHP.Split(',')[4]).ToString("0.00"));
                      context.Add("pLHP20", double.Parse(jzhxCY_data.PLHP.Split(',')[5]).ToString("0.00"));
-                     // result100 and result80 are "1" only for BDJG "合格", while result is "0" only
-                     // for "不合格". A BDJG of "1" therefore sends result100 = "0" next to result =
-                     // "1".
-                     context.Add("result100", jzhxCY_data.BDJG == "合格" ? "1" : "0");
-                     context.Add("result80", jzhxCY_data.BDJG == "合格" ? "1" : "0");
-                     context.Add("result", (jzhxCY_data.BDJG == "不合格" ? "0" : "1"));
+                     // result100 and result80 are "1" for BDJG "1" or "合格", and result is "0" for
+                     // "不合格" or "0".
+                     context.Add("result100", jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0");
+                     context.Add("result80", jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0");
+                     context.Add("result", (jzhxCY_data.BDJG == "不合格" || jzhxCY_data.BDJG == "0" ? "0" : "1"));
                      context_8 = "CY_JZHX";
                   }
                   else if (jzhxCY_data.LX == "LUGDOWN100")
@@ -657,9 +655,9 @@ namespace exhaustDetect
                      context.Add("pLHP40", double.Parse(jzhxCY_data.PLHP.Split(',')[5]).ToString("0.00"));
                      context.Add("pLHP30", double.Parse(jzhxCY_data.PLHP.Split(',')[6]).ToString("0.00"));
                      context.Add("pLHP20", double.Parse(jzhxCY_data.PLHP.Split(',')[7]).ToString("0.00"));
-                     context.Add("result100", jzhxCY_data.BDJG == "合格" ? "1" : "0");
-                     context.Add("result80", jzhxCY_data.BDJG == "合格" ? "1" : "0");
-                     context.Add("result", (jzhxCY_data.BDJG == "不合格" ? "0" : "1"));
+                     context.Add("result100", jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0");
+                     context.Add("result80", jzhxCY_data.BDJG == "1" || jzhxCY_data.BDJG == "合格" ? "1" : "0");
+                     context.Add("result", (jzhxCY_data.BDJG == "不合格" || jzhxCY_data.BDJG == "0" ? "0" : "1"));
                      // LUGDOWN100 is uploaded under the type CY_JSGL, while LUGDOWN80 uses
                      // CY_JZHX.
                      context_8 = "CY_JSGL";

@@ -93,7 +93,7 @@ namespace exhaustDetect
                                 // "-0.3". double.Parse uses the current culture, so Yqyq must use
                                 // that culture's decimal separator or it throws.
                                 o2Imformation.ERR_RangeO2 = (double.Parse(fqycg_data.Yqyq) - 20.8).ToString("0.0");
-                                o2Imformation.Result = double.Parse(o2Imformation.ERR_RangeO2) > 0.1 ? "0" : "1";
+                                o2Imformation.Result = Math.Abs(double.Parse(o2Imformation.ERR_RangeO2)) > 0.1 ? "0" : "1";
 
                                 string sysReturnInfCode = "", sysReturnInfMessage = "";
                                 System.Data.DataTable dataInfs = null;

@@ -835,7 +835,7 @@ namespace exhaustDetect
                                             ac.CheckHCTag = fqy_ddlow_data.Hcbz;
                                             ac.CheckCOTag = fqy_ddlow_data.Cobz;
                                             ac.CheckCO2Tag = fqy_ddlow_data.Co2bz;
-                                            ac.CheckNOTag = fqy_ddlow_data.Co2bz;
+                                            ac.CheckNOTag = fqy_ddlow_data.Nobz;
 
                                             // The T10 and T90 response times exist only on the
                                             // high result. Without one they are sent as "0.0", and
@@ -867,7 +867,7 @@ namespace exhaustDetect
                                                 ac.O2T90 = "0.0";
                                             }
                                             ac.PEF = fqy_ddlow_data.Pef;
-                                            ac.Result = fqy_ddlow_data.Bdjg == "合格" ? "1" : "0";//检查和标定使用同一结果
+                                            ac.Result = fqy_ddlow_data.Bdjg == "1" || fqy_ddlow_data.Bdjg == "合格" ? "1" : "0";//检查和标定使用同一结果
                                             // The socket is initialised from the configured IP and
                                             // port right before each upload, so a changed address
                                             // takes effect here.
@@ -895,7 +895,7 @@ namespace exhaustDetect
                                             at.MEA_NO = fqy_ddlow_data.Noclz;
                                             at.MEA_O2 = "0";
                                             at.PEF = fqy_ddlow_data.Pef;
-                                            at.Result = fqy_ddlow_data.Bdjg == "合格" ? "1" : "0";
+                                            at.Result = fqy_ddlow_data.Bdjg == "1" || fqy_ddlow_data.Bdjg == "合格" ? "1" : "0";
                                             String ack, er;
                                             DataTable dr = null;
                                             mainPanel.sysocket.UploadAnalyzerTest(at, null, out ack, out er, out dr);
@@ -915,7 +915,7 @@ namespace exhaustDetect
                                             ac.CheckHCTag = fqy_ddlow_data.Hcbz.ToString();
                                             ac.CheckCOTag = fqy_ddlow_data.Cobz.ToString();
                                             ac.CheckCO2Tag = fqy_ddlow_data.Co2bz.ToString();
-                                            ac.CheckNOTag = fqy_ddlow_data.Co2bz.ToString();
+                                            ac.CheckNOTag = fqy_ddlow_data.Nobz.ToString();
 
                                             if (fqy_ddhigh_data != null)
                                             {
@@ -944,7 +944,7 @@ namespace exhaustDetect
                                                 ac.O2T90 = "0.0";
                                             }
                                             ac.PEF = fqy_ddlow_data.Pef;
-                                            ac.Result = fqy_ddlow_data.Bdjg == "合格" ? "1" : "0";//检查和标定使用同一结果
+                                            ac.Result = fqy_ddlow_data.Bdjg == "1" || fqy_ddlow_data.Bdjg == "合格" ? "1" : "0";//检查和标定使用同一结果
                                             mainPanel.neusoftsocket.init_equipment(mainPanel.neusoftsocketinf.IP, mainPanel.neusoftsocketinf.PORT);
                                             mainPanel.neusoftsocket.UploadAnalyzerCalCheckRequest(ac, dataseconds_fqydd_l, out outMsg, out msgNumber);
                                         }
@@ -1153,7 +1153,7 @@ namespace exhaustDetect
                                         XBfqyqxjc.SD = mainPanel.preEnvData.pre_sd.ToString("0.0");
                                         XBfqyqxjc.DQY = mainPanel.preEnvData.pre_dqy.ToString("0.0");
                                         XBfqyqxjc.Operator = mainPanel.xbLoginUserName;
-                                        XBfqyqxjc.CylinderNumber = fqy_ddlow_data.BqNo;
+                                        XBfqyqxjc.CylinderNumber = fqy_ddlow_data != null ? fqy_ddlow_data.BqNo : fqy_ddhigh_data.BqNo;
                                         // The arguments are positional. Low and high results go in
                                         // the eighth and ninth slots and the low per-second table
                                         // in the last slot. The conversion-rate call at 1021
@@ -1356,8 +1356,8 @@ namespace exhaustDetect
                                             _states_low.Add("HCRELimit", fqy_ddlow_data.Hcrelxz);
                                             _states_low.Add("HCREPass", double.Parse(fqy_ddlow_data.Hcpc) > double.Parse(fqy_ddlow_data.Hcrelxz) ? 0 : 1);
                                             _states_low.Add("HCPass", fqy_ddlow_data.Hcpd);
-                                            _states_low.Add("HCT90.", fqy_ddlow_data.T90HC.ToString("0.0"));
-                                            _states_low.Add("HCT10.", fqy_ddlow_data.T10HC.ToString("0.0"));
+                                            _states_low.Add("HCT90", fqy_ddlow_data.T90HC.ToString("0.0"));
+                                            _states_low.Add("HCT10", fqy_ddlow_data.T10HC.ToString("0.0"));
                                             _states_low.Add("SkipCOJudgement", 0);
                                             _states_low.Add("COMeasuredValue", fqy_ddlow_data.Coclz);
                                             _states_low.Add("COStandardValue", fqy_ddlow_data.Cobz);
@@ -1368,8 +1368,8 @@ namespace exhaustDetect
                                             _states_low.Add("CORELimit", fqy_ddlow_data.Corelxz);
                                             _states_low.Add("COREPass", double.Parse(fqy_ddlow_data.Copc) > double.Parse(fqy_ddlow_data.Corelxz) ? 0 : 1);
                                             _states_low.Add("COPass", fqy_ddlow_data.Copd);
-                                            _states_low.Add("COT90.", fqy_ddlow_data.T90CO.ToString("0.0"));
-                                            _states_low.Add("COT10.", fqy_ddlow_data.T10CO.ToString("0.0"));
+                                            _states_low.Add("COT90", fqy_ddlow_data.T90CO.ToString("0.0"));
+                                            _states_low.Add("COT10", fqy_ddlow_data.T10CO.ToString("0.0"));
                                             _states_low.Add("SkipCO2Judgement", 0);
                                             _states_low.Add("CO2MeasuredValue", fqy_ddlow_data.Co2clz);
                                             _states_low.Add("CO2StandardValue", fqy_ddlow_data.Co2bz);
@@ -1380,8 +1380,8 @@ namespace exhaustDetect
                                             _states_low.Add("CO2RELimit", fqy_ddlow_data.Co2relxz);
                                             _states_low.Add("CO2REPass", double.Parse(fqy_ddlow_data.Co2pc) > double.Parse(fqy_ddlow_data.Co2relxz) ? 0 : 1);
                                             _states_low.Add("CO2Pass", fqy_ddlow_data.Co2pd);
-                                            _states_low.Add("CO2T90.", fqy_ddlow_data.T90CO2.ToString("0.0"));
-                                            _states_low.Add("CO2T10.", fqy_ddlow_data.T10CO2.ToString("0.0"));
+                                            _states_low.Add("CO2T90", fqy_ddlow_data.T90CO2.ToString("0.0"));
+                                            _states_low.Add("CO2T10", fqy_ddlow_data.T10CO2.ToString("0.0"));
 
                                             _states_low.Add("SkipNOJudgement", 0);
                                             _states_low.Add("NOMeasuredValue", fqy_ddlow_data.Noclz);
@@ -1393,8 +1393,8 @@ namespace exhaustDetect
                                             _states_low.Add("NORELimit", fqy_ddlow_data.Norelxz);
                                             _states_low.Add("NOREPass", double.Parse(fqy_ddlow_data.Nopc) > double.Parse(fqy_ddlow_data.Norelxz) ? 0 : 1);
                                             _states_low.Add("NOPass", fqy_ddlow_data.Nopd);
-                                            _states_low.Add("NOT90.", fqy_ddlow_data.T90NO.ToString("0.0"));
-                                            _states_low.Add("NOT10.", fqy_ddlow_data.T10NO.ToString("0.0"));
+                                            _states_low.Add("NOT90", fqy_ddlow_data.T90NO.ToString("0.0"));
+                                            _states_low.Add("NOT10", fqy_ddlow_data.T10NO.ToString("0.0"));
                                             // When LX is "0" the NO2 channel is sent as skipped,
                                             // with zero values and passing flags. Any other LX
                                             // sends the measured NO2 figures, and then the NO2
@@ -1426,8 +1426,8 @@ namespace exhaustDetect
                                                 _states_low.Add("NO2RELimit", fqy_ddlow_data.No2relxz);
                                                 _states_low.Add("NO2REPass", double.Parse(fqy_ddlow_data.No2pc) > double.Parse(fqy_ddlow_data.No2relxz) ? 0 : 1);
                                                 _states_low.Add("NO2Pass", fqy_ddlow_data.No2pd);
-                                                _states_low.Add("NO2T90.", fqy_ddlow_data.T90NO2.ToString("0.0"));
-                                                _states_low.Add("NO2T10.", fqy_ddlow_data.T10NO2);
+                                                _states_low.Add("NO2T90", fqy_ddlow_data.T90NO2.ToString("0.0"));
+                                                _states_low.Add("NO2T10", fqy_ddlow_data.T10NO2);
                                             }
 
                                             // For low and high gas O2 is always marked as skipped,
@@ -1468,8 +1468,8 @@ namespace exhaustDetect
                                             _states_high.Add("HCRELimit", fqy_ddhigh_data.Hcrelxz);
                                             _states_high.Add("HCREPass", double.Parse(fqy_ddhigh_data.Hcpc) > double.Parse(fqy_ddhigh_data.Hcrelxz) ? 0 : 1);
                                             _states_high.Add("HCPass", fqy_ddhigh_data.Hcpd);
-                                            _states_high.Add("HCT90.", fqy_ddhigh_data.T90HC.ToString("0.0"));
-                                            _states_high.Add("HCT10.", fqy_ddhigh_data.T10HC.ToString("0.0"));
+                                            _states_high.Add("HCT90", fqy_ddhigh_data.T90HC.ToString("0.0"));
+                                            _states_high.Add("HCT10", fqy_ddhigh_data.T10HC.ToString("0.0"));
                                             _states_high.Add("SkipCOJudgement", 0);
                                             _states_high.Add("COMeasuredValue", fqy_ddhigh_data.Coclz);
                                             _states_high.Add("COStandardValue", fqy_ddhigh_data.Cobz);
@@ -1480,8 +1480,8 @@ namespace exhaustDetect
                                             _states_high.Add("CORELimit", fqy_ddhigh_data.Corelxz);
                                             _states_high.Add("COREPass", double.Parse(fqy_ddhigh_data.Copc) > double.Parse(fqy_ddhigh_data.Corelxz) ? 0 : 1);
                                             _states_high.Add("COPass", fqy_ddhigh_data.Copd);
-                                            _states_high.Add("COT90.", fqy_ddhigh_data.T90CO.ToString("0.0"));
-                                            _states_high.Add("COT10.", fqy_ddhigh_data.T10CO.ToString("0.0"));
+                                            _states_high.Add("COT90", fqy_ddhigh_data.T90CO.ToString("0.0"));
+                                            _states_high.Add("COT10", fqy_ddhigh_data.T10CO.ToString("0.0"));
                                             _states_high.Add("SkipCO2Judgement", 0);
                                             _states_high.Add("CO2MeasuredValue", fqy_ddhigh_data.Co2clz);
                                             _states_high.Add("CO2StandardValue", fqy_ddhigh_data.Co2bz);
@@ -1492,8 +1492,8 @@ namespace exhaustDetect
                                             _states_high.Add("CO2RELimit", fqy_ddhigh_data.Co2relxz);
                                             _states_high.Add("CO2REPass", double.Parse(fqy_ddhigh_data.Co2pc) > double.Parse(fqy_ddhigh_data.Co2relxz) ? 0 : 1);
                                             _states_high.Add("CO2Pass", fqy_ddhigh_data.Co2pd);
-                                            _states_high.Add("CO2T90.", fqy_ddhigh_data.T90CO2.ToString("0.0"));
-                                            _states_high.Add("CO2T10.", fqy_ddhigh_data.T10CO2.ToString("0.0"));
+                                            _states_high.Add("CO2T90", fqy_ddhigh_data.T90CO2.ToString("0.0"));
+                                            _states_high.Add("CO2T10", fqy_ddhigh_data.T10CO2.ToString("0.0"));
                                             _states_high.Add("SkipNOJudgement", 0);
                                             _states_high.Add("NOMeasuredValue", fqy_ddhigh_data.Noclz);
                                             _states_high.Add("NOStandardValue", fqy_ddhigh_data.Nobz);
@@ -1504,8 +1504,8 @@ namespace exhaustDetect
                                             _states_high.Add("NORELimit", fqy_ddhigh_data.Norelxz);
                                             _states_high.Add("NOREPass", double.Parse(fqy_ddhigh_data.Nopc) > double.Parse(fqy_ddhigh_data.Norelxz) ? 0 : 1);
                                             _states_high.Add("NOPass", fqy_ddhigh_data.Nopd);
-                                            _states_high.Add("NOT90.", fqy_ddhigh_data.T90NO.ToString("0.0"));
-                                            _states_high.Add("NOT10.", fqy_ddhigh_data.T10NO.ToString("0.0"));
+                                            _states_high.Add("NOT90", fqy_ddhigh_data.T90NO.ToString("0.0"));
+                                            _states_high.Add("NOT10", fqy_ddhigh_data.T10NO.ToString("0.0"));
                                             if (fqy_ddhigh_data.LX == "0")
                                             {
                                                 _states_high.Add("SkipNO2Judgement", 1);
@@ -1533,8 +1533,8 @@ namespace exhaustDetect
                                                 _states_high.Add("NO2RELimit", fqy_ddhigh_data.No2relxz);
                                                 _states_high.Add("NO2REPass", double.Parse(fqy_ddhigh_data.No2pc) > double.Parse(fqy_ddhigh_data.No2relxz) ? 0 : 1);
                                                 _states_high.Add("NO2Pass", fqy_ddhigh_data.No2pd);
-                                                _states_high.Add("NO2T90.", fqy_ddhigh_data.T90NO2.ToString("0.0"));
-                                                _states_high.Add("NO2T10.", fqy_ddhigh_data.T10NO2.ToString("0.0"));
+                                                _states_high.Add("NO2T90", fqy_ddhigh_data.T90NO2.ToString("0.0"));
+                                                _states_high.Add("NO2T10", fqy_ddhigh_data.T10NO2.ToString("0.0"));
                                             }
 
                                             _states_high.Add("SkipO2Judgement", 1);

@@ -729,6 +729,7 @@ namespace exhaustDetect
             {
                 // The calibration result goes into a local table. dt_logs still holds the last
                 // self-check result.
+                is_selfcheck = false;
                 string lx = searchLx;
                 DataTable dt = demarcatecontrol.getCaliData(dateTimePickerStart.Value, dateTimePickerEnd.Value, lx);
 
@@ -1184,7 +1185,7 @@ namespace exhaustDetect
             {
                 // The tooltip reads "header:value", for example "设备编号:" followed by the cell text.
                 // This makes values readable when fill-width columns cut them short.
-                dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = dataGridView1.Columns[e.ColumnIndex].HeaderText + ":" + dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+                dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = dataGridView1.Columns[e.ColumnIndex].HeaderText + ":" + Convert.ToString(dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
             }
         }
 

@@ -150,6 +150,13 @@ namespace exhaustDetect.Tests
             Assert.Equal(1, grid.Rows.Count);
             Assert.Equal("合格", grid.Rows[0].Cells["BDJG"].Value.ToString());
             Assert.Equal("907", Visible(grid, 0, "惯量"));
+
+            // 标定记录的过程数据取自标定过程表，按测功机的格式列出
+            grid.CurrentCell = grid.Rows[0].Cells[grid.Columns["BDJG"].Index];
+            List<string> shown = new List<string>();
+            calibrations.OnDialog = dialog => shown.Add(dialog.Controls.OfType<DataGridView>().Single().Rows[0].Cells["Force"].Value.ToString());
+            calibrations.Call("cms_tsmi_show_process_data_Click");
+            Assert.Equal("120.5", shown.Single());
         }
 
         [Fact]

@@ -66,7 +66,7 @@ namespace exhaustDetect
                         comboBoxCzy.Items.Add(mainPanel.NeusoftOperatorNameList[i]);
                     }
                 }
-                else if (mainPanel.neusoftsocketinf.AREA == "V4.0")
+                else if (mainPanel.neusoftsocketinf.AREA == "V4.0" || mainPanel.neusoftsocketinf.AREA == "V5.0")
                 {
                     for (int i = 0; i < mainPanel.NeusoftOperatorNameList.Count; i++)
                     {

@@ -331,9 +331,17 @@ namespace exhaustDetect
                                 // This resizes to at most 500x300 and writes to one fixed path,
                                 // capPic\demo1.jpg. Every photo overwrites the previous one, so
                                 // the send must finish before the next iteration.
-                                tempimg = ImageProcess.zoomauto(img, 500.0, 300.0, 50);
-                                filepath = "capPic\\demo1.jpg";
-                                tempimg.Save(filepath);
+                                try
+                                {
+                                    tempimg = ImageProcess.zoomauto(img, 500.0, 300.0, 50);
+                                    filepath = "capPic\\demo1.jpg";
+                                    tempimg.Save(filepath);
+                                }
+                                finally
+                                {
+                                    if (tempimg != null) tempimg.Dispose();
+                                    img.Dispose();
+                                }
                                 if (!mainPanel.daliinterface.sendTestPicture(carLogin.carbj, PushTxt(filepath), ref resultCode, ref resultMsg))
                                 {
                                     INIIO.saveLogInf("发送" + filename + "失败, code" + resultCode + ",msg:" + resultMsg);

@@ -331,8 +331,7 @@ namespace exhaustDetect
             try
             {
                 // When lambda judging is on, smoke and NOx limits come from the vehicle record
-                // first, but the table row read afterwards replaces them whenever the row is
-                // found.
+                // and the table row is not read.
                 if (carLogin.carbj.uselambda == true)      //使用加载加速过剩空气系数法判定
                 {
                     try
@@ -360,6 +359,7 @@ namespace exhaustDetect
                         + ")");
                     Msg(this.labelXZ, panelXZ, "车辆限值：功率限值:" + GLXZ.ToString() + "|烟度限值:" + GXXZ.ToString() + "|氮氧化物限值:"
                         + JZJS_NO.ToString(), !mainPanel.equipconfig.useJHSCREEN);
+                    return;
                 }
 
                 if (mainPanel.limit_is_a && !mainPanel.PLATE_USEXZB.Contains(plateprefix))
@@ -395,14 +395,14 @@ namespace exhaustDetect
 
                     // DATA4 raises the smoke limit in steps by its value: above 2500 adds 0.25,
                     // above 3500 adds 0.5, above 4500 adds 0.75; values exactly at 3500 or 4500
-                    // fall into no band and add nothing.
+                    // belong to the lower band.
                     if (dr["DATA4"].ToString() != "")
                     {
                         if (double.TryParse(dr["DATA4"].ToString(), out tmp))
                         {
-                            if (tmp > 2500 && tmp < 3500)
+                            if (tmp > 2500 && tmp <= 3500)
                                 GXXZ += 0.25;
-                            else if (tmp > 3500 && tmp < 4500)
+                            else if (tmp > 3500 && tmp <= 4500)
                                 GXXZ += 0.5;
                             else if (tmp > 4500)
                                 GXXZ += 0.75;

@@ -330,13 +330,18 @@ namespace exhaustDetect.Tests
 
         [Theory]
         [InlineData("3000", 1.25)]
-        [InlineData("3500", 1.0)]
+        [InlineData("3500", 1.25)]
         [InlineData("4000", 1.5)]
         [InlineData("5000", 1.75)]
         [InlineData("", 1.0)]
-        public void JzjsSmokeLimitRisesByTheRatedSpeedBandOfData4(string data4, double gxxz)
+        [InlineData("3000", 0.8, true)]
+        public void JzjsSmokeLimitRisesByTheRatedSpeedBandOfData4(string data4, double gxxz, bool lambda = false)
         {
             Login("JZJS", "柴油");
+            // 使用下发的过量空气系数限值时，限值表不再覆盖车辆记录的烟度与氮氧化物限值
+            carLogin.carbj.uselambda = lambda;
+            carLogin.carbj.lambdadown = 0.8;
+            carLogin.carbj.lambdaup = 900;
             mainPanel.limit_is_a = true;
             mainPanel.PLATE_USEXZB = new List<string>();
             DataTable dt = NumberedLimits(data4);
@@ -344,6 +349,7 @@ namespace exhaustDetect.Tests
             mainPanel.dt_limit_2018 = dt;
             form.Call("Init_JzjsLimit", "赣");
             Assert.Equal(gxxz, form.Field<double>("GXXZ"), 3);
+            Assert.Equal(lambda ? 900 : 83, form.Field<double>("JZJS_NO"));
             Assert.Equal(36, form.Field<double>("GLXZ"), 3);
             Assert.Equal(2250, form.Field<double>("ZSXZ_LOW"));
             Assert.Equal(3750, form.Field<double>("ZSXZ_HIGH"));

@@ -306,8 +306,9 @@ namespace exhaustDetect
             }
             catch(Exception ex_)
             {
-                // A load failure is only logged. The form stays open in whatever state it reached.
+                // A load failure is logged and the start button is disabled. The form stays open.
                 ini.INIIO.saveLogInf("StartTest初始化出错：" + ex_.Message);
+                buttonOK.Enabled = false;
             }
         }
         #region 初始化部分
@@ -376,8 +377,8 @@ namespace exhaustDetect
                     }
                     else if (carLogin.carbj.JCFF == "JZJS")
                     {
-                        // The JZJS check tests ZYJS_K, not JZJS_K, together with JZJS_GL.
-                        if (compendata.ZYJS_K < 1.00000 || compendata.JZJS_GL > 1.00000) carinidata.ISUSE = true;
+                        // The JZJS check tests JZJS_K together with JZJS_GL.
+                        if (compendata.JZJS_K < 1.00000 || compendata.JZJS_GL > 1.00000) carinidata.ISUSE = true;
                     }
                     else if (carLogin.carbj.JCFF == "ZYJS")
                     {

@@ -22,7 +22,6 @@ namespace exhaustDetect
             Microsoft.Office.Interop.Excel.Application excel = new Microsoft.Office.Interop.Excel.Application();
             SaveFileDialog saveFileDialog = file;
             object missing = System.Reflection.Missing.Value;
-            excel = new Microsoft.Office.Interop.Excel.Application();
             excel.Visible = false;
 
             //workbook对象
@@ -36,6 +35,8 @@ namespace exhaustDetect
             // Excel calls below run under the en-US culture instead of the user's culture.
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-us");
 
+            try
+            {
             workbook = excel.Workbooks.Add(missing);
 
             {
@@ -111,6 +112,11 @@ namespace exhaustDetect
             // The workbook is shown to the user unsaved; the dialog passed in is not used to write
             // a file here.
             excel.Visible = true;           
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = currentCI;
+            }
         }
     }
 }

@@ -356,13 +356,16 @@ namespace EvdeDex
         /// </summary>
         private void waitanser(object para)
         {
-
+            try
+            {
             while (true)
             {
                 string request = (string)para;
                 byte[] buffer = new byte[1024 * 10]; //定义数据缓冲区
                 IntPtr ptr;
-                ptr = LRDLL.RequestByXMLString(Marshal.StringToHGlobalAuto(request));
+                IntPtr req = Marshal.StringToHGlobalAuto(request);
+                try { ptr = LRDLL.RequestByXMLString(req); }
+                finally { Marshal.FreeHGlobal(req); }
                 string recevie2 = Marshal.PtrToStringAuto(ptr);
                 recevie2 = ConverReceiveString(recevie2);//对协议中的X1E替换为空格，并去掉协议前后无用字段
                 if (recevie2 != "")
@@ -375,8 +378,8 @@ namespace EvdeDex
                     ds.ReadXml(reader);
                     DataTable dt = ds.Tables["response"];
                     // The response table must carry both a code and a cmd column. A missing one
-                    // throws, nothing in this method catches it, and isWaiting is then not
-                    // cleared.
+                    // throws, and the catch at the end of this method records the reason and
+                    // clears isWaiting.
                     string errorcode = dt.Rows[0]["code"].ToString();//解析，0为正常
                     string cmd = dt.Rows[0]["cmd"].ToString();
 
@@ -453,7 +456,7 @@ namespace EvdeDex
                                 if (!getGasIUPR(out gasresult.催化器组1, out gasresult.催化器组2, out gasresult.氧传感器组1, out gasresult.氧传感器组2, out gasresult.EVAP, out gasresult.EGR和VVT, out gasresult.GPF组1, out gasresult.GPF组2, out gasresult.二次空气喷射系统, out recievefailmsg))
                                     LogWrite.WriteError("读取IUPR失败:" + recievefailmsg);
                                 // getLampStateInf gives 1 when the reader reports LampState "0"
-                                // and 0 otherwise. It also leaves 1 when the request fails.
+                                // and 0 otherwise. It also leaves 0 when the request fails.
                                 if (!getLampStateInf(out gasresult.OBD故障指示器点亮, out recievefailmsg))
                                     LogWrite.WriteError("读取故障灯状态失败:" + recievefailmsg);
                                 //==根据协议说明，若得到故障个数为0，则指示灯亮状态为0
@@ -644,6 +647,18 @@ namespace EvdeDex
                     return;
                 }
             }
+            }
+            catch (ThreadAbortException)
+            {
+                throw;
+            }
+            catch (Exception e)
+            {
+                LogWrite.WriteError("解析检测结果异常:" + e.Message);
+                recievefailmsg = "解析检测结果异常:" + e.Message;
+                isReceivedResult = false;
+                isWaiting = false;
+            }
         }
         /// <summary>
         /// Sends a numeric command. The reply is only logged and echoed, not returned. Exceptions
@@ -670,7 +685,7 @@ namespace EvdeDex
         /// </summary>
         public bool getLampStateInf(out int 故障灯是否点亮, out string msg)
         {
-            故障灯是否点亮 = 1;
+            故障灯是否点亮 = 0;
             msg = "";
             //发送
             XmlDocument xmldoc = new XmlDocument();
@@ -1537,7 +1552,9 @@ namespace EvdeDex
             IntPtr ptr;
             try
             {
-                ptr = LRDLL.RequestByXMLString(Marshal.StringToHGlobalAuto((ConvertXmlToString(xmldoc))));//发觉使用Unicode会出现问题，改为vb的auto可以产生正确结果
+                IntPtr req = Marshal.StringToHGlobalAuto(ConvertXmlToString(xmldoc));
+                try { ptr = LRDLL.RequestByXMLString(req); }//发觉使用Unicode会出现问题，改为vb的auto可以产生正确结果
+                finally { Marshal.FreeHGlobal(req); }
                 string recevie2 = Marshal.PtrToStringAuto(ptr);
                 recevie2 = ConverReceiveString(recevie2);
                 return true;
@@ -1570,7 +1587,9 @@ namespace EvdeDex
             IntPtr ptr;
             try
             {
-                ptr = LRDLL.RequestByXMLString(Marshal.StringToHGlobalAuto((ConvertXmlToString(xmldoc))));//发觉使用Unicode会出现问题，改为vb的auto可以产生正确结果
+                IntPtr req = Marshal.StringToHGlobalAuto(ConvertXmlToString(xmldoc));
+                try { ptr = LRDLL.RequestByXMLString(req); }//发觉使用Unicode会出现问题，改为vb的auto可以产生正确结果
+                finally { Marshal.FreeHGlobal(req); }
                 string recevie2 = Marshal.PtrToStringAuto(ptr);
                 recevie2 = ConverReceiveString(recevie2);
                 if (recevie2 != "")
@@ -1645,7 +1664,9 @@ namespace EvdeDex
             IntPtr ptr;
             try
             {
-                ptr = LRDLL.RequestByXMLString(Marshal.StringToHGlobalAuto((ConvertXmlToString(xmldoc))));//发觉使用Unicode会出现问题，改为vb的auto可以产生正确结果
+                IntPtr req = Marshal.StringToHGlobalAuto(ConvertXmlToString(xmldoc));
+                try { ptr = LRDLL.RequestByXMLString(req); }//发觉使用Unicode会出现问题，改为vb的auto可以产生正确结果
+                finally { Marshal.FreeHGlobal(req); }
                 string recevie2 = Marshal.PtrToStringAuto(ptr);
                 recevie2 = ConverReceiveString(recevie2);
                 if (recevie2 != "")

@@ -260,8 +260,9 @@ namespace EvdeDex
                         String str = Encoding.UTF8.GetString(buffer, 0, totalBytesRead);
                         LogWrite.WriteInfo("接收到数据：" + str);
                         // A reply counts as complete only when the text received so far ends in
-                        // "#". A read that stops short of it returns 0 at once and is not
-                        // continued, and every caller treats 0 as failure.
+                        // "#". A read that stops short of it keeps reading while data arrives and
+                        // buffer space remains; otherwise it returns 0, and every caller treats 0
+                        // as failure.
                         if (str.Trim().EndsWith("#"))
                         {
                             LogWrite.WriteInfo("内容正确");
@@ -272,6 +273,10 @@ namespace EvdeDex
                             receivedMessage = str.Substring(11, str.Length - 12);//前面多12个字节，后面多1各字节
                             receive_error = 0;
                             return 1;
+                        }
+                        else if (bytesRead > 0 && bytesLeft > 0)
+                        {
+                            continue;
                         }
                         else
                         {
@@ -296,6 +301,10 @@ namespace EvdeDex
                 }
             }
             catch(SocketException ee)
+            {
+                receive_error = -3;
+            }
+            catch(ObjectDisposedException ode)
             {
                 receive_error = -3;
             }
@@ -1282,8 +1291,8 @@ namespace EvdeDex
         /// <returns></returns>
         bool getLampStateInf(out int 故障灯是否点亮, out string msg)
         {
-            // Starts at 1, so a failed send or receive leaves the lamp value at 1.
-            故障灯是否点亮 = 1;
+            // Starts at 0, so a failed send or receive leaves the lamp value at 0.
+            故障灯是否点亮 = 0;
             msg = "";
 
             #region "构造发送的协议"
@@ -1380,6 +1389,8 @@ namespace EvdeDex
                 string code = table2.Rows[0]["code"].ToString();
                 if (code == "0")
                 { 
+                    try
+                    {
                     table2 = ds.Tables["data"];
                     // Count must be an integer, since int.Parse throws otherwise. Columns
                     // DTC1..DTCn and Detail1..Detailn must exist for every n up to Count.
@@ -1395,6 +1406,14 @@ namespace EvdeDex
                            content+=";";
                     }
                     return true;
+                    }
+                    catch (Exception e)
+                    {
+                        count = "";
+                        content = "";
+                        msg = "获取故障信息异常:" + e.Message;
+                        return false;
+                    }
 
 
                 }

@@ -266,10 +266,9 @@ namespace EvdeDex
 
                         string str_receive = System.Text.Encoding.UTF8.GetString(buffer, 0, bytesReceivedOffset);
                         LogWrite.WriteInfo("接收到数据："+str_receive);
-                        // The call returns after the first read either way: 1 if the text so far
-                        // ends in "#", otherwise 0, with no further read. A closed connection also
-                        // lands here: Poll reports readable, Receive returns 0 bytes, and the
-                        // empty text fails this test.
+                        // The call returns 1 once the text so far ends in "#". Otherwise it reads
+                        // again while the last read got data and buffer room remains. A closed
+                        // connection returns 0: Poll reports readable and Receive returns 0 bytes.
                         if (str_receive.Trim().EndsWith("#"))
                         {
                             LogWrite.WriteInfo("内容正确");
@@ -281,6 +280,8 @@ namespace EvdeDex
                             flag = 1;
                             break;
                         }
+                        if (bytesLength > 0 && dataLength > 0)
+                            continue;
                         LogWrite.WriteInfo("内容错误");
                         flag = 0;
 
@@ -428,6 +429,8 @@ namespace EvdeDex
         /// </summary>
         void waitanser()
         {
+            try
+            {
             while (true)
             {
                 Byte[] buffer1 = new Byte[10240];
@@ -515,8 +518,8 @@ namespace EvdeDex
                                 }
 
                                 // getLampStateInf gives 1 when the device reports LampState "0".
-                                // It also gives 1 when that request fails, since its out value
-                                // starts at 1. With 1 the fault code text is blanked and the count
+                                // It gives 0 when that request fails, since its out value
+                                // starts at 0. With 1 the fault code text is blanked and the count
                                 // set to "0". With 0 and no fault code text, the value is forced
                                 // to 1, so a 0 fails the test only when fault codes were read.
                                 if (result_gas.OBD故障指示器点亮 == 1)
@@ -682,6 +685,18 @@ namespace EvdeDex
                 }
 
 
+            }
+            }
+            catch (ThreadAbortException)
+            {
+                throw;
+            }
+            catch (Exception ex)
+            {
+                LogWrite.WriteError("解析结果异常:" + ex.Message);
+                this.recievefailmsg = "接收结果错误";
+                this.isReceivedResult = false;
+                this.isWaiting = false;
             }
 
         }
@@ -1092,8 +1107,8 @@ namespace EvdeDex
         /// <returns></returns>
         Boolean getLampStateInf(out int 故障灯是否点亮, out string msg)
         {
-            // The value starts at 1, so a failed request reports 1 to the caller.
-            故障灯是否点亮 = 1;
+            // The value starts at 0, so a failed request reports 0 to the caller.
+            故障灯是否点亮 = 0;
             msg = "";
             XmlDocument xmlDoc = new XmlDocument();
 
@@ -1671,6 +1686,8 @@ namespace EvdeDex
             string receivedString = "";
             if (RecvData(socket, out receivedString) > 0)
             {
+                try
+                {
                 DataSet ds = new DataSet();
                 StringReader reader = new StringReader(receivedString);
                 XmlTextReader xmlReader = new XmlTextReader(reader);
@@ -1712,6 +1729,12 @@ namespace EvdeDex
                 }
                 else
                 {
+                    return false;
+                }
+                }
+                catch (Exception ex)
+                {
+                    LogWrite.WriteInfo("解析异常:" + ex.Message);
                     return false;
                 }
 

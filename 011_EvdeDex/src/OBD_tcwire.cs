@@ -643,8 +643,8 @@ public class OBD_tcwire : OBD_parent
     /// <returns></returns>
     private bool getLampStateInf(out int 故障灯是否点亮, out string msg)
     {
-        // If the request or its code fails, the out value stays 1.
-        故障灯是否点亮 = 1;
+        // If the request or its code fails, the out value stays 0.
+        故障灯是否点亮 = 0;
         msg = "";
         XmlDocument doc = new XmlDocument();
         //创建request节点。   
@@ -1222,7 +1222,9 @@ public class OBD_tcwire : OBD_parent
         rootNode1.AppendChild(bookISBN);
 
         IntPtr bytafile;
-        bytafile = TCDLL.RequestByXMLString(Marshal.StringToHGlobalAuto(ConvertXmlToString(doc)));
+        IntPtr req = Marshal.StringToHGlobalAuto(ConvertXmlToString(doc));
+        try { bytafile = TCDLL.RequestByXMLString(req); }
+        finally { Marshal.FreeHGlobal(req); }
         string s = Marshal.PtrToStringAuto(bytafile);
         s = ConverReceiveString(s); //解析返回结果 
         if (s != "")
@@ -1289,7 +1291,9 @@ public class OBD_tcwire : OBD_parent
         rootNode1.AppendChild(bookISBN);
 
         IntPtr bytafile;
-        bytafile = TCDLL.RequestByXMLString(Marshal.StringToHGlobalAuto(ConvertXmlToString(doc)));
+        IntPtr req = Marshal.StringToHGlobalAuto(ConvertXmlToString(doc));
+        try { bytafile = TCDLL.RequestByXMLString(req); }
+        finally { Marshal.FreeHGlobal(req); }
         string s = Marshal.PtrToStringAuto(bytafile);
         s = ConverReceiveString(s); //解析返回结果
         if (s != "")

@@ -34,6 +34,7 @@ namespace EvdeDex
         private ZaldetorTcpTwoServer m_tsServer = null;
         private Byte[] m_baSendData = null;
         private Thread m_tSend = null;
+        private String m_sServiceError = null;
 
         public OBD_zaldetor()
         {
@@ -99,6 +100,7 @@ namespace EvdeDex
         private void ServiceStart()
         {
             OutMsgForm("服务启动");
+            m_sServiceError = null;
             LogWrite.WriteInfo(Environment.CurrentDirectory);
             try
             {
@@ -116,8 +118,9 @@ namespace EvdeDex
                 AsyncSocketTCPServer.IsOutHexData = false;
                 m_tsServer.Start();
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                m_sServiceError = e.Message;
             }
         }
 
@@ -335,6 +338,11 @@ namespace EvdeDex
         {
             msg = "";
             ServiceStart();
+            if (m_sServiceError != null)
+            {
+                msg = m_sServiceError;
+                return false;
+            }
             return true;
         }
 
@@ -411,8 +419,10 @@ namespace EvdeDex
                 m_tsServer.SendCmd(m_baSendData);
                 OutMsgForm("开始OBD检测");
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                msg = e.Message;
+                return false;
             }
 
             // getVCIState reports this flag, and nothing in this class clears it.

@@ -684,6 +684,7 @@ namespace EvdeDex
             LogWrite.WriteInfo("【OBD发送：】" + SendData(xy));
 
             Thread.Sleep(10);
+            isReceivedResult = false;
             isWaiting = true;
             // Any earlier waiter is aborted first, so only one thread consumes replies from the
             // port at a time.
@@ -712,17 +713,21 @@ namespace EvdeDex
                 Thread.Sleep(10);
                 if (inttime_checkOBDErrorCode == 200) return false;
             }
+            Read_Buffer = new byte[500];
+            int headSize = 0;
+            while (headSize < 4) headSize += ComPort_2.Read(Read_Buffer, headSize, 4 - headSize);
             short length = (short)(((UInt16)(Read_Buffer[2]) << 8) + (UInt16)(Read_Buffer[3]));
             // Waits for the full frame length + 3 announced by the length bytes. The reply can
             // carry up to ten 2-byte codes, so a fixed byte count cannot be used. The iteration
             // counter is not reset, so both waits share one budget of about 2 s.
-            while (ComPort_2.BytesToRead < length + 3)
+            while (ComPort_2.BytesToRead < length + 3 - headSize)
             {
                 inttime_checkOBDErrorCode++;
                 Thread.Sleep(10);
                 if (inttime_checkOBDErrorCode == 200) return false;
             }
-            ReadData();
+            int restSize = ComPort_2.Read(Read_Buffer, headSize, ComPort_2.BytesToRead);
+            LogWrite.WriteInfo("【OBD接收】:" + byteToHexStr(Read_Buffer.ToList<byte>(), 0, headSize + restSize - 1));
             // A low length byte of 0x04 is rejected, as is any frame without the AA 55 header. An
             // accepted frame with a count of 0 returns true with an empty code string.
             if (Read_Buffer[0] == 0xAA && Read_Buffer[1] == 0x55 && Read_Buffer[3] != 0x04)

@@ -895,6 +895,7 @@ namespace EvdeDex
             // Only one waitanser may fill the result fields, so any earlier waiter is aborted
             // first.
             if (th_wait != null) th_wait.Abort();
+            this.isReceivedResult = false;
             th_wait = new System.Threading.Thread(waitanser);
             th_wait.Start();
             // This always returns true, and protocol_code is always 0. The real outcome arrives
@@ -928,8 +929,11 @@ namespace EvdeDex
                     return false;
             }
 
-            short dataLength = (short)(((Read_Buffer[2] << 8) | Read_Buffer[3]));
-            while (ComPort_2.BytesToRead < dataLength+3)
+            byte[] head = new byte[6];
+            for (int got = 0; got < 6; )
+                got += ComPort_2.Read(head, got, 6 - got);
+            short dataLength = (short)(((head[2] << 8) | head[3]));
+            while (ComPort_2.BytesToRead < dataLength+3-6)
             {
                 num++;
                 System.Threading.Thread.Sleep(10);
@@ -937,6 +941,8 @@ namespace EvdeDex
                     return false;
             }
             this.ReadData();
+            Array.Copy(Read_Buffer, 0, Read_Buffer, 6, Read_Buffer.Length - 6);
+            Array.Copy(head, 0, Read_Buffer, 0, 6);
 
             // A reply whose low length byte is 4 is rejected.
             if (Read_Buffer[0] == 0xAA && Read_Buffer[1] == 0x55 && Read_Buffer[3]!=0x04)
@@ -1001,7 +1007,7 @@ namespace EvdeDex
             byte[] checksend = { 0x33, 0x02 };
             LogWrite.WriteInfo("【OBD发送：】" + this.SendData(checksend));
             System.Threading.Thread.Sleep(10);
-            while (ComPort_2.BytesToRead < 6)
+            while (ComPort_2.BytesToRead < 8)
             {
                 num++;
                 System.Threading.Thread.Sleep(10);
@@ -1268,7 +1274,7 @@ namespace EvdeDex
             byte[] checksend = { 0x33, 0x0B };
             LogWrite.WriteInfo("【OBD发送：】" + this.SendData(checksend));
             System.Threading.Thread.Sleep(10);
-            while (ComPort_2.BytesToRead < 17)
+            while (ComPort_2.BytesToRead < 19)
             {
                 num++;
                 System.Threading.Thread.Sleep(10);

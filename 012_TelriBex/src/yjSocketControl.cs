@@ -906,6 +906,7 @@ namespace TelriBex
                 yjSocketControl.mutex.ReleaseMutex();
                 msg = msg + "第" + i.ToString() + "秒发送失败"; ;
                 datastatus = false;
+                return datastatus;
             }
 
             System.Threading.Thread.Sleep(100);
@@ -993,6 +994,7 @@ namespace TelriBex
                 yjSocketControl.mutex.ReleaseMutex();
                 msg = msg + "第" + i.ToString() + "秒发送失败"; ;
                 datastatus = false;
+                return datastatus;
             }
 
             System.Threading.Thread.Sleep(100);
@@ -1088,6 +1090,7 @@ namespace TelriBex
                 yjSocketControl.mutex.ReleaseMutex();
                 msg = msg + "第" + i.ToString() + "秒发送失败"; ;
                 datastatus = false;
+                return datastatus;
             }
 
             System.Threading.Thread.Sleep(100);
@@ -1182,6 +1185,7 @@ namespace TelriBex
                 yjSocketControl.mutex.ReleaseMutex();
                 msg = msg + "第" + i.ToString() + "秒发送失败"; ;
                 datastatus = false;
+                return datastatus;
             }
 
             System.Threading.Thread.Sleep(100);
@@ -1295,6 +1299,7 @@ namespace TelriBex
                     yjSocketControl.mutex.ReleaseMutex();
                     msg = msg + "第" + i.ToString() + "秒发送失败"; ;
                     datastatus = false;
+                    continue;
                 }
 
                 System.Threading.Thread.Sleep(100);
@@ -1368,7 +1373,7 @@ namespace TelriBex
             // multiplied by the humidity factor. Example: NO 500 with factors 1.10 and 0.90 gives
             // 500 × 1.10 × 0.90 = 495. The CO2 and O2 corrected fields repeat the raw readings.
             hs.Add("Flow_HCCorrect", (data.hcclz * data.xsxzxs).ToString("0"));
-            hs.Add("Flow_COCorrect", (data.coclz * data.xsxzxs).ToString("0"));
+            hs.Add("Flow_COCorrect", (data.coclz * data.xsxzxs).ToString("0.00"));
             hs.Add("Flow_CO2Correct", data.co2clz.ToString("0.00"));
             hs.Add("Flow_NOCorrect", (data.noclz * data.xsxzxs * data.sdxzxs).ToString("0"));
             hs.Add("Flow_O2Correct", data.o2clz.ToString("0.00"));
@@ -1396,6 +1401,7 @@ namespace TelriBex
                 yjSocketControl.mutex.ReleaseMutex();
 
                 datastatus = false;
+                return datastatus;
             }
 
             System.Threading.Thread.Sleep(100);
@@ -1469,7 +1475,7 @@ namespace TelriBex
                 hs.Add("Flow_NO", double.Parse(dt.Rows[i]["NO实时值"].ToString()).ToString("0"));
                 hs.Add("Flow_O2", double.Parse(dt.Rows[i]["O2实时值"].ToString()).ToString("0.00"));
                 hs.Add("Flow_HCCorrect", (Convert.ToDouble(dt.Rows[i]["HC实时值"].ToString()) * Convert.ToDouble(dt.Rows[i]["稀释修正系数"].ToString())).ToString("0"));
-                hs.Add("Flow_COCorrect", (Convert.ToDouble(dt.Rows[i]["CO实时值"].ToString()) * Convert.ToDouble(dt.Rows[i]["稀释修正系数"].ToString())).ToString("0"));
+                hs.Add("Flow_COCorrect", (Convert.ToDouble(dt.Rows[i]["CO实时值"].ToString()) * Convert.ToDouble(dt.Rows[i]["稀释修正系数"].ToString())).ToString("0.00"));
                 hs.Add("Flow_CO2Correct", double.Parse(dt.Rows[i]["CO2实时值"].ToString()).ToString("0.00"));
                 hs.Add("Flow_NOCorrect", (Convert.ToDouble(dt.Rows[i]["NO实时值"].ToString()) * Convert.ToDouble(dt.Rows[i]["稀释修正系数"].ToString()) * Convert.ToDouble(dt.Rows[i]["湿度修正系数"].ToString())).ToString("0"));
                 hs.Add("Flow_O2Correct", double.Parse(dt.Rows[i]["O2实时值"].ToString()).ToString("0.00"));
@@ -1499,6 +1505,7 @@ namespace TelriBex
                     yjSocketControl.mutex.ReleaseMutex();
                     msg = msg + "第" + i.ToString() + "秒发送失败"; ;
                     datastatus = false;
+                    continue;
                 }
 
                 System.Threading.Thread.Sleep(100);
@@ -1697,6 +1704,7 @@ namespace TelriBex
                 yjSocketControl.mutex.ReleaseMutex();
                 msg = msg + "发送失败"; ;
                 datastatus = false;
+                return datastatus;
             }
 
             System.Threading.Thread.Sleep(100);
@@ -1775,6 +1783,7 @@ namespace TelriBex
                     yjSocketControl.mutex.ReleaseMutex();
                     msg = msg + "第" + i.ToString() + "秒发送失败"; ;
                     datastatus = false;
+                    continue;
                 }
 
                 System.Threading.Thread.Sleep(100);
@@ -1967,6 +1976,7 @@ namespace TelriBex
                 yjSocketControl.mutex.ReleaseMutex();
                 msg = msg + "第" + i.ToString() + "秒发送失败"; ;
                 datastatus = false;
+                return datastatus;
             }
 
             System.Threading.Thread.Sleep(100);
@@ -2040,6 +2050,7 @@ namespace TelriBex
                     yjSocketControl.mutex.ReleaseMutex();
                     msg = msg + "第" + i.ToString() + "秒发送失败"; ;
                     datastatus = false;
+                    continue;
                 }
 
                 System.Threading.Thread.Sleep(100);
@@ -2280,6 +2291,7 @@ namespace TelriBex
                 yjSocketControl.mutex.ReleaseMutex();
                 msg = msg + "第" + i.ToString() + "秒发送失败"; ;
                 datastatus = false;
+                return datastatus;
             }
 
             System.Threading.Thread.Sleep(100);
@@ -2405,6 +2417,7 @@ namespace TelriBex
                     yjSocketControl.mutex.ReleaseMutex();
                     msg = msg + "第" + i.ToString() + "秒发送失败";
                     datastatus = false;
+                    continue;
                 }
 
                 System.Threading.Thread.Sleep(100);
@@ -3206,7 +3219,7 @@ namespace TelriBex
             hs.Add("N4000", 4000);
             hs.Add("N4000_Error", 0);
             hs.Add("N4000_Judge", "1");
-            hs.Add("Judge", (data.Bdjg == "1" ? "1" : "0"));
+            hs.Add("Judge", (data.Bdjg == "1" || data.Bdjg == "合格" ? "1" : "0"));
             hs.Add("CheckTimeStart", (DateTime.Parse(data.Starttime).ToString("yyyy-MM-dd HH:mm:ss")));
             hs.Add("CheckTimeEnd", (DateTime.Parse(data.Endtime).ToString("yyyy-MM-dd HH:mm:ss")));
 
@@ -3302,7 +3315,7 @@ namespace TelriBex
             hs.Add("O2ED", ("1"));
             hs.Add("PEF", (data.Pef));
             hs.Add("C3H8", (data.C3H8));
-            hs.Add("AdjustResult", (data.Bdjg == "1" ? "1" : "0"));
+            hs.Add("AdjustResult", (data.Bdjg == "1" || data.Bdjg == "合格" ? "1" : "0"));
             hs.Add("AdjustTimeStart", (DateTime.Parse(data.Starttime).ToString("yyyy-MM-dd HH:mm:ss")));
             hs.Add("AdjustTimeEnd", (DateTime.Parse(data.Endtime).ToString("yyyy-MM-dd HH:mm:ss")));
 
@@ -3372,8 +3385,8 @@ namespace TelriBex
             hs.Add("EL", (ydjdata.LabelValueN50.ToString("0.00")));
             hs.Add("ER", (ydjdata.N501.ToString("0.00")));
             hs.Add("ED", (Math.Abs(ydjdata.Error501) <= 0.5 ? "1" : "0"));
-            hs.Add("NOX", (data == null ? "0" : data.NoBz.ToString("0")));
-            hs.Add("NOXEL", (data == null ? "0" : data.NoClz.ToString("0")));
+            hs.Add("NOX", (data == null ? "0" : data.NoClz.ToString("0")));
+            hs.Add("NOXEL", (data == null ? "0" : data.NoBz.ToString("0")));
             hs.Add("NOXED", (data == null ? "1" : data.NoPd));
             hs.Add("AdjustResult", (Math.Abs(ydjdata.Error501) <= 0.5 ? "1" : "0"));
             hs.Add("AdjustTimeStart", (DateTime.Parse(ydjdata.CheckTimeStart).ToString("yyyy-MM-dd HH:mm:ss")));

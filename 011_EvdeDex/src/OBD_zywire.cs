@@ -784,7 +784,7 @@ namespace EvdeDex
         /// </summary>
         private Boolean getLampStateInf(out int 故障灯是否点亮, out string msg)
         {
-            故障灯是否点亮 = 1;
+            故障灯是否点亮 = 0;
             msg = "";
             string outstr = "";
             if (obdcall("读取故障灯状态", 0x401, out outstr) == 0)

@@ -122,10 +122,10 @@ namespace exhaustDetect
                             // still sent.
                             if (jsgl_data.LX == "ASM" || jsgl_data.LX=="VMAS")
                             {
-                                // The upload verdict counts anything except "不合格" as a pass. An
+                                // The upload verdict counts anything except "不合格" or "0" as a pass. An
                                 // empty or unexpected BDJG is uploaded as "1" but does not trigger
                                 // the date update above, which needs "1" or "合格".
-                                ht_Jsgl.Add("Judge", (jsgl_data.BDJG == "不合格") ? "0" : "1");
+                                ht_Jsgl.Add("Judge", (jsgl_data.BDJG == "不合格" || jsgl_data.BDJG == "0") ? "0" : "1");
                                 ht_Jsgl.Add("DemarcationTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                 ht_Jsgl.Add("Operator", mainPanel.nowUser.userName);
                                 ht_Jsgl.Add("LineNumber", mainPanel.nhwebinf.lineid);
@@ -145,7 +145,7 @@ namespace exhaustDetect
                             }
                             else if (jsgl_data.LX == "LUGDOWN80")
                             {
-                                ht_Jsgl.Add("Judge", (jsgl_data.BDJG == "不合格") ? "0" : "1");
+                                ht_Jsgl.Add("Judge", (jsgl_data.BDJG == "不合格" || jsgl_data.BDJG == "0") ? "0" : "1");
                                 ht_Jsgl.Add("DemarcationTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                 ht_Jsgl.Add("Operator", mainPanel.nowUser.userName);
                                 ht_Jsgl.Add("LineNumber", mainPanel.nhwebinf.lineid);
@@ -178,7 +178,7 @@ namespace exhaustDetect
                             }
                             else if (jsgl_data.LX == "LUGDOWN100")
                             {
-                                ht_Jsgl.Add("Judge", (jsgl_data.BDJG == "不合格") ? "0" : "1");
+                                ht_Jsgl.Add("Judge", (jsgl_data.BDJG == "不合格" || jsgl_data.BDJG == "0") ? "0" : "1");
                                 ht_Jsgl.Add("DemarcationTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                 ht_Jsgl.Add("Operator", mainPanel.nowUser.userName);
                                 ht_Jsgl.Add("LineNumber", mainPanel.nhwebinf.lineid);
@@ -339,7 +339,7 @@ namespace exhaustDetect
                                     ht_zj_gk.Add("fjssgl7", jsgl_data.JSGL.Split(',')[7]);
                                     hy_zilx = "JSGL_CY";
                                 }
-                                ht_zj_gk.Add("pdjg", jsgl_data.BDJG == "不合格" ? "0" : "1");
+                                ht_zj_gk.Add("pdjg", jsgl_data.BDJG == "不合格" || jsgl_data.BDJG == "0" ? "0" : "1");
                                 ht_zj_gk.Add("jcry", mainPanel.nowUser.userName);
 
                                 // An unknown LX leaves hy_zilx empty, so nothing is uploaded or
@@ -370,7 +370,7 @@ namespace exhaustDetect
                             if (jsgl_data.LX == "ASM" || jsgl_data.LX == "VMAS")
                             {
                                 CheckType = 3;
-                                ht_zj.Add("Judge", (jsgl_data.BDJG == "不合格") ? "0" : "1");
+                                ht_zj.Add("Judge", (jsgl_data.BDJG == "不合格" || jsgl_data.BDJG == "0") ? "0" : "1");
                                 ht_zj.Add("DemarcationTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                 ht_zj.Add("Operator", mainPanel.nowUser.userName);
                                 ht_zj.Add("LineNumber", mainPanel.nhwebinf.lineid);
@@ -390,7 +390,7 @@ namespace exhaustDetect
                             else if (jsgl_data.LX == "LUGDOWN80")
                             {
                                 CheckType = 4;
-                                ht_zj.Add("Judge", (jsgl_data.BDJG == "不合格") ? "0" : "1");
+                                ht_zj.Add("Judge", (jsgl_data.BDJG == "不合格" || jsgl_data.BDJG == "0") ? "0" : "1");
                                 ht_zj.Add("DemarcationTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                 ht_zj.Add("Operator", mainPanel.nowUser.userName);
                                 ht_zj.Add("LineNumber", mainPanel.nhwebinf.lineid);
@@ -420,7 +420,7 @@ namespace exhaustDetect
                             else if (jsgl_data.LX == "LUGDOWN100")
                             {
                                 CheckType = 4;
-                                ht_zj.Add("Judge", (jsgl_data.BDJG == "不合格") ? "0" : "1");
+                                ht_zj.Add("Judge", (jsgl_data.BDJG == "不合格" || jsgl_data.BDJG == "0") ? "0" : "1");
                                 ht_zj.Add("DemarcationTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                 ht_zj.Add("Operator", mainPanel.nowUser.userName);
                                 ht_zj.Add("LineNumber", mainPanel.nhwebinf.lineid);
@@ -504,7 +504,7 @@ namespace exhaustDetect
                                 numberData.Add("pLHP40", jsgl_data.JSGL.Split(',')[3]);
                                 numberData.Add("pLHP30", jsgl_data.JSGL.Split(',')[4]);
                                 numberData.Add("pLHP20", jsgl_data.JSGL.Split(',')[5]);
-                                numberData.Add("result", jsgl_data.BDJG == "不合格" ? "0" : "1");
+                                numberData.Add("result", jsgl_data.BDJG == "不合格" || jsgl_data.BDJG == "0" ? "0" : "1");
                                 msgType = "CY_JSGL";
                             }
                             else if (jsgl_data.LX == "LUGDOWN100")
@@ -528,7 +528,7 @@ namespace exhaustDetect
                                 numberData.Add("pLHP40", jsgl_data.JSGL.Split(',')[5]);
                                 numberData.Add("pLHP30", jsgl_data.JSGL.Split(',')[6]);
                                 numberData.Add("pLHP20", jsgl_data.JSGL.Split(',')[7]);
-                                numberData.Add("result", jsgl_data.BDJG == "不合格" ? "0" : "1");
+                                numberData.Add("result", jsgl_data.BDJG == "不合格" || jsgl_data.BDJG == "0" ? "0" : "1");
                                 msgType = "CY_JSGL";
                             }
 

@@ -356,9 +356,9 @@ namespace exhaustDetect
                         {
                             #region 南华Interface 废气仪标定
                             Hashtable ht = new Hashtable();
-                            // Judge is "0" only when Bdjg is exactly "不合格". Every other value, "0"
-                            // included, is sent as "1".
-                            ht.Add("Judge", (fqy_data.Bdjg == "不合格" ? "0" : "1"));
+                            // Judge is "0" when Bdjg is "不合格" or "0". Every other value is sent
+                            // as "1".
+                            ht.Add("Judge", (fqy_data.Bdjg == "不合格" || fqy_data.Bdjg == "0" ? "0" : "1"));
                             ht.Add("DemarcationTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                             ht.Add("Operator", mainPanel.nowUser.userName);
                             ht.Add("LineNumber", mainPanel.nhwebinf.lineid);
@@ -456,7 +456,7 @@ namespace exhaustDetect
                         {
                             #region
                             Hashtable head = new Hashtable();
-                            head.Add("Judge", (fqy_data.Bdjg == "不合格" ? "0" : "1"));
+                            head.Add("Judge", (fqy_data.Bdjg == "不合格" || fqy_data.Bdjg == "0" ? "0" : "1"));
                             head.Add("DemarcationTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                             head.Add("Operator", mainPanel.nowUser.userName);
                             head.Add("LineNumber", mainPanel.nhwebinf.lineid);

@@ -238,9 +238,8 @@ namespace exhaustDetect
                             data.testLineId = mainPanel.jxwebinf.lineid;
                             data.checkDate = System.DateTime.Now.ToString("yyyy-MM-dd");
                             data.statusFlag = "1";
-                            // Only the exact string "通过" gives "1". Any other value, including
-                            // "合格" or "1", is sent as "0".
-                            data.resultFlag = qxz_data.Zjjg == "通过" ? "1" : "0";
+                            // "通过", "合格" or "1" gives "1". Any other value is sent as "0".
+                            data.resultFlag = (qxz_data.Zjjg == "通过" || qxz_data.Zjjg == "合格" || qxz_data.Zjjg == "1") ? "1" : "0";
                             data.failureReason = "";
                             data.flagConnect = "";
                             data.flagPreheat = "";

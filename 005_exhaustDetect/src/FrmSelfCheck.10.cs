@@ -21,6 +21,7 @@ namespace exhaustDetect
         /// </summary>
         private bool SaveNoxFqyLeakData(ref string Msg)
         {
+            bool saved = false;
             try
             {
                 SelfCheckDataModel2019 SelfCheckData = new SelfCheckDataModel2019(
@@ -31,6 +32,7 @@ namespace exhaustDetect
                 // treated as a failed save.
                 if (save_selfcheck_data.SaveSelfCheckData(SelfCheckData, mainPanel.isNetUsed) > 0)
                 {//保存成功
+                    saved = true;
                     Msg = "氮氧分析仪泄漏检查数据保存成功";
 
                     if (mainPanel.isNetUsed)
@@ -339,10 +341,10 @@ namespace exhaustDetect
             }
             catch
             {
-                // Any exception reaching here returns false and leaves Msg untouched. This
-                // includes one thrown by an upload branch with no try of its own, which happens
-                // after the record is already saved.
-                return false;
+                // Exceptions thrown after the record was saved, from upload blocks that have no
+                // try of their own, still report the save as successful.
+                Msg = saved ? "氮氧分析仪泄漏检查数据保存成功" : "氮氧分析仪泄漏检查数据保存失败";
+                return saved;
             }
         }
     }

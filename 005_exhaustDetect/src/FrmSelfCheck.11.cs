@@ -19,6 +19,7 @@ namespace exhaustDetect
         /// <returns>成功返回true,失败返回false</returns>
         private bool SaveFqyDlcData(ref string Msg)
         {
+            bool saved = false;
             try
             {
                 // The record is built from the form's station, line and analyser ids, the type
@@ -30,6 +31,7 @@ namespace exhaustDetect
                 // saved or uploaded and false is returned.
                 if (save_id > 0)
                 {
+                    saved = true;
                     try
                     {
                         // When the per-second table is null or empty, its save and all per-second
@@ -622,9 +624,10 @@ namespace exhaustDetect
             }
             catch
             {
-                // Any exception not caught further in, including one from the summary save, ends
-                // here. False is returned and Msg keeps whatever value the caller passed in.
-                return false;
+                // Exceptions thrown after the record was saved, from upload blocks that have no
+                // try of their own, still report the save as successful.
+                Msg = saved ? "废气仪低量程自检数据保存成功" : "废气仪低量程自检数据保存失败";
+                return saved;
             }
         }
     }

@@ -20,11 +20,12 @@ namespace exhaustDetect
 
         /// <summary>
         /// Saves the tachometer self-check locally, then uploads it for the active network mode.
-        /// Returns true whenever the local save succeeds, whatever the upload outcome. An exception
-        /// anywhere, even after the save, returns false and leaves Msg unchanged.
+        /// Returns true whenever the local save succeeds, whatever the upload outcome, also when an
+        /// upload throws.
         /// </summary>
         private bool SaveZsjData(ref string Msg)
         {
+            bool saved = false;
             try
             {
                 // The type code "10" is also passed to UpdateSelfCheckDate, so the two calls must
@@ -34,6 +35,7 @@ namespace exhaustDetect
                 // zero count skips every upload and returns false.
                 if (save_selfcheck_data.SaveSelfCheckData(model, mainPanel.isNetUsed) > 0)
                 {
+                    saved = true;
                     // The check date is recorded only for a pass written as "1" or "合格".
                     if (model.ZJJG == "1" || model.ZJJG == "合格")
                     {
@@ -285,7 +287,10 @@ namespace exhaustDetect
             }
             catch
             {
-                return false;
+                // Exceptions thrown after the record was saved, from upload blocks that have no
+                // try of their own, still report the save as successful.
+                Msg = saved ? "转速计自检数据保存成功" : "转速计自检数据保存失败";
+                return saved;
             }
         }
         #endregion

@@ -321,6 +321,7 @@ namespace exhaustDetect
         /// <returns></returns>
         private bool SaveYrData(ref string Msg)
         {
+            bool saved = false;
             string tempmessage = "";
             string upresult = "";
             try
@@ -332,6 +333,7 @@ namespace exhaustDetect
                 // affected row and the result is a pass.
                 if (save_selfcheck_data.SaveSelfCheckData(selfCheckModel, mainPanel.isNetUsed) > 0)
                 {
+                    saved = true;
                     // A pass may be stored as "1" or as "合格". Both spellings are accepted here and
                     // in the 武汉 upload below.
                     if (selfCheckModel.ZJJG == "1" || selfCheckModel.ZJJG == "合格")
@@ -427,9 +429,8 @@ namespace exhaustDetect
                                 if (mainPanel.zkytwebinf.add == "武汉")
                                 {
                                     // DateTime.Parse has no try of its own here. A KSSJ or JSSJ
-                                    // that won't parse throws into the outer catch, so SaveYrData
-                                    // returns false and leaves Msg unchanged, even though the
-                                    // record was already saved at the SaveSelfCheckData call.
+                                    // that won't parse throws into the outer catch, which still
+                                    // reports the record saved at the SaveSelfCheckData call.
                                     mainPanel.zkytWh.uploadSelfCheck_YR(DateTime.Parse(selfCheckModel.KSSJ).ToString("yyyy-MM-dd HH:mm:ss"),
                                                                         DateTime.Parse(selfCheckModel.JSSJ).ToString("yyyy-MM-dd HH:mm:ss"),
                                                                         (selfCheckModel.ZJJG == "1" || selfCheckModel.ZJJG == "合格") ? "1" : "0",
@@ -449,8 +450,6 @@ namespace exhaustDetect
                             }
                         }
                     }
-                    // Msg is set only on these two paths. If an exception is caught, the caller's
-                    // Msg is left as it was.
                     Msg = "预热自检数据保存成功";
                     return true;
                 }
@@ -462,7 +461,10 @@ namespace exhaustDetect
             }
             catch
             {
-                return false;
+                // Exceptions thrown after the record was saved, from upload blocks that have no
+                // try of their own, still report the save as successful.
+                Msg = saved ? "预热自检数据保存成功" : "预热自检数据保存失败";
+                return saved;
             }
         }
         #endregion

@@ -23,6 +23,7 @@ namespace exhaustDetect
          /// </summary>
          private bool SaveJzhxData(ref string Msg)
         {
+            bool saved = false;
             try
             {
                 // The type code "2" is also passed to UpdateSelfCheckDate below, so the two must
@@ -44,6 +45,7 @@ namespace exhaustDetect
                 // result of 0 or less returns false with nothing else attempted.
                 if (m > 0)
                 {
+                    saved = true;
                     #region 保存过程数据
                     try
                     {
@@ -1320,12 +1322,10 @@ namespace exhaustDetect
             }
             catch
             {
-                // Any exception not caught by an inner try ends up here. The method returns false
-                // and Msg keeps the value the caller passed in. The save at the top has already
-                // run by then, so a false return does not prove nothing was stored. Parse errors
-                // in upload blocks without their own try, such as double.Parse of Pc1 or Substring
-                // of a short station id, take this path.
-                return false;
+                // Exceptions thrown after the record was saved, from upload blocks that have no
+                // try of their own, still report the save as successful.
+                Msg = saved ? "加载滑行(汽油)自检数据保存成功" : "加载滑行(汽油)自检数据保存失败";
+                return saved;
             }
         }
 

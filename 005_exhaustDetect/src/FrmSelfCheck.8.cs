@@ -17,11 +17,12 @@ namespace exhaustDetect
         /// <summary>
         /// Stores the diesel parasitic-power self-check, its per-second rows and the check date,
         /// then reports to the configured platform. Returns false only when the main record is not
-        /// saved or an exception reaches the outer catch. Upload failures are logged or shown but
+        /// saved. Upload failures are logged or shown but
         /// never change the return value.
         /// </summary>
         private bool SaveJsglCYData(ref string Msg)
         {
+            bool saved = false;
             try
             {
                 //保存自检数据
@@ -31,6 +32,7 @@ namespace exhaustDetect
                 int selfcheckid = save_selfcheck_data.SaveSelfCheckData(save_selfcheck_model, mainPanel.isNetUsed);
                 if (selfcheckid > 0)
                 {
+                    saved = true;
 
                     // Swallows any failure in the process-data save or the per-second uploads.
                     // This lets the dyno run record, the check-date update and the result upload
@@ -139,8 +141,7 @@ namespace exhaustDetect
 
                     // Uploads run only after the main record is saved. Branches without their own
                     // try, such as parsing the check times or splitting CGJBH, throw to the outer
-                    // catch. That returns false and leaves Msg unset even though the record is
-                    // already stored.
+                    // catch, which still reports the stored record as saved.
                     if (mainPanel.isNetUsed)
                     {
                         //联网
@@ -629,9 +630,10 @@ namespace exhaustDetect
             }
             catch
             {
-                // Msg is left as the caller passed it, so the caller gets no text for this
-                // failure.
-                return false;
+                // Exceptions thrown after the record was saved, from upload blocks that have no
+                // try of their own, still report the save as successful.
+                Msg = saved ? "寄生功率(柴油)自检数据保存成功" : "寄生功率(柴油)自检数据保存失败";
+                return saved;
             }
         }
         #endregion

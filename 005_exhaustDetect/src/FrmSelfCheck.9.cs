@@ -21,8 +21,8 @@ namespace exhaustDetect
             // Saves the analyser routine self-check, stamps the check date if it passed, then
             // pushes the oxygen-range data to the one configured network. Any exception thrown
             // after the local save, including from a network block without its own catch, lands
-            // here. Then the method returns false, Msg is left unchanged and the saved record
-            // stays in place.
+            // in the catch, which still reports the record as saved.
+            bool saved = false;
             try
             {
                 // The check-type code "4" must match the one passed to UpdateSelfCheckDate below.
@@ -33,6 +33,7 @@ namespace exhaustDetect
                 // keeps each platform from receiving a check the station has no record of.
                 if (save_selfcheck_data.SaveSelfCheckData(info, mainPanel.isNetUsed) > 0)
                 {//更新自检结果
+                    saved = true;
 
                     if (info.ZJJG == "1" || info.ZJJG == "合格")
                     {
@@ -512,7 +513,10 @@ namespace exhaustDetect
             }
             catch
             {
-                return false;
+                // Exceptions thrown after the record was saved, from upload blocks that have no
+                // try of their own, still report the save as successful.
+                Msg = saved ? "废气仪常规自检数据保存成功" : "废气仪常规自检数据保存失败";
+                return saved;
             }
         }
     }

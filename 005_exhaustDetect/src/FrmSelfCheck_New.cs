@@ -16,6 +16,7 @@ namespace exhaustDetect
         /// </summary>
         private bool SaveQxzData(ref string Msg)
         {
+            bool saved = false;
             try
             {
                 SelfCheckDataModel2019 model = new SelfCheckDataModel2019(station_id, line_id, qxz_id, "9", mainPanel.nowUser.userName, qxz_data);
@@ -23,6 +24,7 @@ namespace exhaustDetect
                 // updated, nothing is uploaded and false is returned.
                 if (save_selfcheck_data.SaveSelfCheckData(model, mainPanel.isNetUsed) > 0)    //保存自检数据
                 {
+                    saved = true;
                     //更新自检时间
                     if (model.ZJJG == "1" || model.ZJJG == "合格")
                     {
@@ -214,8 +216,7 @@ namespace exhaustDetect
                         #region 安徽联网
                         // This region has no try of its own. The same holds for the regions below
                         // it, except the empty one. An exception here skips every later region and
-                        // reaches the outer catch, which makes the method return false after a
-                        // successful save.
+                        // reaches the outer catch, which still reports the save as successful.
                         if (mainPanel.NetMode == "安徽联网")
                         {
                             int back_code = 0;
@@ -368,7 +369,7 @@ namespace exhaustDetect
                             Hashtable map = new Hashtable();
                             // Substring(0, 6) throws ArgumentOutOfRangeException when stationid
                             // has fewer than six characters. No local catch covers it, so the
-                            // method returns false even though the record was saved.
+                            // later regions are skipped.
                             map.Add("citycode", mainPanel.stationid.Substring(0, 6));
                             map.Add("stationcode", mainPanel.stationid);
                             map.Add("scenecode", mainPanel.lineid);
@@ -618,11 +619,10 @@ namespace exhaustDetect
             }
             catch
             {
-                // Any exception not caught by an inner block ends up here, including exceptions
-                // from the upload regions that run after the local save has succeeded. A false
-                // return therefore does not prove that nothing was stored. Msg is left as the
-                // caller passed it in.
-                return false;
+                // Exceptions thrown after the record was saved, from upload blocks that have no
+                // try of their own, still report the save as successful.
+                Msg = saved ? "气象站自检数据保存成功" : "气象站自检数据保存失败";
+                return saved;
             }
         }
 

@@ -16,7 +16,7 @@ using static exhaustDetect.Tests.FormHarness;
 namespace exhaustDetect.Tests
 {
     /// <summary>
-    /// 标定窗体与操作员选择（issue 10）：窗体如主窗口的“标定”“操作员”按钮那样创建，处理经窗体自己的代码运行，
+    /// 标定窗体与操作员选择：窗体如主窗口的“标定”“操作员”按钮那样创建，处理经窗体自己的代码运行，
     /// 子程序替身按 input.ini 的读数写结果文件，检查 MariaDB 中保存的标定记录、日期与平台替身收到的请求
     /// </summary>
     [Collection("workdir")]
@@ -64,7 +64,7 @@ namespace exhaustDetect.Tests
         // ---------------------------------------------------------------- 作业
 
         [Fact]
-        public void D1_DynamometerCalibrationRunsTheTickedItemsSavesThemAndRenewsTheirDates()
+        public void DynamometerCalibrationRunsTheTickedItemsSavesThemAndRenewsTheirDates()
         {
             Input("[设备标定]\n" + string.Format(Torque + Parasitic, Today) + "速度.BDJG=1\n速度.BZZ1=40\n");
             form = new FormDriver<FrmDemarcate>(new FrmDemarcate());
@@ -108,7 +108,7 @@ namespace exhaustDetect.Tests
         [InlineData("流量计标定", "流量计标定", "31", "llj_data", "Bdjg=1\nStartTime={0} 10:20:00\nO2glcbz=20.8\nO2glcclz=20.7\nO2glcwc=0.1\nO2dlcbz=2\nO2dlcclz=2.05\nO2dlcwc=0.05\n", "20.7", "10")]
         [InlineData("气象站标定", "气象站校准", "27", "qxz_data", "Bdjg=1\nStartTime={0} 10:30:00\nEndTime={0} 10:31:00\nBzwd=25\nScwd=25.3\nWdwc=0.3\nBzsd=50\nScsd=51\nSdwc=1\n", "25.3", "11")]
         [InlineData("氮氧分析仪标定", "氮氧分析仪标定", "33", "noxfxy_data", "Bdjg=1\nStartTime={0} 10:40:00\nEndTime={0} 10:42:00\nNoBz=300\nNoClz=302\nCo2Bz=12\nCo2Clz=12.1\nNo2Bz=150\nNo2Clz=149\n过程={0} 10:40:01,1,1,301,149,12.1;{0} 10:40:02,2,1,302,150,12.0\n", "302", "12")]
-        public void D1_DeviceCalibrationFromItsRowRunsSavesAndRenewsTheDate(string item, string exe, string bdlx, string field, string readings, string value, string xmdm)
+        public void DeviceCalibrationFromItsRowRunsSavesAndRenewsTheDate(string item, string exe, string bdlx, string field, string readings, string value, string xmdm)
         {
             Input("[" + exe + "]\n" + string.Format(readings, Today));
             form = new FormDriver<FrmDemarcate>(new FrmDemarcate());
@@ -135,7 +135,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void D1_CancelStopsTheWaitingSoALaterResultIsNotRead()
+        public void CancelStopsTheWaitingSoALaterResultIsNotRead()
         {
             form = new FormDriver<FrmDemarcate>(new FrmDemarcate());
             int row = form.Row(form.Grid("dataGridViewBD2"), "烟度计标定");
@@ -155,7 +155,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void D1_NoTickedDynamometerItemShowsTheMessageAndStartsNothing()
+        public void NoTickedDynamometerItemShowsTheMessageAndStartsNothing()
         {
             form = new FormDriver<FrmDemarcate>(new FrmDemarcate());
             form.Tick(form.Grid("dataGridViewBD"));
@@ -168,7 +168,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void D1_QueryOfARowOpensTheCalibrationRecordsOfThatItem()
+        public void QueryOfARowOpensTheCalibrationRecordsOfThatItem()
         {
             Input("[气象站校准]\n" + string.Format("Bdjg=1\nStartTime={0} 10:30:00\nEndTime={0} 10:31:00\nBzwd=25\nScwd=25.3\n", Today));
             mainPanel.nowUser.userName = "查询" + station;
@@ -193,7 +193,7 @@ namespace exhaustDetect.Tests
         // ---------------------------------------------------------------- 上报
 
         [Fact]
-        public void D1_JiujiangGetsTheStartNoticeAndTheUploadOfTheParasiticLoss()
+        public void JiujiangGetsTheStartNoticeAndTheUploadOfTheParasiticLoss()
         {
             JjPlatform jj = new JjPlatform("jjjk", "jjjk123");
             platform = jj;
@@ -219,7 +219,7 @@ namespace exhaustDetect.Tests
         [Theory]
         [InlineData("烟度计标定", "烟度计标定", "71", "ydj_data", "Bdjg=1\nStartTime={0} 10:10:00\nEndTime={0} 10:12:00\nBzz1=50\nScz1=50.4\nJdwc1=0.4\nXdwc1=0.8\nPd1=1\nBzz2=70\nScz2=70.2\nJdwc2=0.2\nXdwc2=0.3\nPd2=1\n")]
         [InlineData("流量计标定", "流量计标定", "61", "llj_data", "Bdjg=1\nStartTime={0} 10:20:00\nO2glcbz=20.8\nO2glcclz=20.7\nO2glcwc=0.1\nO2dlcbz=2\nO2dlcclz=2.05\nO2dlcwc=0.05\n")]
-        public void D1_JiujiangGetsTheStartNoticeAndTheUploadOfTheSmokeAndFlowMeter(string item, string exe, string projectId, string field, string readings)
+        public void JiujiangGetsTheStartNoticeAndTheUploadOfTheSmokeAndFlowMeter(string item, string exe, string projectId, string field, string readings)
         {
             JjPlatform jj = new JjPlatform("jjjk", "jjjk123");
             platform = jj;
@@ -238,7 +238,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void D1_ShangraoTakesTheAnalyserCalibrationWithTheLineAndTodaysDate()
+        public void ShangraoTakesTheAnalyserCalibrationWithTheLineAndTodaysDate()
         {
             JxPlatform jx = new JxPlatform(station, station + "01", "JX2018AUTH");
             platform = jx;
@@ -258,7 +258,7 @@ namespace exhaustDetect.Tests
         [Theory]
         [InlineData("1")]
         [InlineData("0")]
-        public void D1_NanhuaV301GetsTheLineStatusAndTheTorqueCalibrationAndCheck(string bdjg)
+        public void NanhuaV301GetsTheLineStatusAndTheTorqueCalibrationAndCheck(string bdjg)
         {
             NhPlatform nh = new NhPlatform();
             platform = nh;
@@ -283,7 +283,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void D1_NeusoftStandInGetsTheCalibrationLoginAndTheTorqueValues()
+        public void NeusoftStandInGetsTheCalibrationLoginAndTheTorqueValues()
         {
             Settings(station, "[联网信息]\n是否联网=Y\n联网模式=东软联网\n[东软联网]\n地区=V5.0\n");
             long before = LogLength();
@@ -305,7 +305,7 @@ namespace exhaustDetect.Tests
         // ---------------------------------------------------------------- 操作员
 
         [Fact]
-        public void D3_OperatorChosenFromTheStaffIsSavedWithTheNextCalibration()
+        public void OperatorChosenFromTheStaffIsSavedWithTheNextCalibration()
         {
             string name = "操作员" + station.Substring(5);
             string post = new baseControl().getIDByName("引车员", "职位", "POSTID");
@@ -336,7 +336,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void D3_AnEmptyChoiceAsksForAnOperatorAndKeepsTheCurrentOne()
+        public void AnEmptyChoiceAsksForAnOperatorAndKeepsTheCurrentOne()
         {
             string before = mainPanel.nowUser.userName;
             using (FormDriver<bdzjuser> choose = new FormDriver<bdzjuser>(new bdzjuser()))

@@ -14,7 +14,7 @@ using static exhaustDetect.Tests.FormHarness;
 namespace exhaustDetect.Tests
 {
     /// <summary>
-    /// 自检标定记录窗体（issue 11）：demarcateItems 与 bdzjRecord 按项目与时间段列出保存的自检、标定记录，
+    /// 自检标定记录窗体：demarcateItems 与 bdzjRecord 按项目与时间段列出保存的自检、标定记录，
     /// 导出到 .\bk\ 的 CSV，查看与导出一条记录的过程数据（FrmBdZjProcessData）
     /// </summary>
     [Collection("workdir")]
@@ -86,7 +86,7 @@ namespace exhaustDetect.Tests
         // ---------------------------------------------------------------- 作业
 
         [Fact]
-        public void D2_RecordsOfAnItemInARangeAreListedExportedAndTheirProcessDataShownAndExported()
+        public void RecordsOfAnItemInARangeAreListedExportedAndTheirProcessDataShownAndExported()
         {
             CalibrateParasiticLoss();
             FormDriver<demarcateItems> items = Items("寄生功率标定", day, day.AddDays(1));
@@ -125,7 +125,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void S4_HistoryOfOneItemListsItsSavedSelfChecksAndItsSavedCalibrations()
+        public void HistoryOfOneItemListsItsSavedSelfChecksAndItsSavedCalibrations()
         {
             // 前几次运行在相邻日期留下的记录会落在查询范围内：先删去
             DBHelperSQL.ExecuteNonQuery("delete from SELFCHECKDATA2019 where ZJLX='9' and ZJSJ >= @d and ZJSJ < @e", new MySqlConnector.MySqlParameter("@d", day.AddDays(-1)), new MySqlConnector.MySqlParameter("@e", day.AddDays(2)));
@@ -160,7 +160,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void S4_QueryOfARowOfTheSelfCheckFormOpensThatItemsSavedSelfChecks()
+        public void QueryOfARowOfTheSelfCheckFormOpensThatItemsSavedSelfChecks()
         {
             string today = DateTime.Now.ToString("yyyy-MM-dd");
             int index = Array.IndexOf(mainPanel.zjlxmc, "气象站检查");
@@ -179,7 +179,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void D2_LowRangeChecksAreListedUnderTheirItemsWithTheirValues()
+        public void LowRangeChecksAreListedUnderTheirItemsWithTheirValues()
         {
             // 如自检窗体保存低量程检查那样（FrmSelfCheck.11、FrmSelfCheck.Save）
             SelfCheckDal2019 dal = new SelfCheckDal2019();
@@ -195,7 +195,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void D2_ARangeWithoutRecordsListsNothingAndSaysSo()
+        public void ARangeWithoutRecordsListsNothingAndSaysSo()
         {
             FormDriver<demarcateItems> items = Items("烟度计标定", day.AddYears(-30), day.AddYears(-30).AddDays(1));
             Assert.Equal("没有找到相关记录", items.Boxes.Single());

@@ -16,7 +16,7 @@ using static exhaustDetect.Tests.FormHarness;
 namespace exhaustDetect.Tests
 {
     /// <summary>
-    /// 自检窗体（issue 9）：窗体如主窗口的“自检”按钮那样创建，按钮处理经窗体自己的代码运行，子程序替身写结果文件，
+    /// 自检窗体：窗体如主窗口的“自检”按钮那样创建，按钮处理经窗体自己的代码运行，子程序替身写结果文件，
     /// 检查 MariaDB 中保存的记录与平台替身收到的请求
     /// </summary>
     [Collection("workdir")]
@@ -63,7 +63,7 @@ namespace exhaustDetect.Tests
         // ---------------------------------------------------------------- 作业
 
         [Fact]
-        public void S1_WarmUpRunsTheSubProgramSavesItsResultAndRenewsTheDate()
+        public void WarmUpRunsTheSubProgramSavesItsResultAndRenewsTheDate()
         {
             Input("[预热]\nzjjg=1\n");
             form = Open();
@@ -90,7 +90,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void S2_DailyCheckReadsSavesAndShowsEachItemTheSubProgramLeaves()
+        public void DailyCheckReadsSavesAndShowsEachItemTheSubProgramLeaves()
         {
             Input("[设备自检]\n"
                 + "加载滑行.Zjjg=1\n加载滑行.ChecckResult=1\n加载滑行.CheckTimeStart=" + Today + " 08:00:00\n加载滑行.Hpower=10.5\n加载滑行.Lpower=20.5\n加载滑行.Hrealtime=3.1\n加载滑行.Lrealtime=2.4\n加载滑行.Gxdl=907\n"
@@ -142,7 +142,7 @@ namespace exhaustDetect.Tests
         [InlineData(1, "废气仪五点检查", "零点,低点,中低点,中高点,高点", "12_z,12_l,12_ml,12_mh,12_h")]
         [InlineData(2, "氮氧分析仪单点检查", "零点,低点,高点,转化率", "13_l,13_z,13_h,13_cr")]
         [InlineData(3, "氮氧分析仪五点检查", "零点,低点,中低点,中高点,高点", "14_z,14_l,14_ml,14_mh,14_h")]
-        public void S3_AnalyserChecksOfTheSecondGridAreReadAndSaved(int row, string exe, string points, string codes)
+        public void AnalyserChecksOfTheSecondGridAreReadAndSaved(int row, string exe, string points, string codes)
         {
             bool nox = exe.StartsWith("氮氧");
             StringBuilder input = new StringBuilder("[" + exe + "]\n");
@@ -182,7 +182,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void S5_JiujiangGetsTheStartNoticeAndTheUploadOfTheWeatherStation()
+        public void JiujiangGetsTheStartNoticeAndTheUploadOfTheWeatherStation()
         {
             platform = new JjPlatform("jjjk", "jjjk123");
             Settings("[联网信息]\n是否联网=Y\n联网模式=九江联网\n[九江联网]\nurl=" + platform.Url + "\njk_ip=127.0.0.1\nusername=jjjk\npwd=jjjk123\n");
@@ -205,7 +205,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void S5_ARefusalFromThePlatformShowsItsMessageAndTheCheckDoesNotStart()
+        public void ARefusalFromThePlatformShowsItsMessageAndTheCheckDoesNotStart()
         {
             platform = new JjPlatform("jjjk", "jjjk123");
             Settings("[联网信息]\n是否联网=Y\n联网模式=九江联网\n[九江联网]\nurl=" + platform.Url + "\njk_ip=127.0.0.1\nusername=jjjk\npwd=wrong\n");
@@ -220,7 +220,7 @@ namespace exhaustDetect.Tests
         [Theory]
         [InlineData("河南联网", "writeSelfCheckStart")]
         [InlineData("东软联网", "UploadPreheatResult")]
-        public void S5_StandInPlatformsAreCalledWithTheFormsValues(string netMode, string call)
+        public void StandInPlatformsAreCalledWithTheFormsValues(string netMode, string call)
         {
             string net = "[联网信息]\n是否联网=Y\n联网模式=" + netMode + "\n" + (netMode == "东软联网" ? "[东软联网]\n地区=V5.0\n" : "");
             Settings(net);

@@ -16,7 +16,7 @@ using static exhaustDetect.Tests.FormHarness;
 namespace exhaustDetect.Tests
 {
     /// <summary>
-    /// 检测窗体（issue 12）：待检车辆从数据库登录（carLogin.loadWaitingCar，主窗口“开始检测”所做），窗体如主窗口那样打开，
+    /// 检测窗体：待检车辆从数据库登录（carLogin.loadWaitingCar，主窗口“开始检测”所做），窗体如主窗口那样打开，
     /// 检测程序替身写结果文件；检查窗体显示的限值、carinfo.ini、MariaDB中保存的结果与平台替身收到的照片
     /// </summary>
     [Collection("workdir")]
@@ -92,7 +92,7 @@ namespace exhaustDetect.Tests
         // ---------------------------------------------------------------- 作业
 
         [Fact]
-        public void T1_SdsPetrolCarShowsItsLimitsTestsSavesAndSendsThePhotoToNanhua()
+        public void SdsPetrolCarShowsItsLimitsTestsSavesAndSendsThePhotoToNanhua()
         {
             nh = new NhPlatform();
             Settings("[联网信息]\n是否联网=Y\n联网模式=南华联网V301\n[南华联网V301]\n服务地址=" + nh.Url + "\n", camera: true);
@@ -134,7 +134,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void T1_JzjsDieselCarShowsItsOwnLimitsAndSendsBothPhotosToShangrao()
+        public void JzjsDieselCarShowsItsOwnLimitsAndSendsBothPhotosToShangrao()
         {
             jx = new JxPlatform("3601000001", "360100000101", "JX2018AUTH");
             Settings("[联网信息]\n是否联网=Y\n联网模式=江西上饶联网\n[江西上饶联网]\n接口地址=" + jx.Url + "\n授权码=JX2018AUTH\n");
@@ -167,7 +167,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void T1_NonRoadDieselVehicleTakesTheLimitTypedIntoInputLimit()
+        public void NonRoadDieselVehicleTakesTheLimitTypedIntoInputLimit()
         {
             Waiting("ZYJS", "柴油", "非道路柴油机械", new DateTime(2021, 1, 1));
             form = new StartTestForm(typed: "1.35");
@@ -177,7 +177,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void T1_ASmokeStopMarksNothingSavedAndTellsTheMainWindow()
+        public void ASmokeStopMarksNothingSavedAndTellsTheMainWindow()
         {
             Waiting("ZYJS", "柴油", "定期检验", new DateTime(2018, 6, 1));
             form = new StartTestForm();
@@ -213,7 +213,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void T2_WeifangObdSelectionKeepsTheChosenDeviceAndInspector()
+        public void WeifangObdSelectionKeepsTheChosenDeviceAndInspector()
         {
             Settings("[联网信息]\n是否联网=Y\n联网模式=潍坊联网\n[潍坊联网]\n"
                 + "OBD检测仪={\"info\":[{\"mc\":\"OBD-A\",\"zj\":\"E1\"},{\"mc\":\"OBD-B\",\"zj\":\"E2\"}]}\n"
@@ -236,7 +236,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void T2_NeusoftLoginMakesTheChosenOperatorAndDriverTheUser()
+        public void NeusoftLoginMakesTheChosenOperatorAndDriverTheUser()
         {
             Settings("[联网信息]\n是否联网=Y\n联网模式=东软联网\n[东软联网]\n操作员=张三,李四\n驾驶员=王五\n人员密码=李四:ls123\n");
             FromMainWindow<neusoftUserLogin>("东软登录", login =>
@@ -251,7 +251,7 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
-        public void C3_TheTestedVehiclesTableBecomesTheSheetOfTestedVehicles()
+        public void TheTestedVehiclesTableBecomesTheSheetOfTestedVehicles()
         {
             File.Delete("已检车辆统计信息.csv");
             DataTable dt = new DataTable();

@@ -8,7 +8,7 @@ dotnet build exhaustDetect.sln -v q -nologo >/dev/null
 bash scripts/db.sh start
 mkdir -p run/C:/jcdatatxt "run/D:/环检配置文件" run/bk
 mono stubs/SubProgram/bin/Debug/net48/SubProgram.exe --install "run/D:/环保检测子程序2018"
-[ -f 'run/D:\环检配置文件\appConfig.ini' ] || cp 005_exhaustDetect/appConfig.ini 'run/D:\环检配置文件\appConfig.ini'
+[ -f 'run/D:\环检配置文件\appConfig.ini' ] || cp exhaustDetect/appConfig.ini 'run/D:\环检配置文件\appConfig.ini'
 cd run
-exe=../005_exhaustDetect/bin/Debug/net48/exhaustDetect.exe
+exe=../exhaustDetect/bin/Debug/net48/exhaustDetect.exe
 if [ -n "$DISPLAY" ]; then exec mono "$exe"; else exec xvfb-run -a mono "$exe"; fi

@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # The program's database: MariaDB on 127.0.0.1:${DB_PORT:-3307} with a data folder of its own
 # (run/db, no system service), the database exhaustdetect and its user, and the schema
-# 000_Common/src/SYS_DAL/exhaustDetect.sql.   Usage: scripts/db.sh start|stop
+# Common/src/SYS_DAL/exhaustDetect.sql.   Usage: scripts/db.sh start|stop
 set -e
 top=$(cd "$(dirname "$0")/.." && pwd)
 dir=${DB_DIR:-$top/run/db}
@@ -11,7 +11,7 @@ client() { mariadb --socket="$sock" -uroot "$@"; }
 case "$1" in
 start)
   if [ -S "$sock" ] && client -e 'select 1' >/dev/null 2>&1; then
-    client exhaustdetect < "$top/000_Common/src/SYS_DAL/exhaustDetect.sql"
+    client exhaustdetect < "$top/Common/src/SYS_DAL/exhaustDetect.sql"
     exit 0
   fi
   if [ ! -d "$dir/data/mysql" ]; then
@@ -33,7 +33,7 @@ create user if not exists 'exhaust'@'localhost' identified by 'exhaust';
 grant all on exhaustdetect.* to 'exhaust'@'127.0.0.1';
 grant all on exhaustdetect.* to 'exhaust'@'localhost';
 SQL
-  client exhaustdetect < "$top/000_Common/src/SYS_DAL/exhaustDetect.sql"
+  client exhaustdetect < "$top/Common/src/SYS_DAL/exhaustDetect.sql"
   ;;
 stop)
   [ -f "$dir/mysqld.pid" ] && kill "$(cat "$dir/mysqld.pid")" 2>/dev/null || true

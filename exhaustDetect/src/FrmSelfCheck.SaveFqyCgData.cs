@@ -255,7 +255,7 @@ namespace exhaustDetect
                             Hashtable ht = new Hashtable();
                             // Substring(0, 6) needs stationid to be at least six characters long.
                             // A shorter id throws ArgumentOutOfRangeException, which has no local
-                            // catch and so makes the whole method return false.
+                            // catch and so ends the method, which still reports the save.
                             ht.Add("citycode", mainPanel.stationid.Substring(0, 6));
                             ht.Add("stationcode", mainPanel.stationid);
                             ht.Add("scenecode", mainPanel.lineid);

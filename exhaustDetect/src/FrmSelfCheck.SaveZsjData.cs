@@ -216,8 +216,7 @@ namespace exhaustDetect
                             data.Add("testLineNo", mainPanel.stationid+mainPanel.lineid);
                             data.Add("REV", zsj_data.Dszs);
                             // int.Parse throws when Dszs is not an integer. The outer catch then
-                            // makes the method return false, even though the record was already
-                            // saved. Example: Dszs "800" gives "700-900".
+                            // still reports the record as saved. Example: Dszs "800" gives "700-900".
                             data.Add("REVRANGE", (int.Parse(zsj_data.Dszs) - 100) + "-" + (int.Parse(zsj_data.Dszs) + 100));
                             data.Add("checkResult", (zsj_data.Zjjg == "合格" || zsj_data.Zjjg == "1") ? 1 : 0);
                             // The start time is set to one minute before now rather than taken

@@ -306,7 +306,7 @@ namespace EvdeDex
             {
                 VCIisConnected = true;
                 
-                if (itemNow == ENUM_STARTTEST_ITEM.STARTTEST_OBDTEST)
+                if (itemNow == ENUM_STARTTEST_ITEM.STARTTEST_OBDTEST || itemNow == ENUM_STARTTEST_ITEM.STARTTEST_NEWCAROBDTEST)
                 {
                     
                     if (rllx_intest == 0)//汽油
@@ -652,8 +652,8 @@ namespace EvdeDex
                 }
                 else
                 {
-                    // A test item other than STARTTEST_OBDTEST stores no result but still ends the
-                    // wait, so getTestState reports done.
+                    // A test item other than STARTTEST_OBDTEST and STARTTEST_NEWCAROBDTEST stores no
+                    // result but still ends the wait, so getTestState reports done.
                     isReceivedResult = false;
                     isWaiting = false;
                 }

@@ -373,9 +373,18 @@ namespace EvdeDex
                     // Example: a length field of 00 00 00 10 (16) gives a 25-byte frame.
                     int iFrameLen = iDataLen + 9; //计算一帧长度
 
+                    // A read longer than one frame is split: the first frame is handled as a
+                    // read of its own, then the rest is parsed again as a new read.
                     if (data.Length > iFrameLen)//收到的字节数大于一帧
-                    { OutInfo("当前收到的数据大于一帧数据，需要分开处理"); }
-                    if (data.Length == iFrameLen)//收到数据长度刚好是帧长度
+                    { OutInfo("当前收到的数据大于一帧数据，需要分开处理");
+                        byte[] d1 = new byte[iFrameLen];
+                        Array.Copy(data, 0, d1, 0, iFrameLen);
+                        FrameDecrod(e, d1);
+                        byte[] d2 = new byte[data.Length - iFrameLen];
+                        Array.Copy(data, iFrameLen, d2, 0, d2.Length);
+                        FrameDecrod(e, d2);
+                    }
+                    else if (data.Length == iFrameLen)//收到数据长度刚好是帧长度
                     {
                         OutInfo("正好一帧数据");
                         DataDecrod(e,data);//直接处理  

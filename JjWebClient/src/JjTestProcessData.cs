@@ -391,7 +391,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE2.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN2.InnerText = "0";
                                 ms_ITEM2.InnerText = "FLOWPRESSURE";
-                                ms_VALUE2.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE2.InnerText = FLOWPRESSURE.InnerText;
                                 //为了构建单条数据
                                 ms_Data_html2.AppendChild(ms_ALLSEQUENCE2);
                                 ms_Data_html2.AppendChild(ms_WORKTYPE2);
@@ -414,7 +414,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE3.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN3.InnerText = "0";
                                 ms_ITEM3.InnerText = "FLOWTEMPERATURE";
-                                ms_VALUE3.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE3.InnerText = FLOWTEMPERATURE.InnerText;
                                 ms_Data_html3.AppendChild(ms_ALLSEQUENCE3);
                                 ms_Data_html3.AppendChild(ms_WORKTYPE3);
                                 ms_Data_html3.AppendChild(ms_SAMPLESEQUENCE3);
@@ -436,7 +436,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE4.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN4.InnerText = "0";
                                 ms_ITEM4.InnerText = "ANALYSISO2REAL";
-                                ms_VALUE4.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE4.InnerText = ANALYSISO2REAL.InnerText;
                                 ms_Data_html4.AppendChild(ms_ALLSEQUENCE4);
                                 ms_Data_html4.AppendChild(ms_WORKTYPE4);
                                 ms_Data_html4.AppendChild(ms_SAMPLESEQUENCE4);
@@ -458,7 +458,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE5.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN5.InnerText = "0";
                                 ms_ITEM5.InnerText = "FLOWO2REAL";
-                                ms_VALUE5.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE5.InnerText = FLOWO2REAL.InnerText;
                                 ms_Data_html5.AppendChild(ms_ALLSEQUENCE5);
                                 ms_Data_html5.AppendChild(ms_WORKTYPE5);
                                 ms_Data_html5.AppendChild(ms_SAMPLESEQUENCE5);
@@ -480,7 +480,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE6.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN6.InnerText = "0";
                                 ms_ITEM6.InnerText = "CO2REAL";
-                                ms_VALUE6.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE6.InnerText = CO2REAL.InnerText;
                                 ms_Data_html6.AppendChild(ms_ALLSEQUENCE6);
                                 ms_Data_html6.AppendChild(ms_WORKTYPE6);
                                 ms_Data_html6.AppendChild(ms_SAMPLESEQUENCE6);
@@ -502,7 +502,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE7.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN7.InnerText = "0";
                                 ms_ITEM7.InnerText = "COREAL";
-                                ms_VALUE7.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE7.InnerText = COREAL.InnerText;
                                 ms_Data_html7.AppendChild(ms_ALLSEQUENCE7);
                                 ms_Data_html7.AppendChild(ms_WORKTYPE7);
                                 ms_Data_html7.AppendChild(ms_SAMPLESEQUENCE7);
@@ -524,7 +524,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE8.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN8.InnerText = "0";
                                 ms_ITEM8.InnerText = "HCREAL";
-                                ms_VALUE8.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE8.InnerText = HCREAL.InnerText;
                                 ms_Data_html8.AppendChild(ms_ALLSEQUENCE8);
                                 ms_Data_html8.AppendChild(ms_WORKTYPE8);
                                 ms_Data_html8.AppendChild(ms_SAMPLESEQUENCE8);
@@ -546,7 +546,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE9.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN9.InnerText = "0";
                                 ms_ITEM9.InnerText = "NOREAL";
-                                ms_VALUE9.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE9.InnerText = NOREAL.InnerText;
                                 ms_Data_html9.AppendChild(ms_ALLSEQUENCE9);
                                 ms_Data_html9.AppendChild(ms_WORKTYPE9);
                                 ms_Data_html9.AppendChild(ms_SAMPLESEQUENCE9);
@@ -762,7 +762,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE2.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN2.InnerText = "0";
                                 ms_ITEM2.InnerText = "FLOWPRESSURE";
-                                ms_VALUE2.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE2.InnerText = FLOWPRESSURE.InnerText;
                                 //为了构建单条数据
                                 ms_Data_html2.AppendChild(ms_ALLSEQUENCE2);
                                 ms_Data_html2.AppendChild(ms_WORKTYPE2);
@@ -785,7 +785,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE3.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN3.InnerText = "0";
                                 ms_ITEM3.InnerText = "FLOWTEMPERATURE";
-                                ms_VALUE3.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE3.InnerText = FLOWTEMPERATURE.InnerText;
                                 ms_Data_html3.AppendChild(ms_ALLSEQUENCE3);
                                 ms_Data_html3.AppendChild(ms_WORKTYPE3);
                                 ms_Data_html3.AppendChild(ms_SAMPLESEQUENCE3);
@@ -807,7 +807,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE4.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN4.InnerText = "0";
                                 ms_ITEM4.InnerText = "ANALYSISO2REAL";
-                                ms_VALUE4.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE4.InnerText = ANALYSISO2REAL.InnerText;
                                 ms_Data_html4.AppendChild(ms_ALLSEQUENCE4);
                                 ms_Data_html4.AppendChild(ms_WORKTYPE4);
                                 ms_Data_html4.AppendChild(ms_SAMPLESEQUENCE4);
@@ -829,7 +829,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE5.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN5.InnerText = "0";
                                 ms_ITEM5.InnerText = "FLOWO2REAL";
-                                ms_VALUE5.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE5.InnerText = FLOWO2REAL.InnerText;
                                 ms_Data_html5.AppendChild(ms_ALLSEQUENCE5);
                                 ms_Data_html5.AppendChild(ms_WORKTYPE5);
                                 ms_Data_html5.AppendChild(ms_SAMPLESEQUENCE5);
@@ -851,7 +851,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE6.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN6.InnerText = "0";
                                 ms_ITEM6.InnerText = "CO2REAL";
-                                ms_VALUE6.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE6.InnerText = CO2REAL.InnerText;
                                 ms_Data_html6.AppendChild(ms_ALLSEQUENCE6);
                                 ms_Data_html6.AppendChild(ms_WORKTYPE6);
                                 ms_Data_html6.AppendChild(ms_SAMPLESEQUENCE6);
@@ -873,7 +873,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE7.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN7.InnerText = "0";
                                 ms_ITEM7.InnerText = "COREAL";
-                                ms_VALUE7.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE7.InnerText = COREAL.InnerText;
                                 ms_Data_html7.AppendChild(ms_ALLSEQUENCE7);
                                 ms_Data_html7.AppendChild(ms_WORKTYPE7);
                                 ms_Data_html7.AppendChild(ms_SAMPLESEQUENCE7);
@@ -895,7 +895,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE8.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN8.InnerText = "0";
                                 ms_ITEM8.InnerText = "HCREAL";
-                                ms_VALUE8.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE8.InnerText = HCREAL.InnerText;
                                 ms_Data_html8.AppendChild(ms_ALLSEQUENCE8);
                                 ms_Data_html8.AppendChild(ms_WORKTYPE8);
                                 ms_Data_html8.AppendChild(ms_SAMPLESEQUENCE8);
@@ -917,7 +917,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE9.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN9.InnerText = "0";
                                 ms_ITEM9.InnerText = "NOREAL";
-                                ms_VALUE9.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE9.InnerText = NOREAL.InnerText;
                                 ms_Data_html9.AppendChild(ms_ALLSEQUENCE9);
                                 ms_Data_html9.AppendChild(ms_WORKTYPE9);
                                 ms_Data_html9.AppendChild(ms_SAMPLESEQUENCE9);
@@ -1126,7 +1126,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE2.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN2.InnerText = DATASIGN.InnerText;
                                 ms_ITEM2.InnerText = "FLOWPRESSURE";
-                                ms_VALUE2.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE2.InnerText = FLOWPRESSURE.InnerText;
                                 //为了构建单条数据
                                 ms_Data_html2.AppendChild(ms_ALLSEQUENCE2);
                                 ms_Data_html2.AppendChild(ms_WORKTYPE2);
@@ -1149,7 +1149,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE3.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN3.InnerText = DATASIGN.InnerText;
                                 ms_ITEM3.InnerText = "FLOWTEMPERATURE";
-                                ms_VALUE3.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE3.InnerText = FLOWTEMPERATURE.InnerText;
                                 ms_Data_html3.AppendChild(ms_ALLSEQUENCE3);
                                 ms_Data_html3.AppendChild(ms_WORKTYPE3);
                                 ms_Data_html3.AppendChild(ms_SAMPLESEQUENCE3);
@@ -1171,7 +1171,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE4.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN4.InnerText = DATASIGN.InnerText;
                                 ms_ITEM4.InnerText = "ANALYSISO2REAL";
-                                ms_VALUE4.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE4.InnerText = ANALYSISO2REAL.InnerText;
                                 ms_Data_html4.AppendChild(ms_ALLSEQUENCE4);
                                 ms_Data_html4.AppendChild(ms_WORKTYPE4);
                                 ms_Data_html4.AppendChild(ms_SAMPLESEQUENCE4);
@@ -1193,7 +1193,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE5.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN5.InnerText = DATASIGN.InnerText;
                                 ms_ITEM5.InnerText = "FLOWO2REAL";
-                                ms_VALUE5.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE5.InnerText = FLOWO2REAL.InnerText;
                                 ms_Data_html5.AppendChild(ms_ALLSEQUENCE5);
                                 ms_Data_html5.AppendChild(ms_WORKTYPE5);
                                 ms_Data_html5.AppendChild(ms_SAMPLESEQUENCE5);
@@ -1215,7 +1215,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE6.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN6.InnerText = DATASIGN.InnerText;
                                 ms_ITEM6.InnerText = "CO2REAL";
-                                ms_VALUE6.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE6.InnerText = CO2REAL.InnerText;
                                 ms_Data_html6.AppendChild(ms_ALLSEQUENCE6);
                                 ms_Data_html6.AppendChild(ms_WORKTYPE6);
                                 ms_Data_html6.AppendChild(ms_SAMPLESEQUENCE6);
@@ -1237,7 +1237,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE7.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN7.InnerText = DATASIGN.InnerText;
                                 ms_ITEM7.InnerText = "COREAL";
-                                ms_VALUE7.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE7.InnerText = COREAL.InnerText;
                                 ms_Data_html7.AppendChild(ms_ALLSEQUENCE7);
                                 ms_Data_html7.AppendChild(ms_WORKTYPE7);
                                 ms_Data_html7.AppendChild(ms_SAMPLESEQUENCE7);
@@ -1259,7 +1259,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE8.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN8.InnerText = DATASIGN.InnerText;
                                 ms_ITEM8.InnerText = "HCREAL";
-                                ms_VALUE8.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE8.InnerText = HCREAL.InnerText;
                                 ms_Data_html8.AppendChild(ms_ALLSEQUENCE8);
                                 ms_Data_html8.AppendChild(ms_WORKTYPE8);
                                 ms_Data_html8.AppendChild(ms_SAMPLESEQUENCE8);
@@ -1281,7 +1281,7 @@ namespace JjWebClient
                                 ms_SAMPLESEQUENCE9.InnerText = (j + i * 10 + 1).ToString();
                                 ms_DATASIGN9.InnerText = DATASIGN.InnerText;
                                 ms_ITEM9.InnerText = "NOREAL";
-                                ms_VALUE9.InnerText = REALVOLUME.InnerText;
+                                ms_VALUE9.InnerText = NOREAL.InnerText;
                                 ms_Data_html9.AppendChild(ms_ALLSEQUENCE9);
                                 ms_Data_html9.AppendChild(ms_WORKTYPE9);
                                 ms_Data_html9.AppendChild(ms_SAMPLESEQUENCE9);

@@ -1505,8 +1505,6 @@ namespace MiraVio
                             obd_ht_t.Add("pfdp", row["obdklbjqyc"].ToString());
                             obd_ht_t.Add("egropen", row["obdEGRkd"].ToString());
                             double fipressure = double.Parse(row["obdrypsyl"].ToString());
-                            if (fipressure < 0 || fipressure > 10)
-                                fipressure = 5.0 + System.DateTime.Now.Second * 0.01;
                             obd_ht_t.Add("fipressure", fipressure.ToString("0.00"));
 
                             l_ht.Add(ht);
@@ -1581,8 +1579,6 @@ namespace MiraVio
                             obd_ht_t.Add("pfdp", row["obdklbjqyc"].ToString());
                             obd_ht_t.Add("egropen", row["obdEGRkd"].ToString());
                             double fipressure = double.Parse(row["obdrypsyl"].ToString());
-                            if (fipressure < 0 || fipressure > 10)
-                                fipressure = 5.0 + System.DateTime.Now.Second * 0.01;
                             obd_ht_t.Add("fipressure", fipressure.ToString("0.00"));
 
                             l_ht.Add(ht);

@@ -145,11 +145,8 @@ namespace exhaustDetect
                 }
                 else
                 {
-                    // The positive placeholder keeps a missing conversion-rate check from failing
-                    // the gate at 155. For example, with zero, low and high all saved (ids above
-                    // zero) and no conversion-rate check, the method still counts as saved. With
-                    // nothing measured at all, it also takes the success path.
-                    ncrs = 10;
+                    // A missing conversion-rate check leaves ncrs at 0. The gate below still
+                    // passes when any single-point result was saved.
                     Msg += "排气分析仪转化率检查无结果";
                 }
 
@@ -189,10 +186,8 @@ namespace exhaustDetect
                 }
 
                 // This is the gate for everything that follows: per-second storage, the self-check
-                // date update and every upload. Because ncrs is 10 whenever no conversion-rate
-                // data exists, this test passes even if none of the single-point saves returned a
-                // positive id. If no conversion-rate check was taken, the method always reaches
-                // the success branch.
+                // date update and every upload. It passes when at least one save returned a
+                // positive id; when none did, Msg reports the save as failed.
                 if ((nddl > 0) || (nddh > 0) || (ndds > 0) || (ndds2 > 0) || (ncrs > 0))
                 {
                     // One catch covers all three per-second tables and swallows every exception

@@ -254,10 +254,10 @@ namespace exhaustDetect
                             bool isJZline = false;
 
                             //判断线别是否可做VMAS或稳态工况法
-                            isVMASline = mainPanel.linemodel.VMAS == "Y" || mainPanel.linemodel.VMAS == "Y";
+                            isVMASline = mainPanel.linemodel.VMAS == "Y" || mainPanel.linemodel.ASM == "Y";
                             isJZline = mainPanel.linemodel.JZJS_HEAVY == "Y" || mainPanel.linemodel.JZJS_LIGHT == "Y";
 
-                            // Both capabilities give "3", and VMAS only gives "1". JZ only gives
+                            // Both capabilities give "3", and VMAS or ASM only gives "1". JZ only gives
                             // "2", and a line with neither keeps the default "1".
                             if (isVMASline && isJZline)
                                 upType = "3";

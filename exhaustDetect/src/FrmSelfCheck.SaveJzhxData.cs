@@ -971,9 +971,9 @@ namespace exhaustDetect
                     {
                         string name = "1";
                         bool jzjs_check = false, vmas_check = false;
-                        // name is "3" when the line has both VMAS and a JZJS mode, "1" for VMAS
-                        // only, and "2" for JZJS only. It stays "1" when neither is set.
-                        vmas_check = mainPanel.linemodel.VMAS == "Y" || mainPanel.linemodel.VMAS == "Y";
+                        // name is "3" when the line has both VMAS or ASM and a JZJS mode, "1" for
+                        // VMAS or ASM only, and "2" for JZJS only. It stays "1" when neither is set.
+                        vmas_check = mainPanel.linemodel.VMAS == "Y" || mainPanel.linemodel.ASM == "Y";
                         jzjs_check = mainPanel.linemodel.JZJS_HEAVY == "Y" || mainPanel.linemodel.JZJS_LIGHT == "Y";
                         if (vmas_check && jzjs_check) name = "3";
                         else if (vmas_check) name = "1";

@@ -203,32 +203,27 @@ namespace exhaustDetect
                             break;
                         case 3:
                             son_process_name = "废气仪单点检查";
-                            if (mainPanel.useAppShell)
-                                appShell.appShell.Start("废气仪单点检查.exe", "");
-                            else
-                                System.Diagnostics.Process.Start("D:\\环保检测子程序2018\\废气仪单点检查.exe");
                             if (mainPanel.isNetUsed && mainPanel.NetMode=="河南联网")//河南联网
                             {
                                 string retCode = null, retMsg = null;
-                                // This start report is sent after the child program has been
-                                // launched; on failure the method returns with the program
-                                // running, no wait thread started and the button still showing the
-                                // start text.
+                                // This start report is sent before the child program is
+                                // launched; on failure the method returns with nothing started
+                                // and the button still showing the start text.
                                 if (mainPanel.henaninter.writeSelfCheckStart(HenanWebClient.henanInter.ENUM_ZJTYPE.AUTOCHECK_SNAPSHOT_FQY_DT, ref retCode, ref retMsg) == false)
                                 {
                                     System.Windows.Forms.MessageBox.Show("发送废气仪单点检查自检开始失败，code=" + retCode + ",msg=" + retMsg);
                                     return;
                                 }
                             }
+                            if (mainPanel.useAppShell)
+                                appShell.appShell.Start("废气仪单点检查.exe", "");
+                            else
+                                System.Diagnostics.Process.Start("D:\\环保检测子程序2018\\废气仪单点检查.exe");
                             ChangeLabelText(lbSelfCheckStatus, "正在进行废气仪单点检查");
                             ChangeLabelLocationInPanel(lbSelfCheckStatus, pStatusShow, 0, 5);
                             break;
                         case 4:
                             son_process_name = "废气仪五点检查";
-                            if (mainPanel.useAppShell)
-                                appShell.appShell.Start("废气仪五点检查.exe", "");
-                            else
-                                System.Diagnostics.Process.Start("D:\\环保检测子程序2018\\废气仪五点检查.exe");
                             if (mainPanel.isNetUsed && mainPanel.NetMode == "河南联网")//河南联网
                             {
                                 string retCode = null, retMsg = null;
@@ -238,15 +233,15 @@ namespace exhaustDetect
                                     return;
                                 }
                             }
+                            if (mainPanel.useAppShell)
+                                appShell.appShell.Start("废气仪五点检查.exe", "");
+                            else
+                                System.Diagnostics.Process.Start("D:\\环保检测子程序2018\\废气仪五点检查.exe");
                             ChangeLabelText(lbSelfCheckStatus, "正在进行废气仪五点检查");
                             ChangeLabelLocationInPanel(lbSelfCheckStatus, pStatusShow, 0, 5);
                             break;
                         case 5:
                             son_process_name = "氮氧分析仪单点检查";
-                            if (mainPanel.useAppShell)
-                                appShell.appShell.Start("氮氧分析仪单点检查.exe", "");
-                            else
-                                System.Diagnostics.Process.Start("D:\\环保检测子程序2018\\氮氧分析仪单点检查.exe");
                             if (mainPanel.isNetUsed && mainPanel.NetMode == "河南联网")//河南联网
                             {
                                 string retCode = null, retMsg = null;
@@ -256,15 +251,15 @@ namespace exhaustDetect
                                     return;
                                 }
                             }
+                            if (mainPanel.useAppShell)
+                                appShell.appShell.Start("氮氧分析仪单点检查.exe", "");
+                            else
+                                System.Diagnostics.Process.Start("D:\\环保检测子程序2018\\氮氧分析仪单点检查.exe");
                             ChangeLabelText(lbSelfCheckStatus, "正在进行NOx分析仪单点检查");
                             ChangeLabelLocationInPanel(lbSelfCheckStatus, pStatusShow, 0, 5);
                             break;
                         case 6:
                             son_process_name = "氮氧分析仪五点检查";
-                            if (mainPanel.useAppShell)
-                                appShell.appShell.Start("氮氧分析仪五点检查.exe", "");
-                            else
-                                System.Diagnostics.Process.Start("D:\\环保检测子程序2018\\氮氧分析仪五点检查.exe");
                             if (mainPanel.isNetUsed && mainPanel.NetMode == "河南联网")//河南联网
                             {
                                 string retCode = null, retMsg = null;
@@ -274,6 +269,10 @@ namespace exhaustDetect
                                     return;
                                 }
                             }
+                            if (mainPanel.useAppShell)
+                                appShell.appShell.Start("氮氧分析仪五点检查.exe", "");
+                            else
+                                System.Diagnostics.Process.Start("D:\\环保检测子程序2018\\氮氧分析仪五点检查.exe");
                             ChangeLabelText(lbSelfCheckStatus, "正在进行NOx分析仪五点检查");
                             ChangeLabelLocationInPanel(lbSelfCheckStatus, pStatusShow, 0, 5);
                             break;

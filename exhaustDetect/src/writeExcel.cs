@@ -109,8 +109,8 @@ namespace exhaustDetect
                 }
                 
             }
-            // The workbook is shown to the user unsaved; the dialog passed in is not used to write
-            // a file here.
+            // The workbook is saved to the file chosen in the dialog, then shown to the user.
+            workbook.SaveAs(saveFileDialog.FileName);
             excel.Visible = true;           
             }
             finally

@@ -1,6 +1,6 @@
 // Stand-in for Microsoft.Office.Interop.Excel (the Excel host program, reached over COM, which is not here): only the members
 // writeExcel calls. The cells written are kept in memory; a sheet is left as <sheet name>.csv in the working folder when a
-// range is written and when Excel is shown.
+// range is written and when Excel is shown, and in the file named when the workbook is saved.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -41,6 +41,9 @@ namespace Microsoft.Office.Interop.Excel
     public class Workbook
     {
         public Sheets Worksheets { get; } = new Sheets();
+
+        /// <summary>Saving writes the newest sheet to the file named, as comma-separated text.</summary>
+        public void SaveAs(object Filename) => Worksheets.Items[0].SaveCsv((string)Filename);
     }
 
     public class Sheets
@@ -81,14 +84,14 @@ namespace Microsoft.Office.Interop.Excel
 
         internal void Set(int row, int column, object value) => CellValues[Tuple.Create(row, column)] = value;
 
-        internal void SaveCsv()
+        internal void SaveCsv(string path = null)
         {
             if (CellValues.Count == 0) return;
             int rows = CellValues.Keys.Max(k => k.Item1), cols = CellValues.Keys.Max(k => k.Item2);
             StringBuilder csv = new StringBuilder();
             for (int r = 1; r <= rows; r++)
                 csv.AppendLine(string.Join(",", Enumerable.Range(1, cols).Select(c => Convert.ToString(Get(r, c)))));
-            File.WriteAllText(Name + ".csv", csv.ToString(), Encoding.UTF8);
+            File.WriteAllText(path ?? Name + ".csv", csv.ToString(), Encoding.UTF8);
         }
 
         private static Tuple<int, int> Parse(string a1)

@@ -211,6 +211,28 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
+        public void ServerSplitsAReadThatHoldsTwoFrames()
+        {
+            int port = FreePort();
+            using (ZaldetorTcpServer server = new ZaldetorTcpServer(IPAddress.Loopback, port, 4))
+            {
+                server.Start();
+                using (TcpClient client = new TcpClient("127.0.0.1", port))
+                {
+                    // 两个未知命令帧在一次写入中到达：每帧各得一个“报文格式错误”（代码3）的回复
+                    byte[] frame = { 0x4A, 0x42, 0x54, 0x07, 0x00, 0x00, 0x00, 0x00, 0x23 };
+                    client.GetStream().Write(frame.Concat(frame).ToArray(), 0, 18);
+                    byte[] reply = new byte[56];
+                    client.ReceiveTimeout = 3000;
+                    for (int read = 0; read < reply.Length; )
+                        read += client.GetStream().Read(reply, read, reply.Length - read);
+                    Assert.Equal(new byte[] { 3, 3 }, new[] { reply[8], reply[36] });
+                }
+                server.Stop();
+            }
+        }
+
+        [Fact]
         public void JbtFramesCarryWholeLengthAndByteSum()
         {
             ZaldetorTcpTwoServer server = new ZaldetorTcpTwoServer(IPAddress.Loopback, 0, 1);
@@ -257,6 +279,15 @@ namespace exhaustDetect.Tests
                 Assert.Equal(0, r.氧传感器);
                 Assert.Equal(new double[] { 800, 900 }, revs.Take(2));
                 Assert.True(tester.Commands.TrueForAll(c => c.Value));
+            }
+            using (PtyPair pty = new PtyPair())
+            using (ZyObdTester tester = new ZyObdTester(pty))
+            {
+                // 新车OBD检查也出结果，就绪状态不检查
+                tester.Vehicle = Petrol("OS");
+                obd_gas_result r; obd_diesel_result d; List<double> revs;
+                Run(new OBD_zy(pty.ProgramPort, "115200,N,8,1"), OBD_parent.ENUM_STARTTEST_ITEM.STARTTEST_NEWCAROBDTEST, false, out r, out d, out revs);
+                Assert.Equal(1, r.氧传感器);
             }
             using (PtyPair pty = new PtyPair())
             using (ZyObdTester tester = new ZyObdTester(pty))

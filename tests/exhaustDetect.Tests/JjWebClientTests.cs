@@ -237,6 +237,8 @@ namespace exhaustDetect.Tests
             Assert.Equal(4 * 10 * 9, ms.Count);
             XmlNode second = ms.Cast<XmlNode>().First(d => d["ALLSEQUENCE"].InnerText == "2026-12-15 14:05:03.333");
             Assert.Equal("14", second["SAMPLESEQUENCE"].InnerText);
+            // 每个十分之一秒项带它自己的读数
+            Assert.All(ms.Cast<XmlNode>().Where(d => d["ITEM"].InnerText == "HCREAL"), d => Assert.Equal("120", d["VALUE"].InnerText));
 
             JArray obd = JArray.Parse(p.obd_process_data);
             Assert.Equal(4, obd.Count);

@@ -92,6 +92,27 @@ namespace exhaustDetect.Tests
         }
 
         [Fact]
+        public void LugDownProcessDataCarriesTheFuelInjectionPressureAsRead()
+        {
+            System.Data.DataTable dt = new System.Data.DataTable();
+            foreach (string c in "CO2,DCF,NOx,obdEGRkd,obdhyl,obdjql,obdklbjqyc,obdnond,obdnspsl,obdpower,obdrotatespeed,obdrypsyl,obdspeed,obdwd,obdymkd,obdzyyl,不透光度,光吸收系数K,全程时序,功率,大气压力,寄生功率,扭力,指示功率,时序类别,油温,环境温度,相对湿度,车速,转速".Split(','))
+                dt.Columns.Add(c, typeof(string));
+            for (int i = 0; i < 2; i++)
+            {
+                System.Data.DataRow row = dt.Rows.Add();
+                foreach (System.Data.DataColumn c in dt.Columns)
+                    row[c] = "1";
+                row["全程时序"] = "2026-12-15 09:00:0" + i;
+                row["obdrypsyl"] = "12.5";
+            }
+            string code, error;
+            client.UploadTestProcessData("JY0003", "01", "赣A12345", "02", "LSVAM4187C2184847", "01", DateTime.Now, "1", "1000", "", "150", "JZJS", dt, out code, out error);
+            // OBD过程数据（W22）中的喷油压力是读到的值，即使超出0～10
+            Assert.Equal("W22", Last.Jkid);
+            Assert.Equal("12.50", (string)Last.Body[0]["fipressure"]);
+        }
+
+        [Fact]
         public void RegisteredVehicleIsFoundAgainByPlateAndVin()
         {
             WaitCarInfo car = new WaitCarInfo { inspseq = "JY0002", plateno = "赣A54321", plateclass = "02", vin = "LSVAM4187C2184848", inspstationcode = Station, testmethod = "VMAS" };

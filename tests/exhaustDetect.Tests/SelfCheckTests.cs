@@ -268,6 +268,39 @@ namespace exhaustDetect.Tests
         // ---------------------------------------------------------------- 规则
 
         [Fact]
+        public void SinglePointChecksThatAllFailToSaveAreReportedAsFailed()
+        {
+            // 操作员名长于 CZY 列：每条记录都保存失败，且没有转化率检查
+            FormHarness.Settings(station, "", "[登录信息]\n操作员=" + new string('张', 60) + "\n");
+            Input("[废气仪单点检查]\n低点.Bdjg=1\n低点.Starttime=" + Today + " 09:01:00\n低点.Endtime=" + Today + " 09:01:30\n低点.Cobz=0.5\n");
+            form = Open();
+            form.Call("dataGridViewBD2_CellContentClick", new DataGridViewCellEventArgs(6, 0));
+            Assert.True(form.WaitFor(() => form.Field<object>("fqy_ddlow_data") != null));
+            form.Call("btStartSelfCheck_Click");
+            Assert.Contains("废气仪单点检查数据保存失败", form.Boxes.Last());
+            Assert.Equal(0, AllRows(station).Rows.Count);
+        }
+
+        [Fact]
+        public void WeifangLineTypeCountsAsmAsAPetrolMethod()
+        {
+            using (WfPlatform wf = new WfPlatform())
+            {
+                // 线别不做VMAS，做稳态工况法（ASM）与加载减速：上线类型为“3 全部”
+                FormHarness.Settings(station, "[联网信息]\n是否联网=Y\n联网模式=潍坊联网\n[潍坊联网]\n服务地址=" + wf.Url + "\n", "[登录信息]\n操作员=张三\n[检测线信息]\nVMAS=N\n");
+                StringBuilder input = new StringBuilder("[设备自检]\n寄生功率柴油.ChecckResult=1\n寄生功率柴油.CheckTimeStart=" + Today + " 08:13:00\n寄生功率柴油.CheckTimeEnd=" + Today + " 08:15:00\n");
+                for (int i = 1; i <= 6; i++)
+                    input.Append("寄生功率柴油.SpeedQJ" + i + "=" + (80 - 8 * i) + "~" + (64 - 8 * i) + "\n");
+                Input(input.ToString());
+                form = Open();
+                form.Call("buttonZJ_Click");
+                Assert.True(form.WaitFor(() => form.Field<object>("jsglCY_data") != null, 60));
+                form.Call("btStartSelfCheck_Click");
+                Assert.Equal("3", wf.Messages.Last(m => m.Jkid == "19W24").Field("cgjlx"));
+            }
+        }
+
+        [Fact]
         public void ReadersTakeTheKeysNamedAsTheModelsMembersAndDefaultMissingNumbersToZero()
         {
             form = Open();

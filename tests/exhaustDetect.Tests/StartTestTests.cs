@@ -265,6 +265,11 @@ namespace exhaustDetect.Tests
             Assert.True(ex == null || ex is ArgumentException);
             string[] lines = File.ReadAllLines("已检车辆统计信息.csv");
             Assert.Equal(new[] { "CLHP,JCFF,ZHPD", "赣A12345,SDS,合格", "赣B67890,JZJS,不合格" }, lines);
+            // 空表（没有数据区域）：工作簿存到对话框选定的文件
+            string chosen = Path.GetFullPath("已检车辆.xls");
+            File.Delete(chosen);
+            writeExcel.saveExcel(dt.Clone(), new SaveFileDialog { FileName = chosen });
+            Assert.Equal("CLHP,JCFF,ZHPD", File.ReadAllLines(chosen).Single());
         }
 
         [Fact]

@@ -2,7 +2,7 @@
 // multipart/form-data with the fields jkuser, jkpasswd and jsondata {jkid, requestTime, body[]}, queries
 // (R..) to the query address and writes (W..) to the write address. It records each request and
 // answers {jkid, reponseTime, code, message, body} as the client parses it: code "1" on success, "0"
-// with the reason when the account, the address, the station or the data the interface needs is wrong.
+// with the reason when the account, the address, the station (on rows that carry one) or the data the interface needs is wrong.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -91,7 +91,7 @@ namespace Stubs.Platforms
             foreach (JObject row in call.Body)
             {
                 string station = (string)(row["inspstationcode"] ?? row["stationcode"]);
-                if (station != stationId)
+                if (station != null && station != stationId)
                     return Ack(call, "0", "检测站编号(" + station + ")不存在", null);
                 if (call.Jkid == "W60" && (string.IsNullOrEmpty((string)row["typecode"]) || string.IsNullOrEmpty((string)row["result"])))
                     return Ack(call, "0", "设备检查信息缺少检查类型或结果", null);

@@ -106,7 +106,7 @@ namespace exhaustDetect.Tests
                 row["obdrypsyl"] = "12.5";
             }
             string code, error;
-            client.UploadTestProcessData("JY0003", "01", "赣A12345", "02", "LSVAM4187C2184847", "01", DateTime.Now, "1", "1000", "", "150", "JZJS", dt, out code, out error);
+            Assert.True(client.UploadTestProcessData("JY0003", "01", "赣A12345", "02", "LSVAM4187C2184847", "01", DateTime.Now, "1", "1000", "", "150", "JZJS", dt, out code, out error), error);
             // OBD过程数据（W22）中的喷油压力是读到的值，即使超出0～10
             Assert.Equal("W22", Last.Jkid);
             Assert.Equal("12.50", (string)Last.Body[0]["fipressure"]);

@@ -257,8 +257,8 @@ namespace exhaustDetect
                             isVMASline = mainPanel.linemodel.VMAS == "Y" || mainPanel.linemodel.ASM == "Y";
                             isJZline = mainPanel.linemodel.JZJS_HEAVY == "Y" || mainPanel.linemodel.JZJS_LIGHT == "Y";
 
-                            // Both capabilities give "3", and VMAS or ASM only gives "1". JZ only gives
-                            // "2", and a line with neither keeps the default "1".
+                            // Both capabilities give "3", and VMAS or ASM only gives "1". JZ only
+                            // gives "2", and a line with neither keeps the default "1".
                             if (isVMASline && isJZline)
                                 upType = "3";
                             else if (isVMASline)

@@ -398,8 +398,8 @@ namespace exhaustDetect
                   string jylx = "1";
                   bool isqy = false, iscy = false;
                   // GAS-type (VMAS or ASM) capability gives 1, diesel loaded (JZJS heavy or light)
-                  // gives 2, and both give 3. For example, VMAS "Y" with JZJS_LIGHT "Y" gives "3". With
-                  // neither set, jylx stays "1".
+                  // gives 2, and both give 3. For example, VMAS "Y" with JZJS_LIGHT "Y" gives "3".
+                  // With neither set, jylx stays "1".
                   isqy = (mainPanel.linemodel.VMAS == "Y" || mainPanel.linemodel.ASM == "Y");
                   iscy = (mainPanel.linemodel.JZJS_HEAVY == "Y" || mainPanel.linemodel.JZJS_LIGHT == "Y");
                   if (isqy && iscy)

@@ -2,7 +2,8 @@
 // multipart/form-data with the fields jkuser, jkpasswd and jsondata {jkid, requestTime, body[]}, queries
 // (R..) to the query address and writes (W..) to the write address. It records each request and
 // answers {jkid, reponseTime, code, message, body} as the client parses it: code "1" on success, "0"
-// with the reason when the account, the address, the station (on rows that carry one) or the data the interface needs is wrong.
+// with the reason when the account, the address, the station (on rows that carry one) or the data the
+// interface needs is wrong.
 using System;
 using System.Collections.Generic;
 using System.Linq;
